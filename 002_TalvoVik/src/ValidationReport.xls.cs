@@ -84,9 +84,9 @@ namespace TalvoVik {
         /// correcting the property name alone would leave the lookup string unchanged, and
         /// correcting only the string would make GetString return null.
         /// </summary>
-        internal static string AdapterIndentifikation {
+        internal static string AdapterIdentifikation {
             get {
-                return ResourceManager.GetString("AdapterIndentifikation", resourceCulture);
+                return ResourceManager.GetString("AdapterIdentifikation", resourceCulture);
             }
         }
         
@@ -819,9 +819,9 @@ namespace TalvoVik {
             }
         }
         
-        internal static string ToolTipBatteryOld {
+        internal static string ToolTipChipOld {
             get {
-                return ResourceManager.GetString("ToolTipBatteryOld", resourceCulture);
+                return ResourceManager.GetString("ToolTipChipOld", resourceCulture);
             }
         }
         
