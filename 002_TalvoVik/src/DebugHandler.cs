@@ -24,9 +24,9 @@ namespace TalvoVik
             string sEx = "";
             if (Ex != null)
             {
-                // The text between the last "TalvoVik." (10 characters long) and the last "(" is
+                // The text between the last "TalvoVik." (9 characters long) and the last "(" is
                 // returned as the failing method name.
-                int iStart = Ex.StackTrace.LastIndexOf("TalvoVik.") + 10;
+                int iStart = Ex.StackTrace.LastIndexOf("TalvoVik.") + 9;
                 int iStop = Ex.StackTrace.LastIndexOf("(");
                 // iStart > 9 means "TalvoVik." was found; otherwise an empty string is returned.
                 if (iStart > 9 && iStop > iStart)

@@ -67,7 +67,7 @@ namespace TalvoVik
        try 
         {oBook=InvokeMethod(oBooks, "Add", Parameters);
         } catch (Exception)
-         {MessageBox.Show(TalvoVik.FPCMain.ActiveForm,RM.Msg("ExcelTemplateError",l:(string)Parameters[0]),"Export Excel Error: No Template");
+         {MessageBox.Show(FrmMainMed.ActiveForm,RM.Msg("ExcelTemplateError",(string)Parameters[0]),"Export Excel Error: No Template");
           return "Stop";
          }
        oSheets = GetProperty(oBook, "Worksheets");
@@ -183,7 +183,7 @@ namespace TalvoVik
        for (int i=1;i<Parameters.Length;i++)
         {Parameters[i]=System.Reflection.Missing.Value;}
        try 
-        {this.InvokeMethod(oSheet,"SaveAs",Parameters);} catch(Exception e) {MessageBox.Show(TalvoVik.FPCMain.ActiveForm,RM.Msg("ExcelFileSaveError",l:e.InnerException.ToString()),"TalvoVik Excel Export Save Error" ,MessageBoxButtons.OK,MessageBoxIcon.Warning);return e.InnerException.ToString();}
+        {this.InvokeMethod(oSheet,"SaveAs",Parameters);} catch(Exception e) {MessageBox.Show(FrmMainMed.ActiveForm,RM.Msg("ExcelFileSaveError",e.InnerException.ToString()),"TalvoVik Excel Export Save Error" ,MessageBoxButtons.OK,MessageBoxIcon.Warning);return e.InnerException.ToString();}
        SetProperty(oApp,"Visible",true);
       } catch(Exception e) {return "Error: "+e.Message+" Line: "+e.Source+Environment.NewLine+e.InnerException;}
      return "Ok";

@@ -24,7 +24,8 @@ namespace TalvoVik
         private void FrmInstall_Load(object sender, EventArgs e)
         {
             // Shown only when MouseMenuKeyList returns entries; the label follows the checkbox.
-            chkReInstall.Visible = (Reg.MouseMenuKeyList().Length > 0);
+            // Hidden on a first install, it is unchecked there so OK writes the defaults.
+            chkReInstall.Visible = chkReInstall.Checked = (Reg.MouseMenuKeyList().Length > 0);
             lblReInstall.Visible = chkReInstall.Visible;
         }
 

@@ -457,10 +457,10 @@ namespace TalvoVik
             try
             {
                 SmtpClient smtpClient = new SmtpClient();
-                smtpClient.UseDefaultCredentials = true;
+                try { smtpClient.UseDefaultCredentials = true; } catch (NotImplementedException) { } // Mono has no default credentials
                 // With no host set in the application's mail settings, the fixed SMTP server below
                 // is used instead.
-                if (smtpClient.Host == null)
+                if (String.IsNullOrEmpty(smtpClient.Host)) // null on .NET, "" on Mono
                 {
                     smtpClient = new SmtpClient("smtp.gmail.com", 587);
                     smtpClient.UseDefaultCredentials = false;

@@ -9,7 +9,6 @@ using Microsoft.Win32;
 using System.Linq.Expressions;
 using System.Net.Mail;
 using Dundas.Charting.WinControl;
-using TalvoVik.SupernaviInterface;
 
 namespace TalvoVik
 {
@@ -784,7 +783,7 @@ namespace TalvoVik
             resources.ApplyResources(this.mnuFileSend, "mnuFileSend");
             this.mnuFileSend.Index = 2;
             this.mnuFileSend.Tag = "";
-            this.mnuFileSend.Click += new System.EventHandler(this.mnuSend_Click);
+            this.mnuFileSend.Click += (sender, e) => this.mnuSend_Click("eMail", e);
             // 
             // mnuFileAppend
             // 

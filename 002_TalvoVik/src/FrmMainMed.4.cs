@@ -474,7 +474,7 @@ namespace TalvoVik
 
         private void mnuMouseTitel_Click(System.Object sender, System.EventArgs e)
         {
-            this.chpMessung.sTitle = InputBox.Show("Edit Title (64 Chars max)", "Edit Title", chpMessung.sTitle).Text;
+            chpMessung.sTitle = InputBox.Show("Edit Title (64 Chars max)", "Edit Title", chpMessung.sTitle).Text;
             this.SetChartData();
         }//end mnuMouseTitel_Click
 

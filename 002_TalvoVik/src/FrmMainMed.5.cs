@@ -121,6 +121,8 @@ namespace TalvoVik {
 
                 // Blockansteuerung mit den Messwerten ausfüllen
                 if (iButton.GetMesurement(iStopMission)) {
+                    chpMessung.sClientNo = iButton.sClientNr;           // shown by setStatusBar below
+                    chpMessung.sClientName = iButton.sClientName;
                     // bRV is true only when the chip returned a time axis. Without one, the
                     // message box is shown as a warning.
                     if (bRV = (iButton.xval != null)) SetChartData();

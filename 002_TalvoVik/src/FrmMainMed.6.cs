@@ -85,7 +85,7 @@ namespace TalvoVik
                         }
                         Clipboard.SetText(sTemp);
                         MessageBox.Show("OneWireViewer data are stored and copied into clipboard", "TalvoVik OWV ClipBoard");
-                        bHideAnimation = true;	//I need the pic
+                        bHideAnimation = false;	//animation again for the next read
                         swTemp.Close();
                         swTemp = null;
                         bDirty = false;

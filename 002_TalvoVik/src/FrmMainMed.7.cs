@@ -690,14 +690,14 @@ namespace TalvoVik
 				string sPW = InputBox.Show(RM.Msg("EnterPassword"), "TalvoVik Admin").Text;
 				if (sPW == "<DELETE_PASSWORD>")
 				{
-					int ret = this.iButton.SetPassword(false);
+					bool ret = this.iButton.SetPassword(false);
 					MessageBox.Show(RM.Msg("RemovePassword", ret), "TalvoVik Delete Password");
 				}
 				this.bPW = (sPW != "<ADMIN_PASSWORD_1>");
 				if (sPW != "<ADMIN_PASSWORD_2>")
 					return;
 
-                int tRet = iButton.SetPassword(true);
+                bool tRet = iButton.SetPassword(true);
                 MessageBox.Show(RM.Msg("SetPassword", tRet), "TalvoVik Set Passwort");
             }
             catch (Exception ex)

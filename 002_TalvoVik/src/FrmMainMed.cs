@@ -1,5 +1,4 @@
 using System;
-using OneWireLib;
 using Dundas.Charting.WinControl;
 using System.Windows.Forms;
 

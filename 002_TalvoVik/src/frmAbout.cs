@@ -33,7 +33,7 @@ namespace TalvoVik
         lblTalvoVik.Text="TalvoVik "+(string)Reg.GetValue("AppTyp","Med");
         this.Refresh(); //damit der Text angezeigt wird obwohl die Application nicht fertig initalisiert ist
         Application.DoEvents(); //trotzdem aktualisieren (vor allem frmAbout_Load(object sender, EventArgs e) )
-       } catch(Exception ex) {MessageBox.Show(RM.Msg("Error",l:DebugHandler.Write(ex)), " TalvoVik Error", MessageBoxButtons.OK, MessageBoxIcon.Error); }
+       } catch(Exception ex) {MessageBox.Show(RM.Msg("Error",DebugHandler.Write(ex)), " TalvoVik Error", MessageBoxButtons.OK, MessageBoxIcon.Error); }
     }//public frmAbout()
 
    /// <summary>
@@ -184,7 +184,7 @@ namespace TalvoVik
       {string[] sVersion;
        sVersion = Application.ProductVersion.Split('.');
        txtVersion.Text = "Version " + sVersion[0] + '.' + sVersion[1] + '.' + sVersion[2] + "  Build: " + sVersion[3];
-      } catch(Exception ex) {MessageBox.Show(RM.Msg("Error",l:DebugHandler.Write(ex)), " TalvoVik Error", MessageBoxButtons.OK, MessageBoxIcon.Error); }
+      } catch(Exception ex) {MessageBox.Show(RM.Msg("Error",DebugHandler.Write(ex)), " TalvoVik Error", MessageBoxButtons.OK, MessageBoxIcon.Error); }
     }//private void frmAbout_Load(object sender, System.EventArgs e)
 
    /// <summary>
@@ -195,14 +195,14 @@ namespace TalvoVik
     {try
       {System.Diagnostics.Process.Start("http://www.vendor.example");}
        catch (System.Exception ex)
-      {MessageBox.Show(RM.Msg("Error",l:DebugHandler.Write(ex)), " TalvoVik Error", MessageBoxButtons.OK, MessageBoxIcon.Error); }
+      {MessageBox.Show(RM.Msg("Error",DebugHandler.Write(ex)), " TalvoVik Error", MessageBoxButtons.OK, MessageBoxIcon.Error); }
     }//private void lblTalvoVikWebSite_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 
    private void lblMail_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
     {try
       {System.Diagnostics.Process.Start("mailto://support@vendor.example");}
        catch (System.Exception ex)
-      {MessageBox.Show(RM.Msg("Error",l:DebugHandler.Write(ex)), " TalvoVik Error", MessageBoxButtons.OK, MessageBoxIcon.Error); }
+      {MessageBox.Show(RM.Msg("Error",DebugHandler.Write(ex)), " TalvoVik Error", MessageBoxButtons.OK, MessageBoxIcon.Error); }
    }//private void lblMail_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
    #endregion
   }//public class frmAbout : System.Windows.Forms.Form

@@ -524,9 +524,9 @@ namespace TalvoVik
 					Reg.SetValue("DiagramMin", "NaN");
 				else
 					Reg.SetValue("DiagramMin", txtTempMin.Text);								
-				// The type is everything after the first ten characters of the combo text. A
+				// The type is everything after the first nine characters of the combo text. A
 				// shorter text throws, and then the flush and the MKT values below are skipped.
-				AppType.Type=this.cboApplType.Text.Substring(10);//19.239 substring only after next update cbo has more items				
+				AppType.Type=this.cboApplType.Text.Substring(9);//19.239 substring only after next update cbo has more items				
 				// Everything written with Reg.SetValue above is only persisted at this point.
 				Reg.Flush();					// pushed by hand
 				//------------------ 22/02/2010 mkt alarm
@@ -629,7 +629,7 @@ namespace TalvoVik
 			try
 			{
 				//19.239 
-				AppType.Type= this.cboApplType.Text.Substring(10);				
+				AppType.Type= this.cboApplType.Text.Substring(9);				
 				this.txtStartTempCold.Visible =AppType.Type!="Med";
 				this.lblStartKleiner.Visible=this.txtStartTempCold.Visible;
 				this.lblCcold.Visible=this.txtStartTempCold.Visible;

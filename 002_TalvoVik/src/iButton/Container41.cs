@@ -756,8 +756,8 @@ namespace iButton
             {
                 msEmail = value;
                 SetWriteBuffer(msEmail, EMAIL);
-                // Reloads the full memory after queuing the email, although the queued page is
-                // only written by ApplyChanges.
+                // Writes the queued email page, then reloads the full memory.
+                ApplyChanges();
                 RefreshMemory(false);
             }
         }

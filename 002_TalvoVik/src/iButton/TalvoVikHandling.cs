@@ -488,6 +488,7 @@ namespace iButton
 				strStatus = Adapter.ToString() + " ";
 				// This returns null when the adapter test fails, and the resulting exception is
 				// reported by the outer catch.
+				Adapter.TargetFamily(65);
 				if (!Adapter.GetFirstDevice(mabytROM_Id, 0))
 				{
 					strStatus += "Adapter not found!";
@@ -708,7 +709,7 @@ namespace iButton
 			{
 				frmPassword.ShowDialog();
 				string sInput = frmPassword.txtPW1.Text + frmPassword.txtPW2.Text + frmPassword.txtPW3.Text;
-				frmPassword.Close();
+				frmPassword.Hide();
 				// Only the registration key is compared after upper-casing. The trial password
 				// must match exactly and is accepted only while the trial lasts.
 				if (sInput.ToUpper() == sKey)

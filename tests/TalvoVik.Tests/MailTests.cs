@@ -1,0 +1,94 @@
+using System;
+using System.IO;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Mail;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Xunit;
+
+namespace TalvoVik.Tests
+{
+    public class MailTests
+    {
+        // Just enough SMTP for one mail; returns what came after DATA.
+        static string Receive(TcpListener l)
+        {
+            using (var c = l.AcceptTcpClient())
+            {
+                var r = new StreamReader(c.GetStream());
+                var w = new StreamWriter(c.GetStream()) { AutoFlush = true, NewLine = "\r\n" };
+                var data = new StringBuilder();
+                bool inData = false;
+                w.WriteLine("220 test");
+                for (string line; (line = r.ReadLine()) != null; )
+                {
+                    if (inData) { if (line == ".") { inData = false; w.WriteLine("250 ok"); } else data.AppendLine(line); }
+                    else if (line.StartsWith("DATA")) { inData = true; w.WriteLine("354 go"); }
+                    else if (line.StartsWith("QUIT")) { w.WriteLine("221 bye"); break; }
+                    else w.WriteLine("250 ok");
+                }
+                return data.ToString();
+            }
+        }
+
+        [Fact]
+        public void FileSendMailsTheSelectedRows()
+        {
+            var smtp = new SmtpClient();
+            Assert.Equal("127.0.0.1", smtp.Host);               // App.config: never the code's fallback server
+            var listener = new TcpListener(IPAddress.Loopback, smtp.Port);
+            listener.Start();
+            var mail = Task.Run(() => Receive(listener));
+
+            const BindingFlags own = BindingFlags.NonPublic | BindingFlags.Instance;
+            var main = new FrmMainMed();
+            var ib = new iButton.TalvoVikHandling(null, null);
+            ib.xval = Enumerable.Range(0, 5).Select(i => new DateTime(2024, 3, 5, 14, 10 * i, 0)).ToArray();
+            ib.yval = new[] { 4.5, 5.25, 6, 7.75, 8 };
+            FrmMainMed.asEvents = new[] { "", "", "door open", "", "" };
+            FrmMainMed.chpMessung = new FrmMainMed.Chip { sClientNo = "7", sClientName = "Meier", sRomId = "41" };
+            typeof(FrmMainMed).GetField("iButton", own).SetValue(main, ib);
+            typeof(FrmMainMed).GetField("intSelVon", own).SetValue(main, 1);
+            typeof(FrmMainMed).GetField("intSelBis", own).SetValue(main, 3);
+
+            Reg.SetValue("EmailTO", "office@example.org");
+            FrmMail frm = null;
+            string to = null;
+            var seen = new List<string>();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                frm = Application.OpenForms.OfType<FrmMail>().FirstOrDefault(f => f.Visible);
+                if (frm == null) return;
+                timer.Stop();
+                to = frm.txtTo.Text;
+                frm.txtTo.Text = "";                            // the form's own check first
+                seen.AddRange(Dialogs.Run(() => ((Button)frm.Controls["cmdSend"]).PerformClick(), DialogResult.OK));
+                frm.txtTo.Text = to;
+                frm.txtFrom.Text = "lab@example.org";
+                seen.AddRange(Dialogs.Run(() => ((Button)frm.Controls["cmdSend"]).PerformClick(), DialogResult.OK));
+            };
+            timer.Start();
+            ((MenuItem)typeof(FrmMainMed).GetField("mnuFileSend", own).GetValue(main)).PerformClick();
+            listener.Stop();
+            main.Dispose();
+
+            Assert.Equal("office@example.org", to);             // File > Send opened the data mail
+            Assert.Equal(2, seen.Count);
+            Assert.StartsWith("TalvoVik Send Mail Error", seen[0]);  // empty To
+            Assert.StartsWith("TalvoVik Mail", seen[1]);
+            Assert.True(mail.Wait(10000));
+            File.WriteAllText("/tmp/smtpchk/mail.txt", mail.Result);
+            Assert.Contains("Subject: TalvoVik TempData", mail.Result);
+            string b64 = Regex.Match(mail.Result, @"name=.*?\r\n\r\n(.*?)\r\n\r?\n?--", RegexOptions.Singleline).Groups[1].Value;
+            string[] rows = Encoding.GetEncoding(28591).GetString(Convert.FromBase64String(b64)).Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+            Assert.Equal(new[] { 1, 2, 3 }.Select(i => ib.xval[i] + "\t" + ib.yval[i] + "\t" + FrmMainMed.asEvents[i]), rows.Skip(1));
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace TalvoVik.Tests
+{
+    public class RoutineStartTests
+    {
+        [Fact]
+        public void OkFillsChipFromStoredStandards()
+        {
+            Reg.SetValue("StdIntervall", 600);
+            Reg.SetValue("StdStartTemp", "30");
+            Reg.SetValue("StdPrintProtokoll", "false");
+            var f = new frmRoutineMessung(new FrmMainMed.Chip { sClientName = "Meier", sClientNo = "7", sTitle = "Nacht" });
+            var ok = typeof(frmRoutineMessung).GetMethod("cmdOk_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+            var seen = Dialogs.Run(() => ok.Invoke(f, new object[] { f, EventArgs.Empty }), DialogResult.OK);
+
+            Assert.Single(seen);                                // the ProgramingOverwrite question
+            Assert.Equal(DialogResult.OK, f.DialogResult);
+            FrmMainMed.Chip m = f.Messung;
+            Assert.Equal(600, m.intInterval);
+            Assert.Equal("30", m.sStartTemp);
+            Assert.False(m.bPrint);
+            Assert.True(m.bSynch);
+            Assert.Equal(new[] { "Meier", "7", "Nacht" }, new[] { m.sClientName, m.sClientNo, m.sTitle });
+            Assert.InRange(m.datStart, DateTime.Now.AddMinutes(-1), DateTime.Now);
+        }
+    }
+}
