@@ -130,5 +130,17 @@ namespace TalvoVik
              System.Diagnostics.EventLog.WriteEntry("TalvoVik",sMsg, EventLogEntryType.Error, 1000);
              DebugHandler.Write("Main: ", exc); throw; }
         }      
+
+        /// <summary>
+        /// Opens a document or address with the desktop's opener. Mono's Process.Start finds
+        /// xdg-open but never runs it, so there xdg-open is started itself, with the path mapped;
+        /// a missing file throws as Process.Start does.
+        /// </summary>
+        internal static Process Open(string sFile)
+        {
+            if (Environment.OSVersion.Platform != PlatformID.Unix) return Process.Start(sFile);
+            if (!sFile.Contains("://") && !File.Exists(sFile)) throw new FileNotFoundException(sFile);
+            return Process.Start("xdg-open", "\"" + sFile.Replace('\\', '/') + "\"");
+        }
     }
 }

@@ -183,7 +183,7 @@ namespace TalvoVik
                         DateTime dDatum = (DateTime)oVal;
                         // Dates are stored as OLE Automation serial numbers. For example, noon on
                         // the base day plus one gives 1.5.
-                        nodeValue.InnerText = dDatum.ToOADate().ToString();
+                        nodeValue.InnerText = dDatum.ToOADate().ToString(CultureInfo.InvariantCulture);
                         break;
                     case "System.Double":
                         double dZahl = (double)oVal;
@@ -223,9 +223,9 @@ namespace TalvoVik
              nodeMaxs[0].Attributes[0].Value = (dXmax).ToString(iFormat);
              nodeMaxs[1].Attributes[0].Value = (dYmax).ToString(iFormat);
                          
-             // The label index counts every row in the selection, including rows without an event,
-             // so each label idx lines up with its data point.
-             int iRowIndex = 1;
+             // The label index counts every row in the selection from 0, including rows without an
+             // event, so each label idx lines up with its data point.
+             int iRowIndex = 0;
              string sLabel = "";
              for(int i = intSelVon; i <= intSelBis; i++) 
              { if (sEvents[i]!=null)
@@ -241,7 +241,7 @@ namespace TalvoVik
              // returns early.
              if(sLabel == "") {nodeLabel.InnerXml = sLabel; return true;}   
 
-             nodeLabel.InnerXml = sLabel + "<c:delete val=\"1\"/><c:txPr><a:bodyPr rot=\"-5400000\" vert=\"horz\"/><a:lstStyle/><a:p><a:pPr><a:defRPr baseline=\"0\"><a:solidFill><a:srgbClr val=\"C00000\"/></a:solidFill></a:defRPr></a:pPr><a:endParaRPr lang=\"{3}\"/></a:p></c:txPr><c:dLblPos val=\"t\"/>";
+             nodeLabel.InnerXml = sLabel + "<c:delete val=\"1\"/><c:txPr><a:bodyPr rot=\"-5400000\" vert=\"horz\"/><a:lstStyle/><a:p><a:pPr><a:defRPr baseline=\"0\"><a:solidFill><a:srgbClr val=\"C00000\"/></a:solidFill></a:defRPr></a:pPr><a:endParaRPr lang=\"" + CultureInfo.CurrentCulture.Name + "\"/></a:p></c:txPr><c:dLblPos val=\"t\"/>";
            }catch (Exception exc) { DebugHandler.Write("ExelXML:Chart: ", exc); }
 
           return true; 
@@ -318,14 +318,14 @@ namespace TalvoVik
 	       "<c r=\"A{0}\" s=\"1\"><v>{1}</v></c>" +   
 	       "<c r=\"B{0}\" s=\"9\"><v>{2}</v></c>" +
 	       "<c r=\"C{0}\" s=\"14\" t=\"s\"><v>1</v></c>" + 
-           "</row>",  iRow, dTimes.ToString(), dCol1.ToString(iFormat));
+           "</row>",  iRow, dTimes.ToString(CultureInfo.InvariantCulture), dCol1.ToString(iFormat));
           else
             return String.Format("<row r=\"{0}\" spans=\"1:4\">" + 
 	       "<c r=\"A{0}\" s=\"1\"><v>{1}</v></c>" +   
 	       "<c r=\"B{0}\" s=\"9\"><v>{2}</v></c>" +
 	       "<c r=\"C{0}\" s=\"14\" t=\"s\"><v>1</v></c>" + 
 	       "<c r=\"D{0}\" s=\"9\"><v>{3}</v></c>" +
-            "</row>", iRow, dTimes.ToString(), dCol1.ToString(iFormat), dcol2.ToString(iFormat));
+            "</row>", iRow, dTimes.ToString(CultureInfo.InvariantCulture), dCol1.ToString(iFormat), dcol2.ToString(iFormat));
         }
     }
 }

@@ -111,6 +111,7 @@ namespace TalvoVik
                     }
                 }
 
+                this.lstNotiz.Rows.Clear();
                 this.refresh();
 
                 FILE.Close();

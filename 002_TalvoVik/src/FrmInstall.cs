@@ -47,9 +47,9 @@ namespace TalvoVik
                 string sLang = cboLanguage.Text.Split(' ')[0];
                 if (sLang.Substring(0, 4) == "Engl") sLang = "en-US";
 
-                // Other choices are kept only when the default culture is German; otherwise
-                // clsMain.sCUdefault applies.
-                if (sLang == "de")
+                // A German tag is always kept; English is kept only when the default culture is
+                // German; otherwise clsMain.sCUdefault applies.
+                if (sLang.Substring(0, 2) == "de")
                 {
                     // UI culture gets two letters, e.g. "en-US" gives "en"; CurrentCulture gets
                     // the full tag.

@@ -346,7 +346,7 @@ namespace TalvoVik
             // 
             resources.ApplyResources(this.mnuNotizMouse, "mnuNotizMouse");
             this.mnuNotizMouse.Index = 0;
-            this.mnuNotizMouse.Click += new System.EventHandler(this.mnuNoteMouse_Click);
+            this.mnuNoteMouse.Click += new System.EventHandler(this.mnuNoteMouse_Click);
             // 
             // mnuMouseTitel
             // 

@@ -47,9 +47,9 @@ namespace TalvoVik
                     if (clsMain.bRestart)
                     {
                         // Closes without disposing because a reinstall is about to restart the
-                        // program.
+                        // program. Posted: Mono fails on a form closed inside Load (menu set after it).
                         bNoDispose = true;
-                        Close();
+                        BeginInvoke(new MethodInvoker(Close));
                         return;
                     }
                 }
@@ -465,10 +465,7 @@ namespace TalvoVik
                 // example, 83.144 kJ/mol gives a factor of about 10000 K.
                 double dMKTfaktor = chpMessung.dMKTActEnergie / 0.00831447;
                 //In Celsius
-                double dMax = double.IsNaN(dDiagramMax) ? Math.Floor(dMax35 + 1) : dDiagramMax;
-                double dMin = double.IsNaN(dDiagramMin) ? Math.Floor(dMin35) : dDiagramMin;
                 double dMinValues = double.IsNaN(dDiagramMin) ? -45d : dDiagramMin;
-                double dMaxMinusMin = dMax - dMin;
 
                 for (int x = intSelVon; x <= intSelBis; x++)
                 //Die Daten in den Chart einfügen
@@ -476,19 +473,19 @@ namespace TalvoVik
                     int m;
                     if (bOneDay)
                     {
-                        // In one-day mode, m becomes the position within the day, so every day's
-                        // points share the same X range. z3 selects that day's series, stepping by
+                        // In one-day mode, m becomes the sample at the same place in the selection's
+                        // first day, whose time is used, so every day's points share the same X range. z3 selects that day's series, stepping by
                         // 2 when a smoothed companion series follows each day.
-                        m = x % intTage;
-                        z3 = (x / intTage) * (bSpline ? 2 : 1);
+                        m = intSelVon + (x - intSelVon) % intTage;
+                        z3 = ((x - intSelVon) / intTage) * (bSpline ? 2 : 1);
                     }
                     else
                         m = x;
 
-                    if (iButton.yval[m] > dMax35)
-                    { dMax35 = iButton.yval[m]; intMaxX35 = m; }
-                    if (iButton.yval[m] < dMin35)
-                    { dMin35 = iButton.yval[m]; intMinX35 = m; }
+                    if (iButton.yval[x] > dMax35)
+                    { dMax35 = iButton.yval[x]; intMaxX35 = x; }
+                    if (iButton.yval[x] < dMin35)
+                    { dMin35 = iButton.yval[x]; intMinX35 = x; }
 
                     int xPoint = Chart1.Series[z3].Points.AddXY(iButton.xval[m], iButton.yval[x]);
 
@@ -524,8 +521,11 @@ namespace TalvoVik
 
                     //27.09.2012 MKT echt
                     if (dMKTfaktor > 0)
-                        dMKTSum += Math.Exp(-dMKTfaktor / (iButton.yval[m] + 273.15));
+                        dMKTSum += Math.Exp(-dMKTfaktor / (iButton.yval[x] + 273.15));
                 }
+                double dMax = double.IsNaN(dDiagramMax) ? Math.Floor(dMax35 + 1) : dDiagramMax;
+                double dMin = double.IsNaN(dDiagramMin) ? Math.Floor(dMin35) : dDiagramMin;
+                double dMaxMinusMin = dMax - dMin;
 
 
                 // A negative span means the stored limits are inverted, so the observed extremes

@@ -154,7 +154,7 @@ namespace TalvoVik
                 // Clears the label and hover circle on the previously hovered point, but keeps the
                 // label on the selection endpoints. The first and last points are always cleared.
                 // An intX of -1, set after a selection is applied, skips this step.
-                if (intX != intSelVon && intX != intSelBis && intX != -1 || (intX == 0 || intX == iButton.xval.Length - 1))
+                if (intX + iStart != intSelVon && intX + iStart != intSelBis && intX != -1 || (intX == 0 || intX == iButton.xval.Length - 1))
                 {
                     this.Chart1.Series[0].Points[intX].Label = "";
                     if (this.Chart1.Series[0].Points[intX].MarkerStyle == MarkerStyle.Circle)
@@ -191,15 +191,15 @@ namespace TalvoVik
                     else
                         this.Chart1.Series[0].Points[intX].Label = sbXPos.Text;
 
-                    if (asEvents != null && asEvents.Length > intX && asEvents[intX] != null)
+                    if (asEvents != null && asEvents.Length > intX + iStart && asEvents[intX + iStart] != null)
                     {
                         DataPoint p = Chart1.Series[0].Points[intX];
-                        p.Label += asEvents[intX];
+                        p.Label += asEvents[intX + iStart];
                     }
                 }
                 else
                 {
-                    this.Chart1.Series[0].Points[intX].Label = sbXPos.Text + Environment.NewLine + asEvents[intX];
+                    this.Chart1.Series[0].Points[intX].Label = sbXPos.Text + Environment.NewLine + asEvents[intX + iStart];
                 }
             }
             catch (Exception mexept)
@@ -258,12 +258,17 @@ namespace TalvoVik
                 int index = 0;
                 for (int i = 0; i <= stopX - startX; i++)
                 {
+                    // In the one-day view each day has its own series (every second one with
+                    // smoothing): the chart index is walked on through the day series.
+                    int iSer = 0, iPt = i;
+                    while (iPt >= Chart1.Series[iSer].Points.Count) { iPt -= Chart1.Series[iSer].Points.Count; iSer += bSpline ? 2 : 1; }
+                    DataPoint pt = Chart1.Series[iSer].Points[iPt];
                     switch (asEvents[i + startX])
                     {
                         case null:
                             {
-                                Chart1.Series[0].Points[i].MarkerStyle = MarkerStyle.None;
-                                Chart1.Series[0].Points[i].MarkerSize = 1;
+                                pt.MarkerStyle = MarkerStyle.None;
+                                pt.MarkerSize = 1;
                                 break;
                             }
                         // A "***delete***" entry is shown as a plain point and then set to null,
@@ -271,8 +276,8 @@ namespace TalvoVik
                         // treat the point as having no event.
                         case "***delete***":
                             {
-                                Chart1.Series[0].Points[i].MarkerStyle = MarkerStyle.None;
-                                Chart1.Series[0].Points[i].MarkerSize = 1;
+                                pt.MarkerStyle = MarkerStyle.None;
+                                pt.MarkerSize = 1;
                                 asEvents[i + startX] = null;
                                 break;
                             }
@@ -282,20 +287,20 @@ namespace TalvoVik
                                 // startX.
                                 if (i == intCalib)
                                 {
-                                    this.Chart1.Series[0].Points[i].MarkerStyle = MarkerStyle.Triangle;
-                                    this.Chart1.Series[0].Points[i].MarkerColor = Color.White;
-                                    this.Chart1.Series[0].Points[i].MarkerSize = 5;
+                                    pt.MarkerStyle = MarkerStyle.Triangle;
+                                    pt.MarkerColor = Color.White;
+                                    pt.MarkerSize = 5;
                                     Chart1.Titles.Add(asEvents[i + startX] + " " + iButton.xval[i + startX].ToShortTimeString().Substring(0, 5), Docking.Left, null, Color.Black);
                                 }
                                 else
                                 {
-                                    this.Chart1.Series[0].Points[i].MarkerStyle = MarkerStyle.Diamond;
-                                    this.Chart1.Series[0].Points[i].MarkerColor = Color.DarkRed;
-                                    this.Chart1.Series[0].Points[i].MarkerSize = 5;
+                                    pt.MarkerStyle = MarkerStyle.Diamond;
+                                    pt.MarkerColor = Color.DarkRed;
+                                    pt.MarkerSize = 5;
                                 }
                                 if (this.mnuEventShow.Checked)
                                 {
-                                    double dblHelp = Chart1.Series[0].Points[i].XValue;
+                                    double dblHelp = pt.XValue;
                                     // ValueToPosition gives a percentage of the chart width, so
                                     // only events strictly inside 0 to 100 get a floating title.
                                     // Events scrolled out of view get none.
@@ -716,16 +721,16 @@ namespace TalvoVik
         {
             try
             {
-                intSelSkipVon = intX;
-                this.Chart1.Series[0].Points[intSelSkipVon].MarkerBorderColor = Color.DarkRed;
-                this.Chart1.Series[0].Points[intSelSkipVon].MarkerStyle = MarkerStyle.Cross;
-                this.Chart1.Series[0].Points[intSelSkipVon].MarkerSize = 8;
+                intSelSkipVon = intX + iStart;
+                this.Chart1.Series[0].Points[intX].MarkerBorderColor = Color.DarkRed;
+                this.Chart1.Series[0].Points[intX].MarkerStyle = MarkerStyle.Cross;
+                this.Chart1.Series[0].Points[intX].MarkerSize = 8;
                 mnuSelSkipVon.Enabled = false;
                 mnuSelSkipReset.Enabled = true;
                 this.mnuSelSkip.Enabled = !this.mnuSelSkipBis.Enabled;
-                if (mnuSel.Enabled)
+                if (mnuSelSkip.Enabled)
                 {
-                    this.mnuSel_Click(sender, e);
+                    this.mnuSelSkip_Click(sender, e);
                 }
             }
             catch (Exception mexept)
@@ -738,10 +743,10 @@ namespace TalvoVik
         {
             try
             {
-                intSelSkipBis = intX;
-                this.Chart1.Series[0].Points[intSelSkipBis].MarkerBorderColor = Color.DarkRed;
-                this.Chart1.Series[0].Points[intSelSkipBis].MarkerStyle = MarkerStyle.Cross;
-                this.Chart1.Series[0].Points[intSelSkipBis].MarkerSize = 8;
+                intSelSkipBis = intX + iStart;
+                this.Chart1.Series[0].Points[intX].MarkerBorderColor = Color.DarkRed;
+                this.Chart1.Series[0].Points[intX].MarkerStyle = MarkerStyle.Cross;
+                this.Chart1.Series[0].Points[intX].MarkerSize = 8;
                 mnuSelSkipBis.Enabled = false;
                 mnuSelSkipReset.Enabled = true;
                 this.mnuSelSkip.Enabled = !this.mnuSelSkipVon.Enabled;

@@ -17,7 +17,7 @@ namespace TalvoVik {
 
         private void mnuHelpLog_Click(System.Object sender, System.EventArgs e) {
             try {
-                System.Diagnostics.Process.Start(System.Windows.Forms.Application.LocalUserAppDataPath + "\\TalvoVik.log");
+                clsMain.Open(System.Windows.Forms.Application.LocalUserAppDataPath + "\\TalvoVik.log");
             }
             catch {
                 System.Windows.Forms.MessageBox.Show("No Logfile found at " + System.Windows.Forms.Application.LocalUserAppDataPath + "\\TalvoVik.log", "TalvoVik LogFile-Error");
@@ -35,7 +35,7 @@ namespace TalvoVik {
 
         private void mnuContextHelp_Click(System.Object sender, System.EventArgs e) {
             try {
-                System.Windows.Forms.Help.ShowHelp(this, hlpMain.HelpNamespace, System.Windows.Forms.HelpNavigator.Topic, "Diagramm.htm");
+                System.Windows.Forms.Help.ShowHelp(this, hlpMain.HelpNamespace, "Diagramm.htm");
             }
             catch (System.Exception ex) {
                 DebugHandler.Write("mnuContextHelp_Click: ", ex);
@@ -44,7 +44,7 @@ namespace TalvoVik {
 
         private void dlgAppendData_HelpRequest(System.Object sender, System.EventArgs e) {
             try {
-                System.Windows.Forms.Help.ShowHelp(this, hlpMain.HelpNamespace, System.Windows.Forms.HelpNavigator.Topic, "Daten_anh_ngen.htm");
+                System.Windows.Forms.Help.ShowHelp(this, hlpMain.HelpNamespace, "Daten_anh_ngen.htm");
             }
             catch (System.Exception ex) {
                 DebugHandler.Write("dlgAppendData_HelpRequest: ", ex);
@@ -53,7 +53,7 @@ namespace TalvoVik {
 
         private void dlgOpen_HelpRequest(System.Object sender, System.EventArgs e) {
             try {
-                System.Windows.Forms.Help.ShowHelp(this, hlpMain.HelpNamespace, System.Windows.Forms.HelpNavigator.Topic, "oeffnen.htm");
+                System.Windows.Forms.Help.ShowHelp(this, hlpMain.HelpNamespace, "oeffnen.htm");
             }
             catch (System.Exception ex) {
                 DebugHandler.Write("dlgOpen_HelpRequest: ", ex);
@@ -62,7 +62,7 @@ namespace TalvoVik {
 
         private void dlgSaveXLS_HelpRequest(System.Object sender, System.EventArgs e) {
             try {
-                System.Windows.Forms.Help.ShowHelp(this, hlpMain.HelpNamespace, System.Windows.Forms.HelpNavigator.Topic, "Export.htm");
+                System.Windows.Forms.Help.ShowHelp(this, hlpMain.HelpNamespace, "Export.htm");
             }
             catch (System.Exception ex) {
                 DebugHandler.Write("dlgSaveXLS_HelpRequest: ", ex);
@@ -71,7 +71,7 @@ namespace TalvoVik {
 
         private void dlgOpenImport_HelpRequest(System.Object sender, System.EventArgs e) {
             try {
-                System.Windows.Forms.Help.ShowHelp(this, hlpMain.HelpNamespace, System.Windows.Forms.HelpNavigator.Topic, "Notizen_Importieren.htm");
+                System.Windows.Forms.Help.ShowHelp(this, hlpMain.HelpNamespace, "Notizen_Importieren.htm");
             }
             catch (System.Exception ex) {
                 DebugHandler.Write("dlgOpenImport_HelpRequest: ", ex);
@@ -80,7 +80,7 @@ namespace TalvoVik {
 
         private void dlgSave_HelpRequest(System.Object sender, System.EventArgs e) {
             try {
-                System.Windows.Forms.Help.ShowHelp(this, hlpMain.HelpNamespace, System.Windows.Forms.HelpNavigator.Topic, "Speichern_der_Messdaten.htm");
+                System.Windows.Forms.Help.ShowHelp(this, hlpMain.HelpNamespace, "Speichern_der_Messdaten.htm");
             }
             catch (System.Exception ex) {
                 DebugHandler.Write("dlgSave_HelpRequest: ", ex);
@@ -695,7 +695,7 @@ namespace TalvoVik {
                 // Any stored value other than "false" saves the data before printing.
                 if ((string)Reg.GetValue("SaveOnPrint", "false") != "false") {
                     dlgSave.InitialDirectory = (string)Reg.GetValue("InitSavePath");
-                    dlgSave.FileName = FileName + ".txt";
+                    dlgSave.FileName = System.IO.Path.Combine(dlgSave.InitialDirectory, FileName + ".txt");
                     dlgSave_FileOk(this, new System.ComponentModel.CancelEventArgs());
                 }
             }

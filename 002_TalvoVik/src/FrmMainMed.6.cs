@@ -410,8 +410,8 @@ namespace TalvoVik
 				string sLocale = "de-CH";	
 				System.IO.StreamReader srTemp = null;
 				bSel = false;
-				// The folder is stored with its trailing backslash for the next open dialog.
-				Reg.SetValue("RegINITOpenPath", dlgFile.FileName.Substring(0, dlgFile.FileName.LastIndexOf("\\")+1));
+				// The folder is stored with its trailing separator for the next open dialog.
+				Reg.SetValue("RegINITOpenPath", dlgFile.FileName.Substring(0, dlgFile.FileName.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1));
 				try 
 				{
 					srTemp = new System.IO.StreamReader(dlgFile.FileName);

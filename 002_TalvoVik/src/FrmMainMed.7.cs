@@ -461,7 +461,8 @@ namespace TalvoVik
             try
             {
                 // Only loaded data with unsaved changes asks; true means the caller must abort.
-                if (bDirty && iButton.xval != null)
+                // bDirty is static and outlives a language restart; the new window has no data yet.
+                if (bDirty && iButton != null && iButton.xval != null)
                 {
                     DialogResult ret = MessageBox.Show(RM.Msg("SaveChanges"), "TalvoVik Save", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                     switch (ret)

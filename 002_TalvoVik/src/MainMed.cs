@@ -342,7 +342,7 @@ namespace TalvoVik
 						RegKeyUserMouseMenu.SetValue("6¨Mahlzeit", 0);
 
 					}
-					ExportSettings(RegKeyUserMouseMenu.GetSubKeyNames(), false);
+					ExportSettings(MouseMenuKeyList(), false);
 				}
 			}
 			catch (Exception ex) { DebugHandler.Write("Reg:MouseMenuClear: ", ex); }
@@ -532,10 +532,10 @@ namespace TalvoVik
 			{
 				if (RegKeyUser == null) { RegInit(); }
 				string[] saKeys = RegKeyUserMouseMenu.GetValueNames();
-				string[] saRet = saKeys;
+				string[] saRet = (string[])saKeys.Clone();
 				foreach (string sKey in saKeys)
 				{
-					// The name array is reordered in place. With names "0¨A" and "1¨B" it returns
+					// The names are sorted into a copy. With names "0¨A" and "1¨B" it returns
 					// {"A", "B"}. Indices are expected to run from 0 to count-1, one per entry. An
 					// index outside that range throws, is skipped, and leaves the raw "n¨text"
 					// name at its slot.

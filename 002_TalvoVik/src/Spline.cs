@@ -25,14 +25,14 @@ namespace TalvoVik
 		//Constructor
 		public Spline(DateTime[] dX, double[] dY, double Smooth, int iVon, int iBis)
 		{
-			// Takes points from iVon up to but excluding iBis, so iVon 2 and iBis 7 copy 5 points.
+			// Takes points from iVon up to and including iBis, so iVon 2 and iBis 7 copy 6 points.
 			// Times become OLE Automation dates in days, so one hour is 1/24 ≈ 0.0417.
 			double[,] dXY_new = new double[dX.Length, 2];		//'neue Variable
 
 			iStart = iVon;
 			iStop = iBis;
 
-			for (int i = iVon; i < iBis; i++)
+			for (int i = iVon; i <= iBis; i++)
 			{
 				dXY_new[k, 1] = dY[i];
 				dXY_new[k++, 0] = dX[i].ToOADate();
@@ -73,12 +73,12 @@ namespace TalvoVik
 			int I = 0;
 			I = 0;
 
-			// Find proper grid interval;  note bias toward I - 1 for X at knots
-			while (I < k)
+			// Find proper grid interval: the last knot at or before X, at most the last but one
+			while (I < k - 1)
 			{
 				try
 				{
-					if (dXY[I, 0] >= dX && dX < dXY[I + 1, 0])
+					if (dX < dXY[I + 1, 0])
 					{
 						break;
 					}
@@ -86,7 +86,7 @@ namespace TalvoVik
 				catch { I = k - 1; }
 				I++;
 			}
-			if (I > 1) I--;
+			if (I > k - 2) I = k - 2;
 
 			double dXs = dX - dXY[I, 0];
 			// Cubic a + b·t + c·t² + d·t³ in Horner form, with t in days since knot I; twelve

@@ -193,14 +193,14 @@ namespace TalvoVik
    /// </summary>
    private void lblTalvoVikWebSite_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
     {try
-      {System.Diagnostics.Process.Start("http://www.vendor.example");}
+      {clsMain.Open("http://www.vendor.example");}
        catch (System.Exception ex)
       {MessageBox.Show(RM.Msg("Error",DebugHandler.Write(ex)), " TalvoVik Error", MessageBoxButtons.OK, MessageBoxIcon.Error); }
     }//private void lblTalvoVikWebSite_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 
    private void lblMail_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
     {try
-      {System.Diagnostics.Process.Start("mailto://support@vendor.example");}
+      {clsMain.Open("mailto://support@vendor.example");}
        catch (System.Exception ex)
       {MessageBox.Show(RM.Msg("Error",DebugHandler.Write(ex)), " TalvoVik Error", MessageBoxButtons.OK, MessageBoxIcon.Error); }
    }//private void lblMail_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)

@@ -757,7 +757,7 @@ namespace TalvoVik
             // 
             // hlpOpt
             // 
-            this.hlpOpt.HelpNamespace = null;
+            this.hlpOpt.HelpNamespace = "TalvoVik.chm";
             // 
             // cmdCancel
             // 
@@ -824,6 +824,7 @@ namespace TalvoVik
             this.hlpOpt.SetHelpString(this.cmdHilfe, null);
             this.cmdHilfe.Name = "cmdHilfe";
             this.hlpOpt.SetShowHelp(this.cmdHilfe, ((bool)(resources.GetObject("cmdHilfe.ShowHelp"))));
+            this.cmdHilfe.Click += new System.EventHandler(this.cmdHilfe_Click);
             // 
             // frmMesurementWizzard
             // 
@@ -1125,7 +1126,7 @@ namespace TalvoVik
         {
             try
             {
-                Help.ShowHelp(this, hlpOpt.HelpNamespace, HelpNavigator.Topic,
+                Help.ShowHelp(this, hlpOpt.HelpNamespace,
                     "Programmierung_einer_neuen_Messung.htm");
             }
             catch (Exception ex)

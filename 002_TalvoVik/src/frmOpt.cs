@@ -571,15 +571,15 @@ namespace TalvoVik
 				switch (tabAll.SelectedIndex)
 				{
 					case frmOpt.MESSUNG_NEU:
-						Help.ShowHelp(this,hlpOpt.HelpNamespace,HelpNavigator.Topic,
+						Help.ShowHelp(this,hlpOpt.HelpNamespace,
 							"Programmierung_einer_neuen_Messung.htm");
 						break;
 					case frmOpt.DIAGRAM:
-						Help.ShowHelp(this,hlpOpt.HelpNamespace,HelpNavigator.Topic,
+						Help.ShowHelp(this,hlpOpt.HelpNamespace,
 							"Diagramm_Einstellungen.htm");
 						break;
 					case frmOpt.EMAIL:
-						Help.ShowHelp(this,hlpOpt.HelpNamespace,HelpNavigator.Topic,
+						Help.ShowHelp(this,hlpOpt.HelpNamespace,
 							"Email_Einstellungen.htm");
 						break;
 					case frmOpt.ALARM:				
@@ -2171,7 +2171,7 @@ namespace TalvoVik
 			// 
 			// hlpOpt
 			// 
-			this.hlpOpt.HelpNamespace = null;
+			this.hlpOpt.HelpNamespace = "TalvoVik.chm";
 			// 
 			// dlgFolder
 			// 

@@ -337,7 +337,7 @@ namespace TalvoVik
 		//**************************************************************************
 		private void linkTalvoVik_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			Process.Start("http://www.sensorfirm.example");
+			clsMain.Open("http://www.sensorfirm.example");
 		}
 
 		//**************************************************************************
@@ -348,7 +348,7 @@ namespace TalvoVik
 		//**************************************************************************
 		private void linkLabel1_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			Process.Start("mailto://support@sensorfirm.example");
+			clsMain.Open("mailto://support@sensorfirm.example");
 		}
 
 		//**************************************************************************

@@ -28,7 +28,7 @@ namespace TalvoVik.Tests
                 w.WriteLine("220 test");
                 for (string line; (line = r.ReadLine()) != null; )
                 {
-                    if (inData) { if (line == ".") { inData = false; w.WriteLine("250 ok"); } else data.AppendLine(line); }
+                    if (inData) { if (line == ".") { inData = false; w.WriteLine("250 ok"); } else data.Append(line + "\n"); }
                     else if (line.StartsWith("DATA")) { inData = true; w.WriteLine("354 go"); }
                     else if (line.StartsWith("QUIT")) { w.WriteLine("221 bye"); break; }
                     else w.WriteLine("250 ok");
@@ -84,9 +84,8 @@ namespace TalvoVik.Tests
             Assert.StartsWith("TalvoVik Send Mail Error", seen[0]);  // empty To
             Assert.StartsWith("TalvoVik Mail", seen[1]);
             Assert.True(mail.Wait(10000));
-            File.WriteAllText("/tmp/smtpchk/mail.txt", mail.Result);
             Assert.Contains("Subject: TalvoVik TempData", mail.Result);
-            string b64 = Regex.Match(mail.Result, @"name=.*?\r\n\r\n(.*?)\r\n\r?\n?--", RegexOptions.Singleline).Groups[1].Value;
+            string b64 = Regex.Match(mail.Result, @"filename=.*\n\n([\w+/=\n]+)").Groups[1].Value;
             string[] rows = Encoding.GetEncoding(28591).GetString(Convert.FromBase64String(b64)).Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
             Assert.Equal(new[] { 1, 2, 3 }.Select(i => ib.xval[i] + "\t" + ib.yval[i] + "\t" + FrmMainMed.asEvents[i]), rows.Skip(1));
         }

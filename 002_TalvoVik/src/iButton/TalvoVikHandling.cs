@@ -723,7 +723,7 @@ namespace iButton
 					MessageBox.Show(Form.ActiveForm, RM.Msg("AdapterRegistration", Days_Until_Registration), "TalvoVik Adapter Registration", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					return true;
 				}
-				MessageBox.Show(Form.ActiveForm, RM.Msg("PasswordError"), "TalvoVik Passwort-Eingabe", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				if (frmPassword.DialogResult != DialogResult.Cancel) MessageBox.Show(Form.ActiveForm, RM.Msg("PasswordError"), "TalvoVik Passwort-Eingabe", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			}
 			sbStatus.Text = "USB-Adapter nicht registriert";
 			return false;

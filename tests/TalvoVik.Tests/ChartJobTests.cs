@@ -1,0 +1,168 @@
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Dundas.Charting.WinControl;
+using Xunit;
+
+namespace TalvoVik.Tests
+{
+    public class ChartJobTests
+    {
+        const BindingFlags own = BindingFlags.NonPublic | BindingFlags.Instance;
+        static readonly DateTime t0 = new DateTime(2024, 3, 5, 0, 0, 0);
+
+        // A mission as dlgOpen_FileOk leaves it: samples every `minutes`, then SetChartData.
+        static FrmMainMed Open(int n, int minutes, Func<int, double> temp)
+        {
+            var main = new FrmMainMed();
+            var ib = new iButton.TalvoVikHandling(null, null);
+            ib.Init(n);
+            for (int i = 0; i < n; i++) { ib.xval[i] = t0.AddMinutes(minutes * i); ib.yval[i] = temp(i); }
+            FrmMainMed.asEvents = new string[n];
+            FrmMainMed.chpMessung = new FrmMainMed.Chip { sTitle = "", fJustificationStartTemp = -40, fJustificationStopTemp = 85 };
+            typeof(FrmMainMed).GetField("iButton", own).SetValue(main, ib);
+            typeof(FrmMainMed).GetField("dDiagramMax", own).SetValue(main, double.NaN);   // automatic, as Load reads them
+            typeof(FrmMainMed).GetField("dDiagramMin", own).SetValue(main, double.NaN);
+            Call(main, "SetChartData");
+            return main;
+        }
+        static void Call(FrmMainMed f, string m) { typeof(FrmMainMed).GetMethod(m, own, null, Type.EmptyTypes, null).Invoke(f, null); }
+        static T Get<T>(FrmMainMed f, string name) { return (T)typeof(FrmMainMed).GetField(name, own).GetValue(f); }
+        static void Click(FrmMainMed f, string item) { Get<MenuItem>(f, item).PerformClick(); }
+        static void Hover(FrmMainMed f, int sample)
+        {
+            Chart c = Get<Chart>(f, "Chart1");
+            double pct = c.ChartAreas[0].AxisX.ValueToPosition(Get<iButton.TalvoVikHandling>(f, "iButton").xval[sample].ToOADate());
+            typeof(FrmMainMed).GetMethod("Chart1_MouseMove", own).Invoke(f, new object[] { c, new MouseEventArgs(MouseButtons.None, 0, (int)(pct * c.Width / 100 - 0.5), 20, 0) });
+        }
+
+        [Fact]
+        public void ChartDataFromMission()
+        {
+            Reg.SetValue("OneDay", "true");
+            FrmMainMed main;
+            try { main = Open(84, 60, i => 10 + i % 26); }        // 3.5 days, 10..35 °C
+            finally { Reg.SetValue("OneDay", "false"); }
+            Chart c = Get<Chart>(main, "Chart1");
+            Assert.Equal(5, c.ChartAreas[0].AxisY.Interval);       // span 10..36 of all samples, not of the first
+            Assert.Equal(4, c.Series.Count);                       // one series per day
+            Assert.Equal(new[] { 24, 24, 24, 12 }, c.Series.Select(s => s.Points.Count));
+            Assert.Equal(t0.AddHours(5).ToOADate(), c.Series[2].Points[5].XValue);   // day 3 over day 1's hours
+
+            FrmMainMed.asEvents[53] = "door open";                 // day 3, 05:00
+            main.RefreshEvent(main, EventArgs.Empty);
+            Assert.Equal(MarkerStyle.Diamond, c.Series[2].Points[5].MarkerStyle);
+            Assert.Equal(MarkerStyle.None, c.Series[0].Points[5].MarkerStyle);
+            FrmMainMed.bDirty = false; main.Dispose();          // no "save now?" question
+        }
+
+        [Fact]
+        public void SelectionAndBridge()
+        {
+            FrmMainMed main = Open(24, 60, i => 20 + i % 3);
+            FrmMainMed.asEvents[10] = "door open";
+            Hover(main, 5); Click(main, "mnuSelVon");
+            Hover(main, 15); Click(main, "mnuSelBis");            // both ends set: the selection applies
+            Chart c = Get<Chart>(main, "Chart1");
+            Assert.Equal(11, c.Series[0].Points.Count);
+            Hover(main, 10);
+            Assert.Contains("door open", c.Series[0].Points[5].Label);
+
+            double[] y = Get<iButton.TalvoVikHandling>(main, "iButton").yval;
+            double[] before = (double[])y.Clone();
+            Hover(main, 12); Click(main, "mnuSelSkipBis");
+            Hover(main, 8); Click(main, "mnuSelSkipVon");          // both ends set: the bridge applies
+            for (int i = 8; i <= 12; i++) Assert.Equal(before[8] + (before[12] - before[8]) * (i - 8) / 4, y[i], 9);
+            Assert.Equal(before[7], y[7]);
+            Assert.Equal(before[13], y[13]);
+            Click(main, "mnuSelSkipReset");
+            Assert.Equal(before, y);
+            FrmMainMed.bDirty = false; main.Dispose();          // no "save now?" question
+        }
+
+        [Fact]
+        public void SplineHoldsTheSelectionsEnds()
+        {
+            DateTime[] x = Enumerable.Range(0, 10).Select(i => t0.AddMinutes(10 * i)).ToArray();
+            double[] y = { 0, 3, 5, 1, 4, 0, 3, 2, 6, 1 };
+            var s = new Spline(x, y, 0, 2, 7);                     // as SetChartData: intSelVon, intSelBis
+            Assert.Equal(y[2], s.YSpline(x[2].ToOADate()), 6);
+            Assert.Equal(y[2], s.YSpline(x[2].AddSeconds(1).ToOADate()), 1);
+            Assert.Equal(y[7], s.YSpline(x[7].ToOADate()), 6);
+            Assert.Equal(y[7], s.YSpline(x[7].AddSeconds(-1).ToOADate()), 1);
+        }
+
+        [Fact]
+        public void TemplateListInIndexOrder()
+        {
+            AppType.Type = "Med";
+            Reg.MouseMenuClear(true);
+            string[] list = Reg.MouseMenuKeyList();
+            Assert.Equal(new[] { "______________(Neuer Eintrag)", "Beginn Infusion", "Ende Infusion",
+                "Beginn Ruhe/Schlaf", "Ende Ruhe/Schlaf", "WC", "Mahlzeit" }, list);
+            string file = Path.Combine(Application.StartupPath, "Registry", "Kategorien.txt");
+            Assert.Equal(list, File.ReadAllLines(file, System.Text.Encoding.Unicode));
+        }
+
+        [Fact]
+        public void EventEditorImportListsEachNoteOnce()
+        {
+            DateTime[] x = Enumerable.Range(0, 6).Select(i => t0.AddMinutes(10 * i)).ToArray();
+            string[] notes = new string[6];
+            notes[1] = "old";
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "tvimport")).FullName;
+            string file = Path.Combine(dir, "events.txt");         // alone: Mono's dialog can hang making thumbnails
+            File.WriteAllLines(file, new[] { t0.AddMinutes(30).ToString("yyyy-MM-dd HH:mm") + "\tnew" });
+            var f = new FrmEventEdit(x, new double[6], notes);
+            int ready = 0;
+            f.Import_Ready += (s, e) => ready++;
+            f.Show();
+            var dlg = (OpenFileDialog)typeof(FrmEventEdit).GetField("dlgOpenImport", own).GetValue(f);
+            dlg.FileName = file;
+            var mnu = (ToolStripMenuItem)typeof(FrmEventEdit).GetField("mnuFileImport", own).GetValue(f);
+            var accept = new Timer { Interval = 50 };              // Mono's file dialog takes only its own Open button
+            accept.Tick += (s, e) => { foreach (Form d in Application.OpenForms) if (d.Modal && d.Visible) { if (d.AcceptButton != null) d.AcceptButton.PerformClick(); else d.DialogResult = DialogResult.OK; break; } };
+            accept.Start();
+            mnu.PerformClick();
+            accept.Dispose();
+            Assert.Equal("new", notes[4]);
+            var grid = (DataGridView)typeof(FrmEventEdit).GetField("lstNotiz", own).GetValue(f);
+            Assert.Equal(new object[] { 4, 1 }, grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value));
+            Assert.True(ready > 0);
+            f.Dispose();
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void PrintDrawsTheChartOnAPageAndSavesFirst()
+        {
+            FrmMainMed main = Open(24, 60, i => 20 + i % 5);
+            string dir = Path.Combine(Path.GetTempPath(), "tvprint");
+            Directory.CreateDirectory(dir);
+            Reg.SetValue("SaveOnPrint", "true");
+            Reg.SetValue("InitSavePath", dir);
+            PrintDocument doc = Get<Chart>(main, "Chart1").Printing.PrintDocument;
+            var pages = new PreviewPrintController();
+            doc.PrintController = pages;
+            try { Dialogs.Run(() => Click(main, "mnuFilePrint")); }
+            finally { Reg.SetValue("SaveOnPrint", "false"); }
+
+            Assert.Equal(dir, Reg.GetValue("InitSavePath"));
+            Assert.Single(Directory.GetFiles(dir, "*.txt"));
+            PreviewPageInfo page = pages.GetPreviewPageInfo().Single();
+            Assert.True(doc.DefaultPageSettings.Landscape);          // Mono's preview page itself stays portrait
+            var bmp = new Bitmap(page.Image);
+            int dark = 0;
+            for (int x = 0; x < bmp.Width; x += 4)
+                for (int y = 0; y < bmp.Height; y += 4)
+                    if (bmp.GetPixel(x, y).GetBrightness() < 0.5) dark++;
+            Assert.True(dark > 100);
+            FrmMainMed.bDirty = false; main.Dispose();          // no "save now?" question
+            Directory.Delete(dir, true);
+        }
+    }
+}

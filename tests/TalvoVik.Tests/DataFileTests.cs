@@ -1,0 +1,134 @@
+using System;
+using System.IO;
+using System.IO.Packaging;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using Xunit;
+
+namespace TalvoVik.Tests
+{
+    public class DataFileTests
+    {
+        const BindingFlags own = BindingFlags.NonPublic | BindingFlags.Instance;
+        static readonly DateTime t0 = new DateTime(2024, 3, 5, 14, 7, 0);
+        static readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "TalvoVikData")).FullName;
+        static readonly double[] temps = { 36.5, -4.0625, 37.125, 0, 12.75, 8 };
+        static readonly string[] events = { null, "door open", null, null, "Kaffee ä", null };
+
+        static object Get(FrmMainMed f, string name) { return typeof(FrmMainMed).GetField(name, own).GetValue(f); }
+        static void Set(FrmMainMed f, string name, object v) { typeof(FrmMainMed).GetField(name, own).SetValue(f, v); }
+        static void Call(FrmMainMed f, string name) { typeof(FrmMainMed).GetMethod(name, own).Invoke(f, new object[] { f, null }); }
+        static iButton.TalvoVikHandling Data(FrmMainMed f) { return (iButton.TalvoVikHandling)Get(f, "iButton"); }
+
+        /// <summary>The main window with six samples 10 minutes apart, two events, all selected, as after a read.</summary>
+        static FrmMainMed Main()
+        {
+            var f = new FrmMainMed();
+            var ib = new iButton.TalvoVikHandling(null, null);
+            ib.xval = temps.Select((_, i) => t0.AddMinutes(10 * i)).ToArray();
+            ib.yval = (double[])temps.Clone();
+            FrmMainMed.asEvents = (string[])events.Clone();
+            FrmMainMed.chpMessung = new FrmMainMed.Chip { sTitle = "Night" };
+            Set(f, "iButton", ib);
+            f.sbClientNo.Text = "7";
+            f.sbClientName.Text = "Meier";
+            Set(f, "intSelBis", 5);
+            typeof(FrmMainMed).GetMethod("SetChartData", own).Invoke(f, null);
+            return f;
+        }
+
+        static void Open(FrmMainMed f, string dlg, string file)
+        {
+            ((FileDialog)Get(f, dlg)).FileName = file;
+            Call(f, dlg + "_FileOk");
+        }
+
+        [Fact]
+        public void DirectSaveAsksBeforeOverwriteAndTheTxtOpensBack()
+        {
+            Reg.SetValue("AskSavePath", "false");
+            Reg.SetValue("InitSavePath", dir);
+            var f = Main();
+            string file = Path.Combine(dir, f.FileName + ".txt");
+            File.Delete(file);
+            Assert.Empty(Dialogs.Run(() => Call(f, "mnuSave_Click")));
+            Assert.StartsWith("File Exists", Dialogs.Run(() => Call(f, "mnuSave_Click"), DialogResult.OK).Single());
+
+            var g = new FrmMainMed();
+            Open(g, "dlgOpen", file);
+            Assert.Equal(dir + Path.DirectorySeparatorChar, Reg.GetValue("RegINITOpenPath"));
+            Assert.Equal(Data(f).xval, Data(g).xval);
+            Assert.Equal(temps, Data(g).yval);
+            Assert.Equal(events, FrmMainMed.asEvents);
+            Assert.Equal(new[] { "7", "Meier", "Night" }, new[] { g.sbClientNo.Text, g.sbClientName.Text, FrmMainMed.chpMessung.sTitle });
+
+            File.AppendAllText(file, "no tab here\r\n", System.Text.Encoding.Unicode);
+            Assert.StartsWith("TalvoVik Read Format Error", Dialogs.Run(() => Open(g, "dlgOpen", file)).Single());
+            Reg.SetValue("AskSavePath", "true");
+        }
+
+        [Fact]
+        public void AppendJoinsTwoSavedFiles()
+        {
+            var f = Main();
+            var files = new[] { 3, 0 }.Select(von =>
+            {
+                Set(f, "intSelVon", von);
+                Set(f, "intSelBis", von + 2);
+                Open(f, "dlgSave", Path.Combine(dir, von + ".txt"));
+                return Path.Combine(dir, von + ".txt");
+            }).ToArray();
+
+            var g = new FrmMainMed();
+            Open(g, "dlgOpen", files[0]);               // the later half first
+            Open(g, "dlgAppendData", files[1]);
+            Assert.Equal(Data(f).xval, Data(g).xval);
+            Assert.Equal(temps, Data(g).yval);
+            Assert.Equal(events, FrmMainMed.asEvents);
+        }
+
+        [Fact]
+        public void ImportPutsEventsOnTheirSamplesAndRefusesTimesOutside()
+        {
+            var f = Main();
+            string file = Path.Combine(dir, "events.txt");
+            File.WriteAllLines(file, new[] { t0.AddMinutes(25) + "\tfed", t0.AddDays(-1) + "\ttoo early" });
+            var seen = Dialogs.Run(() => Open(f, "dlgOpenImport", file), DialogResult.OK, DialogResult.OK);
+            Assert.StartsWith("Import Error: Out of Range", seen[0]);
+            Assert.StartsWith("TalvoVik: Import OK", seen[1]);
+            Assert.Equal("fed", FrmMainMed.asEvents[3]);   // the sample after 14:32
+        }
+
+        [Fact]
+        public void XlsxSheetAndChartTakeTheRows()
+        {
+            var f = Main();
+            string file = Path.Combine(dir, "mission.xlsx"), template = Path.Combine(Application.StartupPath, "TalvoVik.xlsx");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalvoVik.xlsx"), template, true);   // next to the test host's exe
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");   // decimal comma
+            try { Assert.Empty(Dialogs.Run(() => Open(f, "dlgSave", file))); }
+            finally { File.Delete(template); System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+            using (var p = Package.Open(file, FileMode.Open, FileAccess.Read))
+            {
+                Func<string, XmlDocument> part = uri => { var d = new XmlDocument(); d.Load(p.GetPart(new Uri(uri, UriKind.Relative)).GetStream()); return d; };
+                XmlDocument sheet = part("/xl/worksheets/sheet1.xml"), strings = part("/xl/sharedStrings.xml"), chart = part("/xl/charts/chart1.xml");
+                var ns = new XmlNamespaceManager(sheet.NameTable);
+                ns.AddNamespace("d", sheet.DocumentElement.NamespaceURI);
+                ns.AddNamespace("c", chart.DocumentElement.NamespaceURI);
+                Func<string, string> v = r => sheet.SelectSingleNode("//d:c[@r='" + r + "']/d:v", ns).InnerText;
+                Func<string, string> s = r => strings.DocumentElement.ChildNodes[int.Parse(v(r))].InnerText;
+                Assert.Equal(new[] { "7", "Meier" }, new[] { s("A1"), s("B1") });
+                for (int i = 0; i < 6; i++)
+                {
+                    Assert.Equal(t0.AddMinutes(10 * i), DateTime.FromOADate(double.Parse(v("A" + (i + 2)), System.Globalization.CultureInfo.InvariantCulture)), TimeSpan.FromSeconds(1));
+                    Assert.Equal(temps[i], double.Parse(v("B" + (i + 2)), System.Globalization.CultureInfo.InvariantCulture));
+                    Assert.Equal(events[i] ?? "", s("C" + (i + 2)));
+                }
+                Assert.Equal(new[] { "1", "4" }, chart.SelectNodes("//c:dLbl/c:idx/@val", ns).Cast<XmlNode>().Select(n => n.Value));
+            }
+        }
+    }
+}

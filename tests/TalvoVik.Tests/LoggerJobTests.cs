@@ -1,0 +1,159 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DalSemi.OneWire;
+using DalSemi.OneWire.Adapter;
+using Dundas.Charting.WinControl;
+using Xunit;
+
+namespace TalvoVik.Tests
+{
+    /// <summary>Logger jobs from the main window's menu on the simulated logger of a temp folder.</summary>
+    public class LoggerJobTests
+    {
+        const BindingFlags own = BindingFlags.NonPublic | BindingFlags.Instance;
+        static readonly string state = Path.Combine(Path.GetTempPath(), "ow-" + Guid.NewGuid().ToString("N"));
+        readonly FrmMainMed main;
+
+        public LoggerJobTests()
+        {
+            Environment.SetEnvironmentVariable("TALVOVIK_ONEWIRE_STATE", state);   // before the first adapter use
+            GC.Collect();                       // old windows' TalvoVikHandling free the static adapter when finalized
+            GC.WaitForPendingFinalizers();
+            AppType.Type = "Med";
+            FrmMainMed.bDirty = false;
+            FrmMainMed.chpMessung = new FrmMainMed.Chip();
+            clsMain.frmMainMed = main = new FrmMainMed();                          // as Main creates it
+            main.frmProgressBar = new FrmProgressBar(true, false);
+        }
+
+        T Get<T>(string name) { return (T)typeof(FrmMainMed).GetField(name, own).GetValue(main); }
+
+        /// <summary>The logger opened behind the registration check (Container41 directly).</summary>
+        static iButton.Container41 Logger(iButton.Container41 ib = null)
+        {
+            PortAdapter a = AccessProvider.GetAdapter("{DS9490}", "USB1");
+            byte[] rom = new byte[8];
+            a.TargetFamily(0x41);
+            a.GetFirstDevice(rom, 0);
+            ib = ib ?? new iButton.Container41();
+            ib.SetDebug = DebugHandler.swDebug;
+            ib.OpenDevice(a, rom, new byte[8], new byte[8], "{DS9490}", "USB1");
+            return ib;
+        }
+
+        /// <summary>A running mission with 1 s samples for client K-7 Meier, two or more samples logged.</summary>
+        static void SecondsMission()
+        {
+            var ib = Logger();
+            ib.StopMission();
+            ib.SampleNumber = "K-7";
+            ib.SampleName = "Meier";
+            ib.ApplyChanges();
+            ib.EHSS = true;
+            ib.StartMission(0, 1, false);
+            Thread.Sleep(2500);
+        }
+
+        /// <summary>Clicks a menu item and answers as a user: the trial password in the registration
+        /// dialog, `fill` and OK in a start or options dialog, OK to every box. Returns the boxes' texts.</summary>
+        List<string> Click(string item, Action<Form> fill = null)
+        {
+            var seen = new List<string>();
+            var done = new HashSet<Form>();
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (!f.Visible || !f.Modal || done.Contains(f)) continue;
+                    done.Add(f);
+                    if (f is Password) { ((Password)f).txtPW1.Text = "TRIAL_PASSWORD"; f.DialogResult = DialogResult.OK; done.Remove(f); }
+                    else if (fill != null && (f is frmOpt || f is frmRoutineMessung))
+                    {
+                        fill(f);
+                        f.BeginInvoke((MethodInvoker)(() => ((Button)f.Controls.Find("cmdOk", true)[0]).PerformClick()));
+                    }
+                    else
+                    {
+                        FieldInfo text = f.GetType().GetField("msgbox_text", own);
+                        seen.Add(f.Text + "|" + (text == null ? "" : text.GetValue(f)));
+                        f.DialogResult = DialogResult.OK;
+                    }
+                    break;
+                }
+            };
+            timer.Start();
+            try { Get<MenuItem>(item).PerformClick(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return seen;
+        }
+
+        [Fact]
+        public void ReadShowsTheLoggedSamplesInChartStatusBarAndSummary()
+        {
+            SecondsMission();
+            var seen = Click("mnuMissionRead");
+            var ib = Get<iButton.TalvoVikHandling>("iButton");
+            double[] logged = Logger().DecodeTemperature();
+
+            Assert.Contains(seen, s => s.StartsWith("TalvoVik Chip-Status|" + ib.yval.Length + " samples"));
+            Assert.InRange(ib.yval.Length, 2, logged.Length);
+            Assert.Equal(TimeSpan.FromSeconds(1), ib.xval[1] - ib.xval[0]);
+            Series line = Get<Chart>("Chart1").Series[0];
+            Assert.Equal(ib.yval.Length, line.Points.Count);
+            for (int i = 0; i < ib.yval.Length; i++)
+            {
+                Assert.Equal(logged[i], ib.yval[i]);
+                Assert.Equal(ib.xval[i].ToOADate(), line.Points[i].XValue);
+            }
+            StatusBarPanel no = main.sbClientNo, name = main.sbClientName;
+            Assert.Equal(new[] { "K-7", "Meier", ib.yval.Length + " à 1 s" }, new[] { no.Text, name.Text, Get<StatusBarPanel>("sbSamples").Text });
+            Assert.True(no.Width > 30 && name.Width > 30);                      // sized to the texts by setStatusBar
+        }
+
+        [Fact]
+        public void StopEndsTheRunningMission()
+        {
+            SecondsMission();
+            Click("mnuMissionRead");
+            Assert.True(Get<MenuItem>("mnuMissionStop").Enabled);
+            var seen = Click("mnuMissionStop");
+
+            Assert.Contains(seen, s => s.StartsWith("TalvoVik: Stop Mesurement|"));
+            Assert.False(Logger().MissionInProgress);
+            Assert.False(Get<MenuItem>("mnuMissionStop").Enabled);
+        }
+
+        [Fact]
+        public void StandardStartProgramsTheFieldMission()
+        {
+            var seen = Click("mnuMissionStartStandard", f =>
+            {
+                f.Controls.Find("txtClientNo", true)[0].Text = "K-9";
+                f.Controls.Find("txtClientName", true)[0].Text = "Huber";
+                f.Controls.Find("txtInterval", true)[0].Text = "300";
+                ((CheckBox)f.Controls.Find("chkPrint", true)[0]).Checked = false;
+            });
+
+            Assert.Contains(seen, s => s.StartsWith("TalvoVik: Sampling started|"));
+            var ib = Logger();
+            Assert.True(ib.MissionInProgress);
+            Assert.Equal(300, ib.SampleRate);
+            Assert.Equal(new[] { "K-9", "Huber" }, new[] { ib.SampleNumber, ib.SampleName });
+        }
+
+        [Fact]
+        public void EmailTabWritesTheAddressToTheLogger()
+        {
+            var ib = new iButton.TalvoVikHandling(main.sbOneWireStatus, DebugHandler.swDebug);
+            typeof(FrmMainMed).GetField("iButton", own).SetValue(main, Logger(ib));    // as after a read
+            Click("mnuViewEmail", f => ((frmOpt)f).txtTo.Text = "lab@example.org");
+
+            Assert.Equal("lab@example.org", Logger().Email);
+        }
+    }
+}
