@@ -29,7 +29,7 @@ namespace TalvoVik
                 Button cmdOk = new Button();
                 Button cmdCancel = new Button();
                 lblPrompt.Text = prompt;
-                lblPrompt.SetBounds(9, 9, 375, 13);
+                lblPrompt.SetBounds(9, 9, 375, 15);
                 txtInput.Text = defaultText;
                 txtInput.SetBounds(12, 28, 372, 20);
                 cmdOk.Text = "OK";

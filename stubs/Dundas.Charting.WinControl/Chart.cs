@@ -469,9 +469,17 @@ namespace Dundas.Charting.WinControl
             if (size.Width < 1 || size.Height < 1)
                 size = m.Size;
             float k = Math.Min(m.Width / (float)size.Width, m.Height / (float)size.Height);
-            e.Graphics.TranslateTransform(m.X, m.Y);
-            e.Graphics.ScaleTransform(k, k);
-            chart.Draw(e.Graphics, size);
+            // Drawn at twice the size into a bitmap first: Mono's printer surface places text
+            // apart from the lines under a scale transform.
+            using (Bitmap bmp = new Bitmap(size.Width * 2, size.Height * 2))
+            {
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    g.ScaleTransform(2, 2);
+                    chart.Draw(g, size);
+                }
+                e.Graphics.DrawImage(bmp, m.X, m.Y, size.Width * k, size.Height * k);
+            }
         }
     }
 }

@@ -1,8 +1,10 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.IO.Packaging;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using Xunit;
@@ -11,6 +13,8 @@ namespace TalvoVik.Tests
 {
     public class DataFileTests
     {
+        public DataFileTests() { FrmMainMed.bDirty = false; }         // no "save now?" question from an earlier test
+
         const BindingFlags own = BindingFlags.NonPublic | BindingFlags.Instance;
         static readonly DateTime t0 = new DateTime(2024, 3, 5, 14, 7, 0);
         static readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "TalvoVikData")).FullName;
@@ -73,17 +77,15 @@ namespace TalvoVik.Tests
         public void AppendJoinsTwoSavedFiles()
         {
             var f = Main();
-            var files = new[] { 3, 0 }.Select(von =>
+            foreach (int von in new[] { 0, 3 })
             {
                 Set(f, "intSelVon", von);
                 Set(f, "intSelBis", von + 2);
                 Open(f, "dlgSave", Path.Combine(dir, von + ".txt"));
-                return Path.Combine(dir, von + ".txt");
-            }).ToArray();
-
+            }
             var g = new FrmMainMed();
-            Open(g, "dlgOpen", files[0]);               // the later half first
-            Open(g, "dlgAppendData", files[1]);
+            Open(g, "dlgOpen", Path.Combine(dir, "3.txt"));     // the later half first
+            Open(g, "dlgAppendData", Path.Combine(dir, "0.txt"));
             Assert.Equal(Data(f).xval, Data(g).xval);
             Assert.Equal(temps, Data(g).yval);
             Assert.Equal(events, FrmMainMed.asEvents);
@@ -107,10 +109,10 @@ namespace TalvoVik.Tests
             var f = Main();
             string file = Path.Combine(dir, "mission.xlsx"), template = Path.Combine(Application.StartupPath, "TalvoVik.xlsx");
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalvoVik.xlsx"), template, true);   // next to the test host's exe
-            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
-            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");   // decimal comma
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");     // decimal comma
             try { Assert.Empty(Dialogs.Run(() => Open(f, "dlgSave", file))); }
-            finally { File.Delete(template); System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+            finally { File.Delete(template); Thread.CurrentThread.CurrentCulture = culture; }
             using (var p = Package.Open(file, FileMode.Open, FileAccess.Read))
             {
                 Func<string, XmlDocument> part = uri => { var d = new XmlDocument(); d.Load(p.GetPart(new Uri(uri, UriKind.Relative)).GetStream()); return d; };
@@ -123,8 +125,8 @@ namespace TalvoVik.Tests
                 Assert.Equal(new[] { "7", "Meier" }, new[] { s("A1"), s("B1") });
                 for (int i = 0; i < 6; i++)
                 {
-                    Assert.Equal(t0.AddMinutes(10 * i), DateTime.FromOADate(double.Parse(v("A" + (i + 2)), System.Globalization.CultureInfo.InvariantCulture)), TimeSpan.FromSeconds(1));
-                    Assert.Equal(temps[i], double.Parse(v("B" + (i + 2)), System.Globalization.CultureInfo.InvariantCulture));
+                    Assert.Equal(t0.AddMinutes(10 * i), DateTime.FromOADate(double.Parse(v("A" + (i + 2)), CultureInfo.InvariantCulture)), TimeSpan.FromSeconds(1));
+                    Assert.Equal(temps[i], double.Parse(v("B" + (i + 2)), CultureInfo.InvariantCulture));
                     Assert.Equal(events[i] ?? "", s("C" + (i + 2)));
                 }
                 Assert.Equal(new[] { "1", "4" }, chart.SelectNodes("//c:dLbl/c:idx/@val", ns).Cast<XmlNode>().Select(n => n.Value));

@@ -16,6 +16,8 @@ namespace TalvoVik.Tests
 {
     public class MailTests
     {
+        public MailTests() { FrmMainMed.bDirty = false; }         // no "save now?" question from an earlier test
+
         // Just enough SMTP for one mail; returns what came after DATA.
         static string Receive(TcpListener l)
         {
