@@ -456,7 +456,7 @@ namespace TalvoVik
                 else intTage = 1;
 
                 int z3 = 0;      //series
-                int intMaxX35 = 0, intMinX35 = 0;
+                int intMaxX35 = intSelVon, intMinX35 = intSelVon;
                 bool bBlank35 = false;
 
                 double dMax35 = iButton.yval[intSelVon], dMin35 = iButton.yval[intSelVon], dMKTSum = 0d;

@@ -576,10 +576,10 @@ namespace TalvoVik
         {
             try
             {
-                intSelVon = intX;
-                this.Chart1.Series[0].Points[intSelVon].MarkerBorderColor = Color.Green;
-                this.Chart1.Series[0].Points[intSelVon].MarkerStyle = MarkerStyle.Diamond;
-                this.Chart1.Series[0].Points[intSelVon].MarkerSize = 10;
+                intSelVon = intX + iStart;
+                this.Chart1.Series[0].Points[intX].MarkerBorderColor = Color.Green;
+                this.Chart1.Series[0].Points[intX].MarkerStyle = MarkerStyle.Diamond;
+                this.Chart1.Series[0].Points[intX].MarkerSize = 10;
                 mnuSelVon.Enabled = false;
                 mnuSelReset.Enabled = true;
                 // The selection is applied automatically once both endpoints are set, that is,
@@ -600,10 +600,10 @@ namespace TalvoVik
         {
             try
             {
-                intSelBis = intX;
-                this.Chart1.Series[0].Points[intSelBis].MarkerBorderColor = Color.Green;
-                this.Chart1.Series[0].Points[intSelBis].MarkerStyle = MarkerStyle.Diamond;
-                this.Chart1.Series[0].Points[intSelBis].MarkerSize = 10;
+                intSelBis = intX + iStart;
+                this.Chart1.Series[0].Points[intX].MarkerBorderColor = Color.Green;
+                this.Chart1.Series[0].Points[intX].MarkerStyle = MarkerStyle.Diamond;
+                this.Chart1.Series[0].Points[intX].MarkerSize = 10;
                 mnuSelBis.Enabled = false;
                 mnuSelReset.Enabled = true;
                 this.mnuSel.Enabled = !this.mnuSelVon.Enabled;
@@ -852,11 +852,11 @@ namespace TalvoVik
                         // The "eMail" sender passes the data and the selection bounds, while any
                         // other sender string is handed to FrmMail as is.
                         this.frmEMail = new FrmMail(iButton.yval, iButton.xval, asEvents, intSelVon, intSelBis, chpMessung);
-                        frmEMail.ShowDialog();
+                        frmEMail.ShowDialog(); frmEMail.Dispose();   // Mono crashes finalizing an undisposed dialog
                         break;
                     default:
                         this.frmEMail = new FrmMail(sender.ToString());
-                        frmEMail.ShowDialog();
+                        frmEMail.ShowDialog(); frmEMail.Dispose();   // Mono crashes finalizing an undisposed dialog
                         break;
                 }
             }

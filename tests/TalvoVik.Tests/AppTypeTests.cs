@@ -5,7 +5,7 @@ using Xunit;
 
 namespace TalvoVik.Tests
 {
-    public class AppTypeTests
+    public class AppTypeTests : WindowTests
     {
         [Fact]
         public void OptionsDialogTakesTheTypeBackFromTheCaption()

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace TalvoVik.Tests
 {
-    public class ChartJobTests
+    public class ChartJobTests : WindowTests
     {
         const BindingFlags own = BindingFlags.NonPublic | BindingFlags.Instance;
         static readonly DateTime t0 = new DateTime(2024, 3, 5, 0, 0, 0);
@@ -81,6 +81,18 @@ namespace TalvoVik.Tests
             Assert.Equal(before[13], y[13]);
             Click(main, "mnuSelSkipReset");
             Assert.Equal(before, y);
+            FrmMainMed.bDirty = false; main.Dispose();          // no "save now?" question
+        }
+
+        [Fact]
+        public void MaxNoteOnTheSelectionsFirstSample()
+        {
+            FrmMainMed main = Open(24, 60, i => 30 - i);            // falling: each selection starts at its maximum
+            Reg.SetValue("MaxTemp", "true");
+            try { Hover(main, 5); Click(main, "mnuSelVon"); Hover(main, 15); Click(main, "mnuSelBis"); }
+            finally { Reg.SetValue("MaxTemp", "false"); }
+            Assert.StartsWith("MaxTemp = 25", FrmMainMed.asEvents[5]);
+            Assert.Null(FrmMainMed.asEvents[0]);
             FrmMainMed.bDirty = false; main.Dispose();          // no "save now?" question
         }
 

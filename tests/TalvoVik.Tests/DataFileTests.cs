@@ -11,9 +11,11 @@ using Xunit;
 
 namespace TalvoVik.Tests
 {
-    public class DataFileTests
+    public class DataFileTests : WindowTests
     {
+        static readonly System.Collections.Generic.List<FrmMainMed> made = new System.Collections.Generic.List<FrmMainMed>();
         public DataFileTests() { FrmMainMed.bDirty = false; }         // no "save now?" question from an earlier test
+        public override void Dispose() { FrmMainMed.bDirty = false; made.ForEach(f => f.Dispose()); made.Clear(); base.Dispose(); }
 
         const BindingFlags own = BindingFlags.NonPublic | BindingFlags.Instance;
         static readonly DateTime t0 = new DateTime(2024, 3, 5, 14, 7, 0);
@@ -29,7 +31,7 @@ namespace TalvoVik.Tests
         /// <summary>The main window with six samples 10 minutes apart, two events, all selected, as after a read.</summary>
         static FrmMainMed Main()
         {
-            var f = new FrmMainMed();
+            var f = new FrmMainMed(); made.Add(f);
             var ib = new iButton.TalvoVikHandling(null, null);
             ib.xval = temps.Select((_, i) => t0.AddMinutes(10 * i)).ToArray();
             ib.yval = (double[])temps.Clone();
@@ -60,7 +62,7 @@ namespace TalvoVik.Tests
             Assert.Empty(Dialogs.Run(() => Call(f, "mnuSave_Click")));
             Assert.StartsWith("File Exists", Dialogs.Run(() => Call(f, "mnuSave_Click"), DialogResult.OK).Single());
 
-            var g = new FrmMainMed();
+            var g = new FrmMainMed(); made.Add(g);
             Open(g, "dlgOpen", file);
             Assert.Equal(dir + Path.DirectorySeparatorChar, Reg.GetValue("RegINITOpenPath"));
             Assert.Equal(Data(f).xval, Data(g).xval);
@@ -83,7 +85,7 @@ namespace TalvoVik.Tests
                 Set(f, "intSelBis", von + 2);
                 Open(f, "dlgSave", Path.Combine(dir, von + ".txt"));
             }
-            var g = new FrmMainMed();
+            var g = new FrmMainMed(); made.Add(g);
             Open(g, "dlgOpen", Path.Combine(dir, "3.txt"));     // the later half first
             Open(g, "dlgAppendData", Path.Combine(dir, "0.txt"));
             Assert.Equal(Data(f).xval, Data(g).xval);

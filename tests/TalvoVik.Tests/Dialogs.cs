@@ -35,4 +35,11 @@ namespace TalvoVik.Tests
             return seen;
         }
     }
+
+    /// <summary>Finalizes the windows a test left behind while the display and the debug log
+    /// still exist; finalized at the process's exit they crash it.</summary>
+    public abstract class WindowTests : IDisposable
+    {
+        public virtual void Dispose() { FrmMainMed.bDirty = false; clsMain.frmMainMed = null; GC.Collect(); GC.WaitForPendingFinalizers(); }
+    }
 }

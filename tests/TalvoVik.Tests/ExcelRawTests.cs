@@ -9,7 +9,7 @@ using Xunit;
 
 namespace TalvoVik.Tests
 {
-    public class ExcelRawTests
+    public class ExcelRawTests : WindowTests
     {
         static void Set(object o, string name, object v) { typeof(FrmMainMed).GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).SetValue(o, v); }
 
@@ -61,6 +61,7 @@ namespace TalvoVik.Tests
         public void RawXlsHoldsHeaderTimesValuesAndEvents()
         {
             var frm = (FrmMainMed)FormatterServices.GetUninitializedObject(typeof(FrmMainMed));
+            GC.SuppressFinalize(frm);                                   // never built, so never disposed
             GC.SuppressFinalize(frm);
             var ib = new iButton.TalvoVikHandling(null, null);
             var t0 = new DateTime(2024, 3, 5, 14, 7, 33);

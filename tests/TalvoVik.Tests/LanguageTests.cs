@@ -7,7 +7,7 @@ using Xunit;
 
 namespace TalvoVik.Tests
 {
-    public class LanguageTests
+    public class LanguageTests : WindowTests
     {
         [Fact]
         public void LanguageRestartKeepsOpenUsableInTheNewWindow()
@@ -28,7 +28,7 @@ namespace TalvoVik.Tests
                 Assert.Equal("&Datei", ((MenuItem)typeof(FrmMainMed).GetField("mnuFile", own).GetValue(fresh)).Text);
                 MethodInfo open = typeof(FrmMainMed).GetMethod("mnuOpen_Click", own);
                 Assert.Single(Dialogs.Run(() => open.Invoke(fresh, new object[] { fresh, EventArgs.Empty })));   // the open dialog
-                fresh.Dispose();
+                fresh.Dispose(); old.Dispose();
             }
             finally
             {

@@ -12,7 +12,7 @@ using Xunit;
 namespace TalvoVik.Tests
 {
     /// <summary>Logger jobs from the main window's menu on the simulated logger of a temp folder.</summary>
-    public class LoggerJobTests
+    public class LoggerJobTests : WindowTests
     {
         const BindingFlags own = BindingFlags.NonPublic | BindingFlags.Instance;
         static readonly string state = Path.Combine(Path.GetTempPath(), "ow-" + Guid.NewGuid().ToString("N"));
@@ -29,6 +29,8 @@ namespace TalvoVik.Tests
             clsMain.frmMainMed = main = new FrmMainMed();                          // as Main creates it
             main.frmProgressBar = new FrmProgressBar(true, false);
         }
+
+        public override void Dispose() { FrmMainMed.bDirty = false; main.Dispose(); base.Dispose(); }
 
         T Get<T>(string name) { return (T)typeof(FrmMainMed).GetField(name, own).GetValue(main); }
 

@@ -14,7 +14,7 @@ using Xunit;
 
 namespace TalvoVik.Tests
 {
-    public class MailTests
+    public class MailTests : WindowTests
     {
         public MailTests() { FrmMainMed.bDirty = false; }         // no "save now?" question from an earlier test
 

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace TalvoVik.Tests
 {
-    public class PickerTests
+    public class PickerTests : WindowTests
     {
         static T Part<T>(Picker p, string name) where T : Control { return (T)p.Controls[name]; }
 

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace TalvoVik.Tests
 {
-    public class ProgramJobTests
+    public class ProgramJobTests : WindowTests
     {
         const BindingFlags own = BindingFlags.NonPublic | BindingFlags.Instance;
 

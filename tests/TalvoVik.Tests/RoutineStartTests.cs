@@ -5,7 +5,7 @@ using Xunit;
 
 namespace TalvoVik.Tests
 {
-    public class RoutineStartTests
+    public class RoutineStartTests : WindowTests
     {
         [Fact]
         public void OkFillsChipFromStoredStandards()

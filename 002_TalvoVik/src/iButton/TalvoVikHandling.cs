@@ -693,7 +693,7 @@ namespace iButton
 						if (MessageBox.Show(Form.ActiveForm, RM.Msg("Registration"), "TalvoVik Registration", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 						{
 							FrmMail frmMail = new FrmMail(sAdressID);
-							frmMail.ShowDialog();
+							frmMail.ShowDialog(); frmMail.Dispose();
 							return false;
 						}
 					}
