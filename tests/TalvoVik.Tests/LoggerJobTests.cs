@@ -98,6 +98,7 @@ namespace TalvoVik.Tests
         public void ReadShowsTheLoggedSamplesInChartStatusBarAndSummary()
         {
             SecondsMission();
+            Logger().StopMission();                 // no sample between the log read and the counter's re-read
             var seen = Click("mnuMissionRead");
             var ib = Get<iButton.TalvoVikHandling>("iButton");
             double[] logged = Logger().DecodeTemperature();
