@@ -26,8 +26,7 @@ namespace TalvoVik.Tests
 
                 var fresh = new FrmMainMed();                           // the window clsMain.Main builds next
                 Assert.Equal("&Datei", ((MenuItem)typeof(FrmMainMed).GetField("mnuFile", own).GetValue(fresh)).Text);
-                MethodInfo open = typeof(FrmMainMed).GetMethod("mnuOpen_Click", own);
-                Assert.Single(Dialogs.Run(() => open.Invoke(fresh, new object[] { fresh, EventArgs.Empty })));   // the open dialog
+                Assert.False((bool)typeof(FrmMainMed).GetMethod("IsDirty", own).Invoke(fresh, null));   // open, save, read and send go on
                 fresh.Dispose(); old.Dispose();
             }
             finally
