@@ -573,16 +573,16 @@ namespace TalvoVik {
                         // MKT-Daten zum TalvoVik eintragen
                         if (AppType.Type != "Med" && !bNewClient) {
                             try {
-                                // A non-Med build writes the MKT alarm values to the chip. An
-                                // ApplicationException is taken to mean that a different chip sits
-                                // in the adapter.
+                                // A non-Med build writes the MKT alarm values to the chip. A
+                                // failure is taken to mean that a different chip, or none, sits
+                                // in the adapter (data opened from a file has no chip).
                                 iButton.MKTAlarms = new double[]{
                                 chpMessung.dMKTAlarmHigh,
                                 chpMessung.dMKTAlarmLow,
                                 chpMessung.dMKTActEnergie
                                 };
                             }
-                            catch (System.ApplicationException) {
+                            catch (System.Exception) {
                                 System.Windows.Forms.MessageBox.Show("MKT-Werte werden nicht in den Chip eingetragen.\nIm Adapter steckt vermutlich nicht Chip " + this.iButton.ROM_Address, "TalvoVik MKT-Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                             }
 

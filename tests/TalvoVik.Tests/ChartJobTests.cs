@@ -109,6 +109,39 @@ namespace TalvoVik.Tests
         }
 
         [Fact]
+        public void MktTabOnOpenedDataDrawsTheMktLineAndPanel()
+        {
+            AppType.Type = "Frigo";                                 // the MKT panel comes with the window
+            FrmMainMed main = Open(24, 60, i => 20 + i % 5);
+            var seen = new System.Collections.Generic.List<string>();
+            var answer = new Timer { Interval = 50 };
+            answer.Tick += (s, e) =>
+            {
+                foreach (Form d in Application.OpenForms)
+                {
+                    if (!d.Modal || !d.Visible || seen.Contains(d.Text)) continue;
+                    seen.Add(d.Text);
+                    if (d is frmOpt)
+                    {
+                        foreach (var t in new[] { "txtMKThighAlarm|25", "txtMKTlowAlarm|2", "txtMKTActEnergie|83.14472" })
+                            d.Controls.Find(t.Split('|')[0], true)[0].Text = t.Split('|')[1];
+                        d.BeginInvoke((MethodInvoker)(() => ((Button)d.Controls.Find("cmdOk", true)[0]).PerformClick()));
+                    }
+                    else d.DialogResult = DialogResult.OK;
+                    break;
+                }
+            };
+            answer.Start();
+            try { Click(main, "mnuViewDiagram"); }
+            finally { answer.Dispose(); AppType.Type = "Med"; }
+
+            Assert.Contains("TalvoVik MKT-Error", seen);          // no logger to write the values to
+            Assert.StartsWith("MKT=2", main.sbMKT.Text);
+            Assert.Contains(Get<Chart>(main, "Chart1").Series, l => l.Points.Count == 2 && l.Points[1].Label.StartsWith("MKT"));
+            FrmMainMed.bDirty = false; main.Dispose();
+        }
+
+        [Fact]
         public void TemplateListInIndexOrder()
         {
             AppType.Type = "Med";
@@ -153,7 +186,7 @@ namespace TalvoVik.Tests
         public void PrintDrawsTheChartOnAPageAndSavesFirst()
         {
             FrmMainMed main = Open(24, 60, i => 20 + i % 5);
-            string dir = Path.Combine(Path.GetTempPath(), "tvprint");
+            string dir = Path.Combine(Path.GetTempPath(), "tvprint" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             Reg.SetValue("SaveOnPrint", "true");
             Reg.SetValue("InitSavePath", dir);

@@ -98,7 +98,6 @@ namespace TalvoVik.Tests
         public void ReadShowsTheLoggedSamplesInChartStatusBarAndSummary()
         {
             SecondsMission();
-            Logger().StopMission();                 // no sample between the log read and the counter's re-read
             var seen = Click("mnuMissionRead");
             var ib = Get<iButton.TalvoVikHandling>("iButton");
             double[] logged = Logger().DecodeTemperature();
@@ -116,6 +115,19 @@ namespace TalvoVik.Tests
             StatusBarPanel no = main.sbClientNo, name = main.sbClientName;
             Assert.Equal(new[] { "K-7", "Meier", ib.yval.Length + " à 1 s" }, new[] { no.Text, name.Text, Get<StatusBarPanel>("sbSamples").Text });
             Assert.True(no.Width > 30 && name.Width > 30);                      // sized to the texts by setStatusBar
+        }
+
+        [Fact]
+        public void SamplesLoggedAfterTheLogReadStayOutOfTheDecodedMission()
+        {
+            SecondsMission();
+            var ib = Logger();
+            Thread.Sleep(1500);
+            Assert.True(ib.MissionInProgress);      // rereads the registers and so the sample counter
+            double[] read = ib.DecodeTemperature(), logged = Logger().DecodeTemperature();
+
+            Assert.Equal(new ArraySegment<double>(logged, 0, read.Length), read);
+            Assert.True(read.Length < logged.Length);
         }
 
         [Fact]

@@ -56,6 +56,8 @@ namespace iButton
         /// fills it page by page at offset 32 * Page, so a page number must stay below 384.
         /// </summary>
         private byte[] mabytMemoryMap = new byte[0x3000];
+        /// <summary>Mission sample counter as read with the log pages; later register reads may count newer samples.</summary>
+        internal int miLogSampleCounter;
         private byte mbytTypDS1922;
         private byte[] mabytAdress = new byte[8];
         private byte[] mabytPasswordRD = new byte[8];
@@ -335,6 +337,7 @@ namespace iButton
                 if (!RegisterOnly)
                 {
                     ReadMemPage(0, 20);
+                    miLogSampleCounter = MissionSampleCounter;
                     // determining the page count to read regarding to length of mission
                     int pageCount = MissionSampleCounter / (TLFS ? 16 : 32);
                     if (pageCount > 255)
@@ -455,7 +458,7 @@ namespace iButton
         {
             int i = 0;
             int iTempPerPage = TLFS ? 2 : 1;
-            int iMissSampCounter = (MissionSampleCounter);
+            int iMissSampCounter = (miLogSampleCounter);
             // Caps the count at the number of samples the log area can hold. With two bytes per
             // sample, 8192 / 2 = 4096 gives a cap of 4095.
             if (iMissSampCounter > 8192 / iTempPerPage)
@@ -465,8 +468,8 @@ namespace iButton
             {
                 int iStart = TLFS ? 4095 : 8191;
                 int k = 0;
-                if (MissionSampleCounter - 1 > iStart) //nach Überlauf
-                    k = (int)(iStart - (MissionSampleCounter - 1) % iStart);
+                if (miLogSampleCounter - 1 > iStart) //nach Überlauf
+                    k = (int)(iStart - (miLogSampleCounter - 1) % iStart);
 
                 for (i = 0; i < iMissSampCounter; i++)
                 {

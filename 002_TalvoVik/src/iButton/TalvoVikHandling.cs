@@ -133,18 +133,18 @@ namespace iButton
 				msEmail = Email;
 				MissionTimeStart = DateTime.Now;
 				TimeSpan spnMaxDuration;
-				if (MissionSampleCounter > 0)
+				if (miLogSampleCounter > 0)
 				{
 					MissionTimeStart = MissionTimeStamp;
 					// The sample memory holds 4096 readings with TLFS set and 8192 otherwise. Once
 					// the counter passes that, rollover has overwritten the oldest readings, so
 					// the first kept reading starts later.
 					int iMaxSamples = TLFS ? 4096 : 8192;
-					if (MissionSampleCounter - 1 >= iMaxSamples)
+					if (miLogSampleCounter - 1 >= iMaxSamples)
 					{
 						// For example, with 5000 samples, TLFS set and a 60 s rate, the start
 						// moves by (5000-4096)*60 = 54240 s.
-						int iSeconds = checked((MissionSampleCounter - iMaxSamples) * SampleRate);
+						int iSeconds = checked((miLogSampleCounter - iMaxSamples) * SampleRate);
 						MissionTimeStart = MissionTimeStamp.AddSeconds(iSeconds);
 					}
 					xval = null;
