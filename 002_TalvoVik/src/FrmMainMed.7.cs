@@ -649,7 +649,8 @@ namespace TalvoVik
 				if (appType != "Med" && appType != "Basal")
 				{
 					// TalvoVik
-					this.sbBar.Panels.Insert(7, this.pMKT);
+					if (!this.sbBar.Panels.Contains(this.pMKT)) // Mono inserts a panel it already holds a second time
+						this.sbBar.Panels.Insert(7, this.pMKT);
 				}
 				else
 				{

@@ -131,6 +131,18 @@ namespace TalvoVik.Tests
         }
 
         [Fact]
+        public void ReadAgainFindsTheLoggerWhenTheLastReadsHandlingIsFinalized()
+        {
+            SecondsMission();
+            Click("mnuMissionRead");
+            FrmMainMed.bDirty = false;                                  // saved
+            main.frmProgressBar.chkReading.ItemCheck += (s, e) => { GC.Collect(); GC.WaitForPendingFinalizers(); };   // adapter found
+            var seen = Click("mnuMissionRead");
+
+            Assert.Contains(seen, s => s.StartsWith("TalvoVik Chip-Status|"));
+        }
+
+        [Fact]
         public void StopEndsTheRunningMission()
         {
             SecondsMission();

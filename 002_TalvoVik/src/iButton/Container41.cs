@@ -48,7 +48,7 @@ namespace iButton
         public event System.EventHandler Animation;
 
         private Exception mEx;
-        private PortAdapter mAdapter;
+        protected PortAdapter mAdapter;
         private string msAdressID = "";
         private StreamWriter swDebug;
         /// <summary>

@@ -53,12 +53,12 @@ namespace iButton
 		}
 
 		/// <summary>
-		/// Adapter is static, so the port is released for all instances when any instance is
-		/// finalized.
+		/// Adapter is static: the port is released only while it is still the adapter this
+		/// instance opened, so a replaced instance does not close the adapter of a newer read.
 		/// </summary>
 		~TalvoVikHandling()
 		{
-			if (Adapter != null)
+			if (Adapter != null && Adapter == mAdapter)
 			{
 				try
 				{
