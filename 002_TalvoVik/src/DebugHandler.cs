@@ -28,8 +28,8 @@ namespace TalvoVik
                 // returned as the failing method name.
                 int iStart = Ex.StackTrace.LastIndexOf("TalvoVik.") + 9;
                 int iStop = Ex.StackTrace.LastIndexOf("(");
-                // iStart > 9 means "TalvoVik." was found; otherwise an empty string is returned.
-                if (iStart > 9 && iStop > iStart)
+                // iStart > 8 means "TalvoVik." was found; otherwise an empty string is returned.
+                if (iStart > 8 && iStop > iStart)
                 {
                     sEx = Ex.StackTrace.Substring(iStart, iStop - iStart);
                 }

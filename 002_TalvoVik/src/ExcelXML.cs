@@ -183,7 +183,7 @@ namespace TalvoVik
                         DateTime dDatum = (DateTime)oVal;
                         // Dates are stored as OLE Automation serial numbers. For example, noon on
                         // the base day plus one gives 1.5.
-                        nodeValue.InnerText = dDatum.ToOADate().ToString(CultureInfo.InvariantCulture);
+                        nodeValue.InnerText = dDatum.ToOADate().ToString(iFormat);
                         break;
                     case "System.Double":
                         double dZahl = (double)oVal;
@@ -318,14 +318,14 @@ namespace TalvoVik
 	       "<c r=\"A{0}\" s=\"1\"><v>{1}</v></c>" +   
 	       "<c r=\"B{0}\" s=\"9\"><v>{2}</v></c>" +
 	       "<c r=\"C{0}\" s=\"14\" t=\"s\"><v>1</v></c>" + 
-           "</row>",  iRow, dTimes.ToString(CultureInfo.InvariantCulture), dCol1.ToString(iFormat));
+           "</row>",  iRow, dTimes.ToString(iFormat), dCol1.ToString(iFormat));
           else
             return String.Format("<row r=\"{0}\" spans=\"1:4\">" + 
 	       "<c r=\"A{0}\" s=\"1\"><v>{1}</v></c>" +   
 	       "<c r=\"B{0}\" s=\"9\"><v>{2}</v></c>" +
 	       "<c r=\"C{0}\" s=\"14\" t=\"s\"><v>1</v></c>" + 
 	       "<c r=\"D{0}\" s=\"9\"><v>{3}</v></c>" +
-            "</row>", iRow, dTimes.ToString(CultureInfo.InvariantCulture), dCol1.ToString(iFormat), dcol2.ToString(iFormat));
+            "</row>", iRow, dTimes.ToString(iFormat), dCol1.ToString(iFormat), dcol2.ToString(iFormat));
         }
     }
 }

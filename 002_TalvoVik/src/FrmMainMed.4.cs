@@ -154,7 +154,7 @@ namespace TalvoVik
                 // Clears the label and hover circle on the previously hovered point, but keeps the
                 // label on the selection endpoints. The first and last points are always cleared.
                 // An intX of -1, set after a selection is applied, skips this step.
-                if (intX + iStart != intSelVon && intX + iStart != intSelBis && intX != -1 || (intX == 0 || intX == iButton.xval.Length - 1))
+                if (intX + iStart != intSelVon && intX + iStart != intSelBis && intX != -1 || (intX == 0 || intX == this.Chart1.Series[0].Points.Count - 1))
                 {
                     this.Chart1.Series[0].Points[intX].Label = "";
                     if (this.Chart1.Series[0].Points[intX].MarkerStyle == MarkerStyle.Circle)
@@ -852,13 +852,14 @@ namespace TalvoVik
                         // The "eMail" sender passes the data and the selection bounds, while any
                         // other sender string is handed to FrmMail as is.
                         this.frmEMail = new FrmMail(iButton.yval, iButton.xval, asEvents, intSelVon, intSelBis, chpMessung);
-                        frmEMail.ShowDialog(); frmEMail.Dispose();   // Mono crashes finalizing an undisposed dialog
+                        frmEMail.ShowDialog();
                         break;
                     default:
                         this.frmEMail = new FrmMail(sender.ToString());
-                        frmEMail.ShowDialog(); frmEMail.Dispose();   // Mono crashes finalizing an undisposed dialog
+                        frmEMail.ShowDialog();
                         break;
                 }
+                frmEMail.Dispose();   // Mono crashes finalizing an undisposed mail dialog
             }
             catch (Exception mexept)
             {

@@ -5,7 +5,6 @@ namespace TalvoVik
 {
     public class InputBoxResult
     {
-        public bool OK;
         public string Text;
     }
 
@@ -48,8 +47,7 @@ namespace TalvoVik
                 frmInput.AcceptButton = cmdOk;
                 frmInput.CancelButton = cmdCancel;
                 InputBoxResult result = new InputBoxResult();
-                result.OK = (frmInput.ShowDialog() == DialogResult.OK);
-                result.Text = result.OK ? txtInput.Text : (defaultText ?? "");
+                result.Text = frmInput.ShowDialog() == DialogResult.OK ? txtInput.Text : (defaultText ?? "");
                 return result;
             }
         }

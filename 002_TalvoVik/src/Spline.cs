@@ -76,14 +76,10 @@ namespace TalvoVik
 			// Find proper grid interval: the last knot at or before X, at most the last but one
 			while (I < k - 1)
 			{
-				try
+				if (dX < dXY[I + 1, 0])
 				{
-					if (dX < dXY[I + 1, 0])
-					{
-						break;
-					}
+					break;
 				}
-				catch { I = k - 1; }
 				I++;
 			}
 			if (I > k - 2) I = k - 2;

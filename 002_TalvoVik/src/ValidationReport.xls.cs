@@ -79,11 +79,6 @@ namespace TalvoVik {
             }
         }
         
-        /// <summary>
-        /// The key text must match the resource name character for character, spelling included;
-        /// correcting the property name alone would leave the lookup string unchanged, and
-        /// correcting only the string would make GetString return null.
-        /// </summary>
         internal static string AdapterIdentifikation {
             get {
                 return ResourceManager.GetString("AdapterIdentifikation", resourceCulture);

@@ -727,7 +727,7 @@ namespace TalvoVik
             this.hlpOpt.SetHelpString(this.txtStartTemp, null);
             this.txtStartTemp.Name = "txtStartTemp";
             this.hlpOpt.SetShowHelp(this.txtStartTemp, ((bool)(resources.GetObject("txtStartTemp.ShowHelp"))));
-            this.txtStartTemp.Validated += new System.EventHandler(this.txtStartTemp_Validated);
+            this.txtStartTemp.Validated += new System.EventHandler(txtStartTemp_Validated);
             // 
             // lblStartTemp
             // 
@@ -1136,7 +1136,7 @@ namespace TalvoVik
             }
         }
 
-        private void txtStartTemp_Validated(object sender, EventArgs e)
+        internal static void txtStartTemp_Validated(object sender, EventArgs e)
         {
             TextBox o = (TextBox)sender;
             try

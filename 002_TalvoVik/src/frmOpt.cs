@@ -1032,7 +1032,7 @@ namespace TalvoVik
 			try
 			{
 				this.lnkWikiMKT.LinkVisited=true;
-				System.Diagnostics.Process.Start("http://en.wikipedia.org/wiki/Mean_kinetic_temperature");
+				clsMain.Open("http://en.wikipedia.org/wiki/Mean_kinetic_temperature");
 			}
 			catch (Exception ex)
 			{

@@ -90,7 +90,7 @@ namespace TalvoVik
             // 
             resources.ApplyResources(this.txtStartTemp, "txtStartTemp");
             this.txtStartTemp.Name = "txtStartTemp";
-            this.txtStartTemp.Validated += new System.EventHandler(this.txtStartTemp_Validated);
+            this.txtStartTemp.Validated += new System.EventHandler(frmMesurementWizzard.txtStartTemp_Validated);
             // 
             // lblStartTempCold
             // 
@@ -101,7 +101,7 @@ namespace TalvoVik
             // 
             resources.ApplyResources(this.txtStartTempCold, "txtStartTempCold");
             this.txtStartTempCold.Name = "txtStartTempCold";
-            this.txtStartTempCold.Validated += new System.EventHandler(this.txtStartTemp_Validated);
+            this.txtStartTempCold.Validated += new System.EventHandler(frmMesurementWizzard.txtStartTemp_Validated);
             // 
             // chkPrint
             // 

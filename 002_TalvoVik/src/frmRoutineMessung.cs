@@ -101,30 +101,6 @@ namespace TalvoVik
             }
         }
 
-        private void txtStartTemp_Validated(object sender, EventArgs e)
-        {
-            TextBox o = (TextBox)sender;
-            try
-            {
-                if (o.Text == "")
-                {
-                    return;
-                }
-                double val = double.Parse(o.Text);
-                o.Text = val.ToString();
-                if (val > 85 | val < -40)
-                {
-                    MessageBox.Show(RM.Msg("ProgramingInputTempOutOfRange", o.Text), "TalvoVik Eingabe-Fehler Auslöse-Temperatur", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    o.Focus();
-                }
-            }
-            catch
-            {
-                MessageBox.Show(RM.Msg("ProgramingInputTempError", o.Text), "TalvoVik Eingabe-Fehler Auslöse-Temperatur", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                o.Focus();
-            }
-        }
-
         private void txtInterval_Validating(object sender, CancelEventArgs e)
         {
             // As in the wizard: text that is no number is reported, and anything below 120 s

@@ -9,7 +9,6 @@ namespace DalSemi.OneWire
 		/// <summary>An adapter that only lists its ports; it has no open port.</summary>
 		public static PortAdapter GetAdapter(string adapterName)
 		{
-			SimulatedBus.Check(adapterName, SimulatedBus.PORT);
 			return new PortAdapter(adapterName, null, null);
 		}
 

@@ -201,13 +201,6 @@ namespace DalSemi.OneWire.Adapter
 					if (i == 8 && Allowed(0, false))
 						Execute(now);
 					return 0xFF;
-				case 0x55: // Forced Conversion
-					if (i == 0 && (mem[0x215] & 0x02) == 0 && (mem[0x212] & 0x01) != 0)
-					{
-						Measure(now);
-						Dirty = true;
-					}
-					return 0xFF;
 			}
 			return 0xFF;
 		}

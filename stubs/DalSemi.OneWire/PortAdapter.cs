@@ -5,19 +5,19 @@ using System.Threading;
 
 namespace DalSemi.OneWire.Adapter
 {
-	public enum OWSpeed { SPEED_REGULAR = 0, SPEED_OVERDRIVE = 1, SPEED_FLEX = 2, SPEED_HYPERDRIVE = 3 }
+	public enum OWSpeed { SPEED_REGULAR = 0, SPEED_FLEX = 2 }
 
 	public enum OWResetResult { RESET_NOPRESENCE = 0, RESET_PRESENCE = 1, RESET_ALARM = 2, RESET_SHORT = 3 }
 
 	public class AdapterException : Exception
 	{
 		public AdapterException(string message) : base(message) { }
-		public AdapterException(string message, Exception innerException) : base(message, innerException) { }
 	}
 
 	/// <summary>
-	/// One open port of the simulated USB adapter. Every member holds the bus lock. The exclusive
-	/// lock counts per object; after FreePort, Reset, DataBlock and GetFirstDevice throw.
+	/// One open port of the simulated USB adapter. Every member that uses the bus or changes state
+	/// holds the bus lock. The exclusive lock counts per object; after FreePort, Reset, DataBlock and
+	/// GetFirstDevice throw.
 	/// </summary>
 	public class PortAdapter
 	{
@@ -29,7 +29,6 @@ namespace DalSemi.OneWire.Adapter
 		private int miFamily = -1;
 		private int miExclusive;
 		private Thread mOwner;
-		private OWSpeed mSpeed = OWSpeed.SPEED_REGULAR;
 
 		internal PortAdapter(string name, string port, SimulatedBus bus)
 		{
@@ -60,10 +59,10 @@ namespace DalSemi.OneWire.Adapter
 			get { return false; }
 		}
 
+		/// <summary>Accepted and ignored: the simulated bus has one speed.</summary>
 		public OWSpeed Speed
 		{
-			get { lock (mSync) return mSpeed; }
-			set { lock (mSync) mSpeed = value; }
+			set { }
 		}
 
 		public OWResetResult Reset()

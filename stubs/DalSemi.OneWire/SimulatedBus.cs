@@ -18,10 +18,8 @@ namespace DalSemi.OneWire.Adapter
 		private readonly string msPath;
 		private readonly byte[] mabytIdRom = { 0x81, 0x66, 0x77, 0x88, 0x99, 0x00, 0x00, 0x84 };
 		private readonly DS1922L mLogger = new DS1922L();
-		// -1: ROM command expected, 0..7: Match ROM bytes received, 8: selected, 9: silent until reset
+		// -1: Match ROM expected, 0..7: ROM bytes received, 8: logger selected, 9: silent until reset
 		private int miRomByte = 9;
-		private readonly byte[] mabytMatch = new byte[8];
-		private bool mbLogger;
 
 		internal static void Check(string name, string port)
 		{
@@ -68,7 +66,6 @@ namespace DalSemi.OneWire.Adapter
 		{
 			mLogger.Reset(DateTime.UtcNow);
 			miRomByte = -1;
-			mbLogger = false;
 			Save();
 		}
 
@@ -95,20 +92,13 @@ namespace DalSemi.OneWire.Adapter
 
 		private byte Exchange(byte b)
 		{
-			if (miRomByte == -1)
-			{
-				miRomByte = b == 0x55 ? 0 : 9;
-				return 0xFF;
-			}
+			// The ROM is not compared: every block the callers send starts with Match ROM and the logger's ROM.
 			if (miRomByte < 8)
 			{
-				mabytMatch[miRomByte++] = b;
-				if (miRomByte == 8)
-					mbLogger = BitConverter.ToUInt64(mabytMatch, 0) == BitConverter.ToUInt64(mLogger.Rom, 0);
+				miRomByte++;
 				return 0xFF;
 			}
-			// The ID device only answers searches: after its Match ROM it stays silent.
-			return mbLogger ? mLogger.Function(b, DateTime.UtcNow) : (byte)0xFF;
+			return miRomByte == 8 ? mLogger.Function(b, DateTime.UtcNow) : (byte)0xFF;
 		}
 
 		private void Save()

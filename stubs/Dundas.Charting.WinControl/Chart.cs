@@ -121,8 +121,6 @@ namespace Dundas.Charting.WinControl
             List<double> list = new List<double>();
             double span = hi - lo;
             DateTimeIntervalType u = e.IntervalType != DateTimeIntervalType.Auto ? e.IntervalType : axis.IntervalType;
-            if (u == DateTimeIntervalType.Auto)
-                u = span > 3 ? DateTimeIntervalType.Days : span > 4 / 24.0 ? DateTimeIntervalType.Hours : DateTimeIntervalType.Minutes;
             double n = e.Interval, unit = Unit(u);
             // An automatic step on a zoomed view takes a finer unit when the axis's gives under 4 lines.
             while (n <= 0 && span / unit < 4 && u != DateTimeIntervalType.Minutes)
@@ -134,8 +132,6 @@ namespace Dundas.Charting.WinControl
                     if (span / (c * unit) <= 10)
                         break;
                 }
-            if (!(span / (n * unit) < 500))
-                return list;
             if (u == DateTimeIntervalType.Months || u == DateTimeIntervalType.Years)
             {
                 int months = Math.Max(1, (int)n) * (u == DateTimeIntervalType.Years ? 12 : 1);
@@ -270,7 +266,6 @@ namespace Dundas.Charting.WinControl
             // Lines (a Point series: dots), each segment in the colour of the point it ends at.
             foreach (Series s in Series)
             {
-                Pen pen = null;
                 PointF last = PointF.Empty;
                 for (int i = 0; i < s.Points.Count; i++)
                 {
@@ -286,20 +281,11 @@ namespace Dundas.Charting.WinControl
                                 g.FillRectangle(b, q.X - w / 2, q.Y - w / 2, w, w);
                         }
                         else if (i > 0)
-                        {
-                            if (pen == null || pen.Color != c)
-                            {
-                                if (pen != null)
-                                    pen.Dispose();
-                                pen = new Pen(c);
-                            }
-                            g.DrawLine(pen, last, q);
-                        }
+                            using (Pen pen = new Pen(c))
+                                g.DrawLine(pen, last, q);
                     }
                     last = q;
                 }
-                if (pen != null)
-                    pen.Dispose();
             }
             foreach (Series s in Series)
                 foreach (DataPoint d in s.Points)
@@ -333,8 +319,6 @@ namespace Dundas.Charting.WinControl
             {
                 if (style == MarkerStyle.Circle)
                     path.AddEllipse(q.X - r, q.Y - r, size, size);
-                else if (style == MarkerStyle.Square)
-                    path.AddRectangle(new RectangleF(q.X - r, q.Y - r, size, size));
                 else if (style == MarkerStyle.Diamond)
                     path.AddPolygon(new PointF[] { new PointF(q.X, q.Y - r), new PointF(q.X + r, q.Y), new PointF(q.X, q.Y + r), new PointF(q.X - r, q.Y) });
                 else if (style == MarkerStyle.Triangle)

@@ -188,9 +188,7 @@ namespace Dundas.Charting.WinControl
         public double PixelPositionToValue(double position)
         {
             RectangleF plot;
-            Chart c = Plot(out plot);
-            if (c == null)
-                return double.NaN;
+            Plot(out plot);
             double lo, hi;
             Range(out lo, out hi);
             double f = vertical ? (plot.Bottom - position) / plot.Height : (position - plot.Left) / plot.Width;
@@ -202,17 +200,13 @@ namespace Dundas.Charting.WinControl
         {
             RectangleF plot;
             Chart c = Plot(out plot);
-            if (c == null)
-                return double.NaN;
             return Map(axisValue, plot) * 100.0 / (vertical ? c.ClientSize.Height : c.ClientSize.Width);
         }
 
         Chart Plot(out RectangleF plot)
         {
             Chart c = Owner;
-            plot = RectangleF.Empty;
-            if (c != null)
-                plot = c.PlotRect((ChartArea)parent, c.ClientSize);
+            plot = c.PlotRect((ChartArea)parent, c.ClientSize);
             return c;
         }
     }
@@ -328,7 +322,7 @@ namespace Dundas.Charting.WinControl
         public DataPointCollection Points { get; private set; }
         public Color Color { get { return color; } set { Set(ref color, value); } }
         public SeriesChartType Type { get { return type; } set { Set(ref type, value); } }
-        public string ChartType { get { return type.ToString(); } set { Type = (SeriesChartType)Enum.Parse(typeof(SeriesChartType), value); } }
+        public string ChartType { set { Type = (SeriesChartType)Enum.Parse(typeof(SeriesChartType), value); } }
         public int MarkerSize { get { return markerSize; } set { Set(ref markerSize, value); } }
         public string ChartArea { get; set; }
         public string Name { get; set; }
@@ -355,15 +349,16 @@ namespace Dundas.Charting.WinControl
             return Add(new DataPoint(xValue.ToOADate(), yValue));
         }
 
-        public DataPoint FindMinValue(string valueName) { return Find(valueName, -1); }
+        public DataPoint FindMinValue(string valueName) { return Find(-1); }
 
-        public DataPoint FindMaxValue(string valueName) { return Find(valueName, 1); }
+        public DataPoint FindMaxValue(string valueName) { return Find(1); }
 
-        DataPoint Find(string valueName, int sign)
+        // The point with the smallest (sign -1) or largest X; the program only asks for "X".
+        DataPoint Find(int sign)
         {
             DataPoint found = null;
             foreach (DataPoint p in this)
-                if (found == null || sign * (p.Value(valueName) - found.Value(valueName)) > 0)
+                if (found == null || sign * (p.x - found.x) > 0)
                     found = p;
             return found;
         }
@@ -382,8 +377,6 @@ namespace Dundas.Charting.WinControl
             x = xValue;
             y = yValue;
         }
-
-        internal double Value(string valueName) { return valueName == "X" ? x : y; }
 
         public double XValue { get { return x; } }
         public Color Color { get { return color; } set { Set(ref color, value); } }

@@ -1,5 +1,5 @@
 // Stand-in for the vendor's remote-support program TalvoVikSupport.exe, which Help > Support >
-// Online starts: it shows what it was started with and exits. It gives no remote support.
+// Online starts: it shows a notice and exits. It gives no remote support.
 using System;
 using System.Windows.Forms;
 
@@ -8,10 +8,9 @@ namespace TalvoVikSupport
     static class Program
     {
         [STAThread]
-        static void Main(string[] args)
+        static void Main()
         {
-            MessageBox.Show("Stand-in for the TalvoVik online support: no remote support is given." + Environment.NewLine
-                + "Arguments: " + string.Join(" ", args), "TalvoVikSupport");
+            MessageBox.Show("Stand-in for the TalvoVik online support: no remote support is given.", "TalvoVikSupport");
         }
     }
 }

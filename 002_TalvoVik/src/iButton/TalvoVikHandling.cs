@@ -709,7 +709,6 @@ namespace iButton
 			{
 				frmPassword.ShowDialog();
 				string sInput = frmPassword.txtPW1.Text + frmPassword.txtPW2.Text + frmPassword.txtPW3.Text;
-				frmPassword.Hide();
 				// Only the registration key is compared after upper-casing. The trial password
 				// must match exactly and is accepted only while the trial lasts.
 				if (sInput.ToUpper() == sKey)
