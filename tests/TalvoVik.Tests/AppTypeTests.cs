@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -10,17 +9,15 @@ namespace TalvoVik.Tests
         [Fact]
         public void OptionsDialogTakesTheTypeBackFromTheCaption()
         {
-            const BindingFlags own = BindingFlags.NonPublic | BindingFlags.Instance;
             AppType.Type = "Frigo";
-            string reset = AppType.TypeAndReset;
+            _ = AppType.TypeAndReset;                           // clears Changed, which earlier type switches set
             var f = new frmOpt("", new FrmMainMed.Chip());      // cboApplType = AppType.HeaderText
-            var tabChanged = typeof(frmOpt).GetMethod("tabAll_SelectedIndexChanged", own);
-            tabChanged.Invoke(f, new object[] { f, EventArgs.Empty });
+            Call(f, "tabAll_SelectedIndexChanged", f, EventArgs.Empty);
             Assert.Equal("Frigo", AppType.Type);
             Assert.False(AppType.Changed);                      // the same type is no change
 
-            ((ComboBox)typeof(frmOpt).GetField("cboApplType", own).GetValue(f)).SelectedIndex = 2;
-            tabChanged.Invoke(f, new object[] { f, EventArgs.Empty });
+            Get<ComboBox>(f, "cboApplType").SelectedIndex = 2;
+            Call(f, "tabAll_SelectedIndexChanged", f, EventArgs.Empty);
             Assert.Equal("Basal", AppType.Type);
             Assert.True(AppType.Changed);
             f.Dispose();

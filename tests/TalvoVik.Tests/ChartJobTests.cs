@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Dundas.Charting.WinControl;
 using Xunit;
@@ -12,32 +11,24 @@ namespace TalvoVik.Tests
 {
     public class ChartJobTests : WindowTests
     {
-        const BindingFlags own = BindingFlags.NonPublic | BindingFlags.Instance;
         static readonly DateTime t0 = new DateTime(2024, 3, 5, 0, 0, 0);
 
         // A mission as dlgOpen_FileOk leaves it: samples every `minutes`, then SetChartData.
         static FrmMainMed Open(int n, int minutes, Func<int, double> temp)
         {
-            var main = new FrmMainMed();
-            var ib = new iButton.TalvoVikHandling(null, null);
-            ib.Init(n);
-            for (int i = 0; i < n; i++) { ib.xval[i] = t0.AddMinutes(minutes * i); ib.yval[i] = temp(i); }
-            FrmMainMed.asEvents = new string[n];
-            FrmMainMed.chpMessung = new FrmMainMed.Chip { sTitle = "", fJustificationStartTemp = -40, fJustificationStopTemp = 85 };
-            typeof(FrmMainMed).GetField("iButton", own).SetValue(main, ib);
-            typeof(FrmMainMed).GetField("dDiagramMax", own).SetValue(main, double.NaN);   // automatic, as Load reads them
-            typeof(FrmMainMed).GetField("dDiagramMin", own).SetValue(main, double.NaN);
+            var main = MainWindow(Enumerable.Range(0, n).Select(i => t0.AddMinutes(minutes * i)).ToArray(), Enumerable.Range(0, n).Select(temp).ToArray(),
+                new string[n], new FrmMainMed.Chip { sTitle = "", fJustificationStartTemp = -40, fJustificationStopTemp = 85 });
+            Set(main, "dDiagramMax", double.NaN);                  // automatic, as Load reads them
+            Set(main, "dDiagramMin", double.NaN);
             Call(main, "SetChartData");
             return main;
         }
-        static void Call(FrmMainMed f, string m) { typeof(FrmMainMed).GetMethod(m, own, null, Type.EmptyTypes, null).Invoke(f, null); }
-        static T Get<T>(FrmMainMed f, string name) { return (T)typeof(FrmMainMed).GetField(name, own).GetValue(f); }
         static void Click(FrmMainMed f, string item) { Get<MenuItem>(f, item).PerformClick(); }
         static void Hover(FrmMainMed f, int sample)
         {
             Chart c = Get<Chart>(f, "Chart1");
             double pct = c.ChartAreas[0].AxisX.ValueToPosition(Get<iButton.TalvoVikHandling>(f, "iButton").xval[sample].ToOADate());
-            typeof(FrmMainMed).GetMethod("Chart1_MouseMove", own).Invoke(f, new object[] { c, new MouseEventArgs(MouseButtons.None, 0, (int)(pct * c.Width / 100 - 0.5), 20, 0) });
+            Call(f, "Chart1_MouseMove", c, new MouseEventArgs(MouseButtons.None, 0, (int)(pct * c.Width / 100 - 0.5), 20, 0));
         }
 
         [Fact]
@@ -114,26 +105,21 @@ namespace TalvoVik.Tests
             AppType.Type = "Frigo";                                 // the MKT panel comes with the window
             FrmMainMed main = Open(24, 60, i => 20 + i % 5);
             var seen = new System.Collections.Generic.List<string>();
-            var answer = new Timer { Interval = 50 };
-            answer.Tick += (s, e) =>
+            try
             {
-                foreach (Form d in Application.OpenForms)
+                Dialogs.Answer(() => Click(main, "mnuViewDiagram"), d =>
                 {
-                    if (!d.Modal || !d.Visible || seen.Contains(d.Text)) continue;
                     seen.Add(d.Text);
                     if (d is frmOpt)
                     {
                         foreach (var t in new[] { "txtMKThighAlarm|25", "txtMKTlowAlarm|2", "txtMKTActEnergie|83.14472" })
                             d.Controls.Find(t.Split('|')[0], true)[0].Text = t.Split('|')[1];
-                        d.BeginInvoke((MethodInvoker)(() => ((Button)d.Controls.Find("cmdOk", true)[0]).PerformClick()));
+                        Dialogs.Ok(d);
                     }
                     else d.DialogResult = DialogResult.OK;
-                    break;
-                }
-            };
-            answer.Start();
-            try { Click(main, "mnuViewDiagram"); }
-            finally { answer.Dispose(); AppType.Type = "Med"; }
+                });
+            }
+            finally { AppType.Type = "Med"; }
 
             Assert.Contains("TalvoVik MKT-Error", seen);          // no logger to write the values to
             Assert.StartsWith("MKT=2", main.sbMKT.Text);
@@ -166,16 +152,14 @@ namespace TalvoVik.Tests
             int ready = 0;
             f.Import_Ready += (s, e) => ready++;
             f.Show();
-            var dlg = (OpenFileDialog)typeof(FrmEventEdit).GetField("dlgOpenImport", own).GetValue(f);
-            dlg.FileName = file;
-            var mnu = (ToolStripMenuItem)typeof(FrmEventEdit).GetField("mnuFileImport", own).GetValue(f);
-            var accept = new Timer { Interval = 50 };              // Mono's file dialog takes only its own Open button
+            Get<OpenFileDialog>(f, "dlgOpenImport").FileName = file;
+            var accept = new Timer { Interval = 50 };              // Mono's file dialog takes only its own Open button, pressed until it closes
             accept.Tick += (s, e) => { foreach (Form d in Application.OpenForms) if (d.Modal && d.Visible) { if (d.AcceptButton != null) d.AcceptButton.PerformClick(); else d.DialogResult = DialogResult.OK; break; } };
             accept.Start();
-            mnu.PerformClick();
+            Get<ToolStripMenuItem>(f, "mnuFileImport").PerformClick();
             accept.Dispose();
             Assert.Equal("new", notes[4]);
-            var grid = (DataGridView)typeof(FrmEventEdit).GetField("lstNotiz", own).GetValue(f);
+            var grid = Get<DataGridView>(f, "lstNotiz");
             Assert.Equal(new object[] { 4, 1 }, grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value));
             Assert.True(ready > 0);
             f.Dispose();

@@ -3,7 +3,6 @@ using System.Globalization;
 using System.IO;
 using System.IO.Packaging;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
@@ -14,41 +13,31 @@ namespace TalvoVik.Tests
     public class DataFileTests : WindowTests
     {
         static readonly System.Collections.Generic.List<FrmMainMed> made = new System.Collections.Generic.List<FrmMainMed>();
-        public DataFileTests() { FrmMainMed.bDirty = false; }         // no "save now?" question from an earlier test
         public override void Dispose() { FrmMainMed.bDirty = false; made.ForEach(f => f.Dispose()); made.Clear(); base.Dispose(); }
 
-        const BindingFlags own = BindingFlags.NonPublic | BindingFlags.Instance;
         static readonly DateTime t0 = new DateTime(2024, 3, 5, 14, 7, 0);
         static readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "TalvoVikData")).FullName;
         static readonly double[] temps = { 36.5, -4.0625, 37.125, 0, 12.75, 8 };
         static readonly string[] events = { null, "door open", null, null, "Kaffee ä", null };
 
-        static object Get(FrmMainMed f, string name) { return typeof(FrmMainMed).GetField(name, own).GetValue(f); }
-        static void Set(FrmMainMed f, string name, object v) { typeof(FrmMainMed).GetField(name, own).SetValue(f, v); }
-        static void Call(FrmMainMed f, string name) { typeof(FrmMainMed).GetMethod(name, own).Invoke(f, new object[] { f, null }); }
-        static iButton.TalvoVikHandling Data(FrmMainMed f) { return (iButton.TalvoVikHandling)Get(f, "iButton"); }
+        static iButton.TalvoVikHandling Data(FrmMainMed f) { return Get<iButton.TalvoVikHandling>(f, "iButton"); }
 
         /// <summary>The main window with six samples 10 minutes apart, two events, all selected, as after a read.</summary>
         static FrmMainMed Main()
         {
-            var f = new FrmMainMed(); made.Add(f);
-            var ib = new iButton.TalvoVikHandling(null, null);
-            ib.xval = temps.Select((_, i) => t0.AddMinutes(10 * i)).ToArray();
-            ib.yval = (double[])temps.Clone();
-            FrmMainMed.asEvents = (string[])events.Clone();
-            FrmMainMed.chpMessung = new FrmMainMed.Chip { sTitle = "Night" };
-            Set(f, "iButton", ib);
+            var f = MainWindow(temps.Select((_, i) => t0.AddMinutes(10 * i)).ToArray(), (double[])temps.Clone(), (string[])events.Clone(), new FrmMainMed.Chip { sTitle = "Night" });
+            made.Add(f);
             f.sbClientNo.Text = "7";
             f.sbClientName.Text = "Meier";
             Set(f, "intSelBis", 5);
-            typeof(FrmMainMed).GetMethod("SetChartData", own).Invoke(f, null);
+            Call(f, "SetChartData");
             return f;
         }
 
         static void Open(FrmMainMed f, string dlg, string file)
         {
-            ((FileDialog)Get(f, dlg)).FileName = file;
-            Call(f, dlg + "_FileOk");
+            Get<FileDialog>(f, dlg).FileName = file;
+            Call(f, dlg + "_FileOk", f, null);
         }
 
         [Fact]
@@ -59,8 +48,8 @@ namespace TalvoVik.Tests
             var f = Main();
             string file = Path.Combine(dir, f.FileName + ".txt");
             File.Delete(file);
-            Assert.Empty(Dialogs.Run(() => Call(f, "mnuSave_Click")));
-            Assert.StartsWith("File Exists", Dialogs.Run(() => Call(f, "mnuSave_Click"), DialogResult.OK).Single());
+            Assert.Empty(Dialogs.Run(() => Call(f, "mnuSave_Click", f, null)));
+            Assert.StartsWith("File Exists", Dialogs.Run(() => Call(f, "mnuSave_Click", f, null), DialogResult.OK).Single());
 
             var g = new FrmMainMed(); made.Add(g);
             Open(g, "dlgOpen", file);

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Runtime.Serialization;
 using System.Text;
 using System.Windows.Forms;
@@ -11,8 +10,6 @@ namespace TalvoVik.Tests
 {
     public class ExcelRawTests : WindowTests
     {
-        static void Set(object o, string name, object v) { typeof(FrmMainMed).GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).SetValue(o, v); }
-
         /// <summary>The Workbook stream of a compound file, found through its FAT and directory.</summary>
         static byte[] Workbook(byte[] f)
         {
@@ -62,20 +59,19 @@ namespace TalvoVik.Tests
         {
             var frm = (FrmMainMed)FormatterServices.GetUninitializedObject(typeof(FrmMainMed));
             GC.SuppressFinalize(frm);                                   // never built, so never disposed
-            GC.SuppressFinalize(frm);
             var ib = new iButton.TalvoVikHandling(null, null);
             var t0 = new DateTime(2024, 3, 5, 14, 7, 33);
             ib.xval = new[] { t0, t0.AddSeconds(600), t0.AddSeconds(1200) };
             ib.yval = new[] { 36.5, -4.0625, 37.125 };
             FrmMainMed.asEvents = new string[] { null, "Mahlzeit – Kaffee ä", null };
             FrmMainMed.chpMessung.sTitle = "Nacht Ü";
-            Set(frm, "sbClientNo", new StatusBarPanel { Text = "K-42" });
-            Set(frm, "sbClientName", new StatusBarPanel { Text = "Jörg Müller" });
+            frm.sbClientNo = new StatusBarPanel { Text = "K-42" };
+            frm.sbClientName = new StatusBarPanel { Text = "Jörg Müller" };
             Set(frm, "iButton", ib);
             Set(frm, "intSelVon", 0);
             Set(frm, "intSelBis", 2);
             string file = Path.GetTempFileName();
-            typeof(FrmMainMed).GetMethod("ExcelRawExport", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { file });
+            Call(frm, "ExcelRawExport", file);
 
             var cells = Cells(Workbook(File.ReadAllBytes(file)));
             Assert.Equal(new object[] { "K-42", "Jörg Müller", "Nacht Ü" }, new[] { cells["0,0"], cells["0,1"], cells["0,2"] });

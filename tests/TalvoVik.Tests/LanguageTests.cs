@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -12,21 +11,19 @@ namespace TalvoVik.Tests
         [Fact]
         public void LanguageRestartKeepsOpenUsableInTheNewWindow()
         {
-            const BindingFlags own = BindingFlags.NonPublic | BindingFlags.Instance;
             object lang = Reg.GetValue("RegLanguage", clsMain.sCUdefault);
             CultureInfo ui = Thread.CurrentThread.CurrentUICulture, cu = Thread.CurrentThread.CurrentCulture;
             try
             {
                 var old = new FrmMainMed();
                 FrmMainMed.bDirty = true;                               // unsaved changes when the user switches
-                object item = typeof(FrmMainMed).GetField("mnuLanguage_de_CH", own).GetValue(old);
-                typeof(FrmMainMed).GetMethod("mnuSettingsLanguage_Click", own).Invoke(old, new[] { item, EventArgs.Empty });
+                Call(old, "mnuSettingsLanguage_Click", Get<object>(old, "mnuLanguage_de_CH"), EventArgs.Empty);
                 Assert.True(clsMain.bRestart);
                 Assert.Equal("de-CH", Reg.GetValue("RegLanguage"));
 
                 var fresh = new FrmMainMed();                           // the window clsMain.Main builds next
-                Assert.Equal("&Datei", ((MenuItem)typeof(FrmMainMed).GetField("mnuFile", own).GetValue(fresh)).Text);
-                Assert.False((bool)typeof(FrmMainMed).GetMethod("IsDirty", own).Invoke(fresh, null));   // open, save, read and send go on
+                Assert.Equal("&Datei", Get<MenuItem>(fresh, "mnuFile").Text);
+                Assert.False((bool)Call(fresh, "IsDirty"));   // open, save, read and send go on
                 fresh.Dispose(); old.Dispose();
             }
             finally

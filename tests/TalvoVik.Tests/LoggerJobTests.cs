@@ -14,7 +14,6 @@ namespace TalvoVik.Tests
     /// <summary>Logger jobs from the main window's menu on the simulated logger of a temp folder.</summary>
     public class LoggerJobTests : WindowTests
     {
-        const BindingFlags own = BindingFlags.NonPublic | BindingFlags.Instance;
         static readonly string state = Path.Combine(Path.GetTempPath(), "ow-" + Guid.NewGuid().ToString("N"));
         readonly FrmMainMed main;
 
@@ -24,15 +23,12 @@ namespace TalvoVik.Tests
             GC.Collect();                       // old windows' TalvoVikHandling free the static adapter when finalized
             GC.WaitForPendingFinalizers();
             AppType.Type = "Med";
-            FrmMainMed.bDirty = false;
             FrmMainMed.chpMessung = new FrmMainMed.Chip();
             clsMain.frmMainMed = main = new FrmMainMed();                          // as Main creates it
             main.frmProgressBar = new FrmProgressBar(true, false);
         }
 
         public override void Dispose() { FrmMainMed.bDirty = false; main.Dispose(); base.Dispose(); }
-
-        T Get<T>(string name) { return (T)typeof(FrmMainMed).GetField(name, own).GetValue(main); }
 
         /// <summary>The logger opened behind the registration check (Container41 directly).</summary>
         static iButton.Container41 Logger(iButton.Container41 ib = null)
@@ -65,32 +61,17 @@ namespace TalvoVik.Tests
         List<string> Click(string item, Action<Form> fill = null)
         {
             var seen = new List<string>();
-            var done = new HashSet<Form>();
-            var timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
+            Dialogs.Answer(Get<MenuItem>(main, item).PerformClick, f =>
             {
-                foreach (Form f in Application.OpenForms)
+                if (f is Password) { ((Password)f).txtPW1.Text = "TRIAL_PASSWORD"; f.DialogResult = DialogResult.OK; }
+                else if (fill != null && (f is frmOpt || f is frmRoutineMessung)) { fill(f); Dialogs.Ok(f); }
+                else
                 {
-                    if (!f.Visible || !f.Modal || done.Contains(f)) continue;
-                    done.Add(f);
-                    if (f is Password) { ((Password)f).txtPW1.Text = "TRIAL_PASSWORD"; f.DialogResult = DialogResult.OK; done.Remove(f); }
-                    else if (fill != null && (f is frmOpt || f is frmRoutineMessung))
-                    {
-                        fill(f);
-                        f.BeginInvoke((MethodInvoker)(() => ((Button)f.Controls.Find("cmdOk", true)[0]).PerformClick()));
-                    }
-                    else
-                    {
-                        FieldInfo text = f.GetType().GetField("msgbox_text", own);
-                        seen.Add(f.Text + "|" + (text == null ? "" : text.GetValue(f)));
-                        f.DialogResult = DialogResult.OK;
-                    }
-                    break;
+                    FieldInfo text = f.GetType().GetField("msgbox_text", own);
+                    seen.Add(f.Text + "|" + (text == null ? "" : text.GetValue(f)));
+                    f.DialogResult = DialogResult.OK;
                 }
-            };
-            timer.Start();
-            try { Get<MenuItem>(item).PerformClick(); }
-            finally { timer.Stop(); timer.Dispose(); }
+            });
             return seen;
         }
 
@@ -99,13 +80,13 @@ namespace TalvoVik.Tests
         {
             SecondsMission();
             var seen = Click("mnuMissionRead");
-            var ib = Get<iButton.TalvoVikHandling>("iButton");
+            var ib = Get<iButton.TalvoVikHandling>(main, "iButton");
             double[] logged = Logger().DecodeTemperature();
 
             Assert.Contains(seen, s => s.StartsWith("TalvoVik Chip-Status|" + ib.yval.Length + " samples"));
             Assert.InRange(ib.yval.Length, 2, logged.Length);
             Assert.Equal(TimeSpan.FromSeconds(1), ib.xval[1] - ib.xval[0]);
-            Series line = Get<Chart>("Chart1").Series[0];
+            Series line = Get<Chart>(main, "Chart1").Series[0];
             Assert.Equal(ib.yval.Length, line.Points.Count);
             for (int i = 0; i < ib.yval.Length; i++)
             {
@@ -113,7 +94,7 @@ namespace TalvoVik.Tests
                 Assert.Equal(ib.xval[i].ToOADate(), line.Points[i].XValue);
             }
             StatusBarPanel no = main.sbClientNo, name = main.sbClientName;
-            Assert.Equal(new[] { "K-7", "Meier", ib.yval.Length + " à 1 s" }, new[] { no.Text, name.Text, Get<StatusBarPanel>("sbSamples").Text });
+            Assert.Equal(new[] { "K-7", "Meier", ib.yval.Length + " à 1 s" }, new[] { no.Text, name.Text, Get<StatusBarPanel>(main, "sbSamples").Text });
             Assert.True(no.Width > 30 && name.Width > 30);                      // sized to the texts by setStatusBar
         }
 
@@ -147,12 +128,12 @@ namespace TalvoVik.Tests
         {
             SecondsMission();
             Click("mnuMissionRead");
-            Assert.True(Get<MenuItem>("mnuMissionStop").Enabled);
+            Assert.True(Get<MenuItem>(main, "mnuMissionStop").Enabled);
             var seen = Click("mnuMissionStop");
 
             Assert.Contains(seen, s => s.StartsWith("TalvoVik: Stop Mesurement|"));
             Assert.False(Logger().MissionInProgress);
-            Assert.False(Get<MenuItem>("mnuMissionStop").Enabled);
+            Assert.False(Get<MenuItem>(main, "mnuMissionStop").Enabled);
         }
 
         [Fact]
@@ -177,7 +158,7 @@ namespace TalvoVik.Tests
         public void EmailTabWritesTheAddressToTheLogger()
         {
             var ib = new iButton.TalvoVikHandling(main.sbOneWireStatus, DebugHandler.swDebug);
-            typeof(FrmMainMed).GetField("iButton", own).SetValue(main, Logger(ib));    // as after a read
+            Set(main, "iButton", Logger(ib));                                       // as after a read
             Click("mnuViewEmail", f => ((frmOpt)f).txtTo.Text = "lab@example.org");
 
             Assert.Equal("lab@example.org", Logger().Email);

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Mail;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
@@ -16,8 +15,6 @@ namespace TalvoVik.Tests
 {
     public class MailTests : WindowTests
     {
-        public MailTests() { FrmMainMed.bDirty = false; }         // no "save now?" question from an earlier test
-
         // Just enough SMTP for one mail; returns what came after DATA.
         static string Receive(TcpListener l)
         {
@@ -48,16 +45,11 @@ namespace TalvoVik.Tests
             listener.Start();
             var mail = Task.Run(() => Receive(listener));
 
-            const BindingFlags own = BindingFlags.NonPublic | BindingFlags.Instance;
-            var main = new FrmMainMed();
-            var ib = new iButton.TalvoVikHandling(null, null);
-            ib.xval = Enumerable.Range(0, 5).Select(i => new DateTime(2024, 3, 5, 14, 10 * i, 0)).ToArray();
-            ib.yval = new[] { 4.5, 5.25, 6, 7.75, 8 };
-            FrmMainMed.asEvents = new[] { "", "", "door open", "", "" };
-            FrmMainMed.chpMessung = new FrmMainMed.Chip { sClientNo = "7", sClientName = "Meier", sRomId = "41" };
-            typeof(FrmMainMed).GetField("iButton", own).SetValue(main, ib);
-            typeof(FrmMainMed).GetField("intSelVon", own).SetValue(main, 1);
-            typeof(FrmMainMed).GetField("intSelBis", own).SetValue(main, 3);
+            var main = MainWindow(Enumerable.Range(0, 5).Select(i => new DateTime(2024, 3, 5, 14, 10 * i, 0)).ToArray(), new[] { 4.5, 5.25, 6, 7.75, 8 },
+                new[] { "", "", "door open", "", "" }, new FrmMainMed.Chip { sClientNo = "7", sClientName = "Meier", sRomId = "41" });
+            var ib = Get<iButton.TalvoVikHandling>(main, "iButton");
+            Set(main, "intSelVon", 1);
+            Set(main, "intSelBis", 3);
 
             Reg.SetValue("EmailTO", "office@example.org");
             FrmMail frm = null;
@@ -77,7 +69,7 @@ namespace TalvoVik.Tests
                 seen.AddRange(Dialogs.Run(() => ((Button)frm.Controls["cmdSend"]).PerformClick(), DialogResult.OK));
             };
             timer.Start();
-            ((MenuItem)typeof(FrmMainMed).GetField("mnuFileSend", own).GetValue(main)).PerformClick();
+            Get<MenuItem>(main, "mnuFileSend").PerformClick();
             listener.Stop();
             main.Dispose();
 

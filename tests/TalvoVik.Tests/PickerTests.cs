@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using System.Windows.Forms;
 using DateTimeControl;
 using Xunit;
@@ -44,8 +43,7 @@ namespace TalvoVik.Tests
             p.Value = new DateTime(2024, 3, 5, 8, 30, 0);
             var txt = Part<TextBox>(p, "txtMin");
             txt.Text = "xy";
-            var onLeave = typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance);
-            var seen = Dialogs.Run(() => onLeave.Invoke(txt, new object[] { EventArgs.Empty }), DialogResult.OK);
+            var seen = Dialogs.Run(() => Call(txt, "OnLeave", EventArgs.Empty), DialogResult.OK);
             Assert.Equal(new DateTime(2024, 3, 5, 8, 30, 0), p.Value);
             Assert.Contains(seen, s => s.Contains("Eingabefehler"));
         }

@@ -10,8 +10,6 @@ namespace TalvoVik.Tests
 {
     public class ProgramJobTests : WindowTests
     {
-        const BindingFlags own = BindingFlags.NonPublic | BindingFlags.Instance;
-
         [Fact]
         public void AboutShowsVersionAndBuild()
         {
@@ -40,7 +38,7 @@ namespace TalvoVik.Tests
             Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);
             var f = new frmOpt("", new FrmMainMed.Chip());
             f.tabAll.SelectedIndex = frmOpt.DIAGRAM;
-            typeof(frmOpt).GetMethod("cmdHilfe_Click", own).Invoke(f, new object[] { f, EventArgs.Empty });
+            Call(f, "cmdHilfe_Click", f, EventArgs.Empty);
             for (int i = 0; i < 50 && new FileInfo(log).Length == 0; i++) System.Threading.Thread.Sleep(100);
             Assert.Equal("TalvoVik.chm::/Diagramm_Einstellungen.htm", File.ReadAllText(log).Trim());
             f.Dispose();

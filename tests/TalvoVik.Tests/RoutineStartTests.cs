@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -14,8 +13,7 @@ namespace TalvoVik.Tests
             Reg.SetValue("StdStartTemp", "30");
             Reg.SetValue("StdPrintProtokoll", "false");
             var f = new frmRoutineMessung(new FrmMainMed.Chip { sClientName = "Meier", sClientNo = "7", sTitle = "Nacht" });
-            var ok = typeof(frmRoutineMessung).GetMethod("cmdOk_Click", BindingFlags.NonPublic | BindingFlags.Instance);
-            var seen = Dialogs.Run(() => ok.Invoke(f, new object[] { f, EventArgs.Empty }), DialogResult.OK);
+            var seen = Dialogs.Run(() => Call(f, "cmdOk_Click", f, EventArgs.Empty), DialogResult.OK);
 
             Assert.Single(seen);                                // the ProgramingOverwrite question
             Assert.Equal(DialogResult.OK, f.DialogResult);

@@ -1,4 +1,3 @@
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -9,26 +8,22 @@ namespace TalvoVik.Tests
         [Fact]
         public void FirstStartWritesDefaultsAndCaptionFollowsTheTypeSwitch()
         {
-            FrmMainMed.bDirty = false;
             Reg.RemoveAll(); Reg.MouseMenuClear(false);            // a first start: nothing stored yet
-            var ok = typeof(FrmInstall).GetField("cmdOk", BindingFlags.NonPublic | BindingFlags.Instance);
-            var timer = new Timer { Interval = 50 };                // the user presses OK in the install dialog
-            timer.Tick += (s, e) =>
+            Dialogs.Answer(() =>
             {
-                foreach (Form f in Application.OpenForms)
-                    if (f is FrmInstall && f.Visible) { ((Button)ok.GetValue(f)).PerformClick(); break; }
-                    else if (f.Modal && f.Visible) { f.DialogResult = DialogResult.Yes; break; }   // overwrite the template file
-            };
-            timer.Start();
-            foreach (string type in new[] { "Frigo", "Basal", "Med" })   // what /f, /b and /m set before Application.Run
+                foreach (string type in new[] { "Frigo", "Basal", "Med" })   // what /f, /b and /m set before Application.Run
+                {
+                    AppType.Type = type;
+                    var main = clsMain.frmMainMed = new FrmMainMed();
+                    main.Show();                                    // Load: install dialog on the first start only
+                    Assert.Equal("TalvoVik " + type, main.Text);
+                    main.Dispose();
+                }
+            }, f =>
             {
-                AppType.Type = type;
-                var main = clsMain.frmMainMed = new FrmMainMed();
-                main.Show();                                        // Load: install dialog on the first start only
-                Assert.Equal("TalvoVik " + type, main.Text);
-                main.Dispose();
-            }
-            timer.Stop();
+                if (f is FrmInstall) Get<Button>(f, "cmdOk").PerformClick();    // the user presses OK in the install dialog
+                else f.DialogResult = DialogResult.Yes;            // overwrite the template file
+            });
             Assert.Equal("Frigo", Reg.GetValue("AppTyp", ""));     // the defaults the first start wrote
             Assert.Equal("None", Reg.GetValue("Adapter", ""));
             Assert.Equal("SAMPLESETTING_WIZZARD", Reg.GetValue("StartMessung", ""));
