@@ -153,10 +153,15 @@ namespace TalvoVik
                 mbMenuChecked = false;
 
                 // Column 0 holds the array index, column 2 the note text. Rows without an index
-                // are not written back.
+                // are not written back. The notes are the rows alone: Mono's grid removes a row
+                // on Delete without UserDeletingRow, so a note without its row goes here.
+                string[] before = (string[])astrText.Clone();
+                Array.Clear(astrText, 0, astrText.Length);
                 foreach (DataGridViewRow Zeile in lstNotiz.Rows)
                     if (Zeile.Cells[0].Value != null)
                         astrText[(int)Zeile.Cells[0].Value] = (string)Zeile.Cells[2].Value;
+                if (!System.Linq.Enumerable.SequenceEqual(before, astrText))
+                    FrmMainMed.bDirty = true;
                 Import_Ready(this, null);
 
             }

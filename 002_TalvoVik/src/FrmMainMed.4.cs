@@ -821,6 +821,7 @@ namespace TalvoVik
                 if (!bSel)
                     this.Chart1.Series[0].Points[intSelSkipBis].MarkerStyle = MarkerStyle.None;
                 bSelSkip = false;
+                intSelSkipBis = 0;                  // as after open: the save loops skip nothing
                 mnuSelSkipBis.Enabled = true;
                 mnuSelSkipVon.Enabled = true;
                 mnuSelSkip.Enabled = false;

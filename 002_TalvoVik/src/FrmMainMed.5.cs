@@ -606,8 +606,8 @@ namespace TalvoVik {
                         break;
                 }
 
+                if (frmProgressBar != null) frmProgressBar.Hide();     // the e-mail write shows it too
                 if (iTab == 0) {
-                    frmProgressBar.Hide();
                     MsgBoxShow(MsgBox);
                 }
             }

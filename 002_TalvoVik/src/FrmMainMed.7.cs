@@ -203,9 +203,8 @@ namespace TalvoVik
 			try
 			{
 				FrmEventInput frmEventInput = new FrmEventInput();
-				// The selected point is intSelVon + intX; the date text is characters 1 to 15 of
-				// the x value's string form.
-				frmEventInput.lblDate.Text = this.iButton.xval[checked(this.intSelVon + this.intX)].ToString().Substring(1, 15);
+				// The selected point is intSelVon + intX; the date text is its short date and time.
+				frmEventInput.lblDate.Text = this.iButton.xval[checked(this.intSelVon + this.intX)].ToString("g");
 				frmEventInput.txtEvent.Text = FrmMainMed.asEvents[checked(this.intSelVon + this.intX)];
 				frmEventInput.Height = 85;
 				frmEventInput.ShowDialog();

@@ -354,9 +354,9 @@ namespace TalvoVik
                     if (bNoDispose == false)
                     {
                         // Values are boxed as object so Reg stores them with their own types.
-                        // WindowState is stored as the enum value, not as text.
+                        // WindowState is stored as its text, which Load compares with "Normal".
                         Reg.SetValue("WinTop", (object)this.Top);
-                        Reg.SetValue("WinState", (object)this.WindowState);
+                        Reg.SetValue("WinState", this.WindowState.ToString());
                         Reg.SetValue("WinLeft", (object)this.Left);
                         Reg.SetValue("WinHight", (object)this.Height);
                         Reg.SetValue("WinWidth", (object)this.Width);

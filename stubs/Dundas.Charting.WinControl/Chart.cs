@@ -439,11 +439,14 @@ namespace Dundas.Charting.WinControl
 
         public void PrintPreview()
         {
+            // Mono's preview leaves its own controller on the document; the printer's comes back.
+            PrintController printer = PrintDocument.PrintController;
             using (PrintPreviewDialog dlg = new PrintPreviewDialog())
             {
                 dlg.Document = PrintDocument;
                 dlg.ShowDialog();
             }
+            PrintDocument.PrintController = printer;
         }
 
         void PrintPage(object sender, PrintPageEventArgs e)

@@ -72,6 +72,13 @@ namespace TalvoVik.Tests
             Assert.Equal(before[13], y[13]);
             Click(main, "mnuSelSkipReset");
             Assert.Equal(before, y);
+            string file = Path.Combine(Path.GetTempPath(), "tvskip" + Guid.NewGuid().ToString("N") + ".txt");
+            Get<SaveFileDialog>(main, "dlgSave").FileName = file;
+            Call(main, "dlgSave_FileOk", main, null);
+            string[] rows = File.ReadAllLines(file).Skip(1).ToArray();   // under the header line
+            Assert.Equal(11, rows.Length);                               // the reset range is saved too
+            Assert.EndsWith("\tdoor open", rows[5]);
+            File.Delete(file);
             FrmMainMed.bDirty = false; main.Dispose();          // no "save now?" question
         }
 
@@ -140,7 +147,7 @@ namespace TalvoVik.Tests
         }
 
         [Fact]
-        public void EventEditorImportListsEachNoteOnce()
+        public void EventEditorImportListsEachNoteOnceAndADeletedRowTakesItsNote()
         {
             DateTime[] x = Enumerable.Range(0, 6).Select(i => t0.AddMinutes(10 * i)).ToArray();
             string[] notes = new string[6];
@@ -162,12 +169,17 @@ namespace TalvoVik.Tests
             var grid = Get<DataGridView>(f, "lstNotiz");
             Assert.Equal(new object[] { 4, 1 }, grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value));
             Assert.True(ready > 0);
+            grid.Rows[1].Selected = true;                           // "old", deleted with the Delete key
+            Call(grid, "ProcessDeleteKey", Keys.Delete);
+            f.Close();
+            Assert.Null(notes[1]);
+            Assert.Equal("new", notes[4]);
             f.Dispose();
             Directory.Delete(dir, true);
         }
 
         [Fact]
-        public void PrintDrawsTheChartOnAPageAndSavesFirst()
+        public void PrintAfterAPreviewDrawsTheChartOnAPageAndSavesFirst()
         {
             FrmMainMed main = Open(24, 60, i => 20 + i % 5);
             string dir = Path.Combine(Path.GetTempPath(), "tvprint" + Guid.NewGuid().ToString("N"));
@@ -177,7 +189,13 @@ namespace TalvoVik.Tests
             PrintDocument doc = Get<Chart>(main, "Chart1").Printing.PrintDocument;
             var pages = new PreviewPrintController();
             doc.PrintController = pages;
-            try { Dialogs.Run(() => Click(main, "mnuFilePrint")); }
+            Dialogs.Answer(() => Click(main, "mnuFilePrintPreview"), f =>
+            {
+                PrintPreviewControl preview = ((PrintPreviewDialog)f).PrintPreviewControl;
+                preview.DrawToBitmap(new Bitmap(preview.Width, preview.Height), preview.ClientRectangle);   // painted, as on screen
+                f.BeginInvoke((MethodInvoker)f.Close);
+            });
+            try { Dialogs.Run(() => Click(main, "mnuFilePrint")); }   // after a preview it still prints
             finally { Reg.SetValue("SaveOnPrint", "false"); }
 
             Assert.Equal(dir, Reg.GetValue("InitSavePath"));

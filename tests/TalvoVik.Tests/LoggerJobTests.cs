@@ -159,9 +159,11 @@ namespace TalvoVik.Tests
         {
             var ib = new iButton.TalvoVikHandling(main.sbOneWireStatus, DebugHandler.swDebug);
             Set(main, "iButton", Logger(ib));                                       // as after a read
+            ib.Animation += (s, e) => Call(main, "AnimationEvent", s, e);          // as the read wires it
             Click("mnuViewEmail", f => ((frmOpt)f).txtTo.Text = "lab@example.org");
 
             Assert.Equal("lab@example.org", Logger().Email);
+            Assert.False(main.frmProgressBar.Visible);                              // no status window left
         }
     }
 }
