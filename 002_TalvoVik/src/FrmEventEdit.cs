@@ -133,7 +133,7 @@ namespace TalvoVik
         {
             try
             {
-                this.Hide();
+                this.Close();                   // FormClosing writes the rows back
                 EventArgs e1 = new EventArgs();
                 this.DialogResult = DialogResult.OK;
                 Import_Ready(this, e1);

@@ -171,7 +171,7 @@ namespace TalvoVik.Tests
             Assert.True(ready > 0);
             grid.Rows[1].Selected = true;                           // "old", deleted with the Delete key
             Call(grid, "ProcessDeleteKey", Keys.Delete);
-            f.Close();
+            Get<ToolStripMenuItem>(f, "mnuFileExit").PerformClick();
             Assert.Null(notes[1]);
             Assert.Equal("new", notes[4]);
             f.Dispose();
