@@ -67,12 +67,12 @@ namespace TalvoVik
                 
                 if (this.dlgOpenImport.ShowDialog() != DialogResult.OK) return;
                 if (this.dlgOpenImport.FileName == "") return;
-                StreamReader FILE = new StreamReader(this.dlgOpenImport.FileName);
 
                 delimiters[0] = Char.Parse("\t");
                 // The spacing comes from the first two points, so the series needs at least two
                 // points.
                 TimeSpan Wart1 = xVal[1] - xVal[0];
+                StreamReader FILE = new StreamReader(this.dlgOpenImport.FileName);
 
                 while ((line = FILE.ReadLine()) != null)
                 {
@@ -106,7 +106,7 @@ namespace TalvoVik
                     }
                     else
                     {
-                        astrText[index] = split[1];
+                        astrText[index] = split.Length > 1 ? split[1] : "";
                         lelements = checked(lelements + 1);
                     }
                 }
@@ -219,7 +219,7 @@ namespace TalvoVik
                             }
                         Import_Ready(this, null);
                     }
-                    else if (lstNotiz.Rows[e.RowIndex].Cells[0].Value != null)
+                    else if (lstNotiz.Rows[e.RowIndex].Cells[1].Value != null)
                         MessageBox.Show(RM.Msg("DateFormatError", Thread.CurrentThread.CurrentCulture.DateTimeFormat.FullDateTimePattern),
                         "TalvoVik Date Format Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         
@@ -257,17 +257,19 @@ namespace TalvoVik
             try
             {
                 DateTime datum;
-                // All rows are re-mapped after each edited cell. Each row goes to the last point
-                // at or before its time, so 08:05 maps to index 0 in the example above.
+                // All rows are re-mapped after each edited cell. Each row goes to the first point
+                // at or after its time, so 08:05 maps to index 1 as on add, and a row showing a
+                // point's time stays on it. The note leaves the row's old point.
                 foreach (DataGridViewRow Zeile in lstNotiz.Rows)
                     if (Zeile.Cells[1].Value != null && DateTime.TryParse(Zeile.Cells[1].Value.ToString(), out datum))
-                        for (int i = checked(xVal.Length-1); i > -1; i = checked(i-1))
-                            if (datum >= xVal[i])
+                        for (int i = 0; i < xVal.Length; i = checked(i+1))
+                            if (datum <= xVal[i])
                             {
+                                if (Zeile.Cells[0].Value != null) astrText[(int)Zeile.Cells[0].Value] = null;
                                 Zeile.Cells[0].Value = i;
                                 astrText[i] = (string)Zeile.Cells[2].Value;
                                 // Ends the search after the first match.
-                                i = -1;
+                                i = xVal.Length;
                             }
                 Import_Ready(this, null);
                     

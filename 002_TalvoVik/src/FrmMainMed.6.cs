@@ -83,11 +83,11 @@ namespace TalvoVik
                                 }
                             }
                         }
+                        swTemp.Close();
+                        swTemp = null;
                         Clipboard.SetText(sTemp);
                         MessageBox.Show("OneWireViewer data are stored and copied into clipboard", "TalvoVik OWV ClipBoard");
                         bHideAnimation = false;	//animation again for the next read
-                        swTemp.Close();
-                        swTemp = null;
                         bDirty = false;
                         break;
                     default:
@@ -244,8 +244,8 @@ namespace TalvoVik
 			{
 				if (IsDirty()) 
 					return;
-				// The folder name falls back to the string "Personal" when no open path is stored.
-				dlgOpen.InitialDirectory = (string)Reg.GetValue("RegINITOpenPath", Environment.SpecialFolder.Personal.ToString());
+				// The folder falls back to the user's documents when no open path is stored.
+				dlgOpen.InitialDirectory = (string)Reg.GetValue("RegINITOpenPath", Environment.GetFolderPath(Environment.SpecialFolder.Personal));
 				dlgOpen.ShowDialog();
 			}
 			catch(Exception ex) 
@@ -331,7 +331,7 @@ namespace TalvoVik
 				sbSamples.Width = sbSamples.Text.Length*6;
 				sbClientNo.Text= chpMessung.sClientNo;
 				sbClientName.Text= chpMessung.sClientName;
-				sbOneWireStatus.Text= dlgOpen.FileName;
+				sbOneWireStatus.Text= dlgAppendData.FileName;
 
 				// The current data is copied out before Init, because the arrays are refilled at
 				// the merged length from these copies.
@@ -483,6 +483,7 @@ namespace TalvoVik
 						if (sTemp.Length < 2) 
 						{
 							MessageBox.Show(RM.Msg("FormatError"), "TalvoVik Read Format Error");
+							srTemp.Close();
 							return null;
 						}
 						try 
@@ -500,6 +501,7 @@ namespace TalvoVik
 							{
 								// On Cancel, the result array is returned with all three slots
 								// still null.
+								srTemp.Close();
 								return alReturn;
 							}
 						} 
@@ -507,6 +509,7 @@ namespace TalvoVik
 						{
 							if (MessageBox.Show(RM.Msg("FormatError", alDateTime.Count.ToString(), sLine), "Import Error: " + ex.Message, MessageBoxButtons.OKCancel, MessageBoxIcon.Stop) != DialogResult.OK) 
 							{
+								srTemp.Close();
 								return alReturn;
 							}
 						}
@@ -515,6 +518,7 @@ namespace TalvoVik
 				catch(Exception ex) 
 				{
 					MessageBox.Show(RM.Msg("FileReadError", ex.Message), "TalvoVik File Read Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					srTemp.Close();
 					return null;
 				}
 				srTemp.Close();
@@ -555,6 +559,7 @@ namespace TalvoVik
 				catch 
 				{
 					MessageBox.Show(RM.Msg("EventImportError"), "TalvoVik Import Events", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+					srTemp.Close();
 					return;
 				}
 				while ((sLine = srTemp.ReadLine()) != null) 
@@ -569,7 +574,10 @@ namespace TalvoVik
 					catch (Exception ex) 
 					{
 						if (MessageBox.Show(RM.Msg("InputFormatError", sTemp[0], sLine.ToString()), "Import Error: " + ex.Message, MessageBoxButtons.OKCancel, MessageBoxIcon.Stop) != DialogResult.OK) 
+						{
+							srTemp.Close();
 							return;
+						}
 						continue;
 					}
 					// The event goes to the sample slot by elapsed time divided by the sample
@@ -582,12 +590,13 @@ namespace TalvoVik
 					{
 						if (MessageBox.Show(RM.Msg("DateOutOfRange", dt.ToString()), "Import Error: Out of Range", MessageBoxButtons.OKCancel, MessageBoxIcon.Stop) != DialogResult.OK) 
 						{
+							srTemp.Close();
 							return;
 						}
 					} 
 					else 
 					{
-						asEvents[n] = sTemp[1];
+						asEvents[n] = sTemp.Length > 1 ? sTemp[1] : "";
 						iRows++;
 					}
 				}
@@ -665,14 +674,13 @@ namespace TalvoVik
 					int nxl_cmd = this.intSelBis - this.intSelVon + 2;
 					for(int i = this.intSelBis; i >= this.intSelVon; i--) 
 					{
-						// The cell label is the first five characters of the short time, e.g.
-						// "14:05".
-						sReturn = excel.Cell(nxl_cmd,1,iButton.xval[i],iButton.xval[i].ToShortTimeString().Substring(0,5));
+						// The cell label is the hour and minute, e.g. "14:05".
+						sReturn = excel.Cell(nxl_cmd,1,iButton.xval[i],iButton.xval[i].ToString("HH:mm"));
 						if(sReturn != "Ok") 
 						{
 							DebugHandler.Write(System.DateTime.Now.ToString() + "\tCell: " + sReturn, null);
 						}
-						sReturn = excel.Cell(nxl_cmd,2,iButton.yval[i],iButton.xval[i].ToShortTimeString().Substring(0,5));
+						sReturn = excel.Cell(nxl_cmd,2,iButton.yval[i],iButton.xval[i].ToString("HH:mm"));
 						if(sReturn != "Ok") 
 						{
 							DebugHandler.Write(System.DateTime.Now.ToString() + "\tCell: " + sReturn, null);
@@ -680,7 +688,7 @@ namespace TalvoVik
 						if (bSpline) 
 						{
 							sReturn = excel.Cell(nxl_cmd,4,spline.YSpline(
-							iButton.xval[i].ToOADate()), iButton.xval[i].ToShortTimeString().Substring(0,5));
+							iButton.xval[i].ToOADate()), iButton.xval[i].ToString("HH:mm"));
 						}
 						if(sReturn != "Ok") 
 						{
@@ -724,7 +732,7 @@ namespace TalvoVik
 					{
 						if(asEvents[i] != null) 
 						{
-							sReturn = excel.Cell(nxl_cmd,3,asEvents[i], iButton.xval[i].ToShortTimeString().Substring(0,5));
+							sReturn = excel.Cell(nxl_cmd,3,asEvents[i], iButton.xval[i].ToString("HH:mm"));
 							if(sReturn != "Ok") 
 							{
 								DebugHandler.Write(System.DateTime.Now.ToString() + "\tdlgSaveXLS_FileOk(3593) Cell: " + sReturn, null);

@@ -154,7 +154,7 @@ namespace TalvoVik.Tests
             notes[1] = "old";
             string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "tvimport")).FullName;
             string file = Path.Combine(dir, "events.txt");         // alone: Mono's dialog can hang making thumbnails
-            File.WriteAllLines(file, new[] { t0.AddMinutes(30).ToString("yyyy-MM-dd HH:mm") + "\tnew" });
+            File.WriteAllLines(file, new[] { t0.AddMinutes(30).ToString("yyyy-MM-dd HH:mm") + "\tnew", t0.AddMinutes(45).ToString("yyyy-MM-dd HH:mm") });   // no tab: no text
             var f = new FrmEventEdit(x, new double[6], notes);
             int ready = 0;
             f.Import_Ready += (s, e) => ready++;
@@ -164,18 +164,40 @@ namespace TalvoVik.Tests
             accept.Tick += (s, e) => { foreach (Form d in Application.OpenForms) if (d.Modal && d.Visible) { if (d.AcceptButton != null) d.AcceptButton.PerformClick(); else d.DialogResult = DialogResult.OK; break; } };
             accept.Start();
             Get<ToolStripMenuItem>(f, "mnuFileImport").PerformClick();
+            var one = new FrmEventEdit(x.Take(1).ToArray(), new double[1], new string[1]);   // one point: no spacing, the import fails
+            one.Import_Ready += delegate { };
+            one.Show();
+            Get<OpenFileDialog>(one, "dlgOpenImport").FileName = file;
+            Get<ToolStripMenuItem>(one, "mnuFileImport").PerformClick();
+            one.Dispose();
             accept.Dispose();
+            File.AppendAllText(file, "");                           // both imports let go of the file
             Assert.Equal("new", notes[4]);
+            Assert.Equal("", notes[5]);
             var grid = Get<DataGridView>(f, "lstNotiz");
-            Assert.Equal(new object[] { 4, 1 }, grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value));
+            Assert.Equal(new object[] { 5, 4, 1 }, grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value));
             Assert.True(ready > 0);
-            grid.Rows[1].Selected = true;                           // "old", deleted with the Delete key
+            grid.Rows[2].Selected = true;                           // "old", deleted with the Delete key
             Call(grid, "ProcessDeleteKey", Keys.Delete);
             Get<ToolStripMenuItem>(f, "mnuFileExit").PerformClick();
             Assert.Null(notes[1]);
             Assert.Equal("new", notes[4]);
             f.Dispose();
             Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void EventEditorMovesAnEditedDateToTheSampleAfterIt()
+        {
+            string[] notes = { null, "old", null, null, "new", null };
+            var f = new FrmEventEdit(Enumerable.Range(0, 6).Select(i => t0.AddMinutes(10 * i)).ToArray(), new double[6], notes);
+            f.Import_Ready += delegate { };
+            f.Show();
+            var grid = Get<DataGridView>(f, "lstNotiz");
+            grid.Rows[1].Cells[1].Value = t0.AddMinutes(25).ToString();   // "old" at 00:10, its date edited
+            Call(f, "lstNotiz_CellValidated", grid, new DataGridViewCellEventArgs(1, 1));
+            Assert.Equal(new[] { null, null, null, "old", "new", null }, notes);   // the sample after 00:25, as on import
+            f.Dispose();
         }
 
         [Fact]

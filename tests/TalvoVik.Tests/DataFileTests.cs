@@ -61,6 +61,7 @@ namespace TalvoVik.Tests
 
             File.AppendAllText(file, "no tab here\r\n", System.Text.Encoding.Unicode);
             Assert.StartsWith("TalvoVik Read Format Error", Dialogs.Run(() => Open(g, "dlgOpen", file)).Single());
+            File.AppendAllText(file, "");                           // the failed open let go of the file
             Reg.SetValue("AskSavePath", "true");
         }
 
@@ -87,11 +88,12 @@ namespace TalvoVik.Tests
         {
             var f = Main();
             string file = Path.Combine(dir, "events.txt");
-            File.WriteAllLines(file, new[] { t0.AddMinutes(25) + "\tfed", t0.AddDays(-1) + "\ttoo early" });
+            File.WriteAllLines(file, new[] { t0.AddMinutes(45).ToString(), t0.AddMinutes(25) + "\tfed", t0.AddDays(-1) + "\ttoo early" });
             var seen = Dialogs.Run(() => Open(f, "dlgOpenImport", file), DialogResult.OK, DialogResult.OK);
             Assert.StartsWith("Import Error: Out of Range", seen[0]);
             Assert.StartsWith("TalvoVik: Import OK", seen[1]);
             Assert.Equal("fed", FrmMainMed.asEvents[3]);   // the sample after 14:32
+            Assert.Equal("", FrmMainMed.asEvents[5]);      // a date without a tab: no text
         }
 
         [Fact]
