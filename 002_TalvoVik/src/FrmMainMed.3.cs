@@ -392,7 +392,7 @@ namespace TalvoVik
                     spline = null;
                     // The smoothing factor is stored as a string. A value that is not a number
                     // throws here, and the whole chart is skipped by the catch below.
-                    double dTemp = double.Parse((string)Reg.GetValue("Spline", "1.0"));
+                    double dTemp = double.Parse((string)Reg.GetValue("Spline", "1"));
                     spline = new Spline(iButton.xval, iButton.yval, dTemp, intSelVon, intSelBis);
                 }
 
@@ -447,11 +447,11 @@ namespace TalvoVik
                 if (iButton.xval.Length > 1)
                 {
                     ts = iButton.xval[1] - iButton.xval[0];
-                    // From here on, intTage holds the number of readings per day, taken from the
+                    // From here on, intTage holds the readings per day, rounded up, taken from the
                     // first sampling interval. For example, 15-minute samples give 86400/900 = 96.
                     // This assumes an even interval, and two equal first timestamps would make it
                     // divide by zero.
-                    intTage = (int)(86400 / ts.TotalSeconds);
+                    intTage = (int)Math.Ceiling(86400 / ts.TotalSeconds);
                 }
                 else intTage = 1;
 

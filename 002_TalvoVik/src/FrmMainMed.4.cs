@@ -693,10 +693,10 @@ namespace TalvoVik
         {
             FrmSelection dat = new FrmSelection(iButton.xval[intSelVon], iButton.xval[intSelBis]);
             if (dat.ShowDialog() != DialogResult.OK)
-                return;
+            { dat.Dispose(); return; }
             DateTime start = dat.dateStartPicker.Value;
             DateTime end = dat.dateStopPicker.Value;
-            dat.Close();
+            dat.Dispose();
             dat = null;
 
             int i = 0;
@@ -792,7 +792,7 @@ namespace TalvoVik
                 double alpha = this.iButton.yval[intSelSkipVon];
                 double m = this.iButton.yval[intSelSkipBis] - alpha;
                 double deltaX0 = intSelSkipVon;
-                double deltaX = intSelSkipBis - deltaX0;
+                double deltaX = Math.Max(1, intSelSkipBis - deltaX0);
                 for (int i = intSelSkipBis; i >= intSelSkipVon; i--)
                 {
                     this.iButton.yval[i] = alpha + (m / deltaX) * (i - deltaX0);
@@ -828,7 +828,7 @@ namespace TalvoVik
                 mnuSelSkipReset.Enabled = false;
                 mnuSelSkipReset.Enabled = false;
                 this.Chart1.Series[0].Points.Clear();
-                for (int i = 0; i < this.iButton.yval.Length; i++)
+                for (int i = 0; yvalOrig != null && i < this.iButton.yval.Length; i++)
                 {
                     this.iButton.yval[i] = yvalOrig[i];
                 }

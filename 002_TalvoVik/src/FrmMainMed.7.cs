@@ -203,14 +203,15 @@ namespace TalvoVik
 			try
 			{
 				FrmEventInput frmEventInput = new FrmEventInput();
-				// The selected point is intSelVon + intX; the date text is its short date and time.
-				frmEventInput.lblDate.Text = this.iButton.xval[checked(this.intSelVon + this.intX)].ToString("g");
-				frmEventInput.txtEvent.Text = FrmMainMed.asEvents[checked(this.intSelVon + this.intX)];
+				// The selected point is intX + iStart; the date text is its short date and time.
+				frmEventInput.lblDate.Text = this.iButton.xval[checked(this.intX + this.iStart)].ToString("g");
+				frmEventInput.txtEvent.Text = FrmMainMed.asEvents[checked(this.intX + this.iStart)];
 				frmEventInput.Height = 85;
 				frmEventInput.ShowDialog();
 				if (frmEventInput.DialogResult == DialogResult.OK)
 				{
-					FrmMainMed.asEvents[checked(this.intSelVon + this.intX)] = frmEventInput.txtEvent.Text;
+					FrmMainMed.asEvents[checked(this.intX + this.iStart)] = frmEventInput.txtEvent.Text;
+					FrmMainMed.bDirty = true;
 					if (frmEventInput.chkAddEvent.Checked)
 					{
 						// The new template key is the current number of keys, so it is appended
@@ -220,7 +221,7 @@ namespace TalvoVik
 					}
 					this.RefreshEvent(this, this.EventArgs);
 				}
-				frmEventInput.Close();
+				frmEventInput.Dispose();
 			}
 			catch (Exception ex)
 			{
@@ -282,7 +283,7 @@ namespace TalvoVik
 					if (title != FrmMainMed.TEMPLATEEDIT)
 					{
 						FrmMainMed.bDirty = true;
-						// This indexes with intX + iStart, while EventInput uses intSelVon + intX.
+						// intX + iStart is the sample under the mouse, as in EventInput.
 						FrmMainMed.asEvents[checked(this.intX + this.iStart)] = FrmMainMed.MenuTitles[index].ToString();
 						this.RefreshEvent(this, this.EventArgs);
 					}

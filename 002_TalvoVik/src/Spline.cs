@@ -181,7 +181,7 @@ namespace TalvoVik
 				{
 					G = H;
 					H = (V[I + 1] - V[I]) / (dXY[I + 1, 0] - dXY[I, 0]);
-					G = H - G - R1[I - 1] * R[I] - R2[I - 1] * R2[I - 1];
+					G = H - G - R1[I - 1] * R[I] - R2[I - 1] * R[I - 1];
 					F += G * R[I + 1] * G;
 					R[I + 1] = G;
 				}

@@ -250,10 +250,10 @@ namespace TalvoVik
 				this.chkAppendEndDate.Checked =Reg.GetValue("AppendEndDate","true").ToString().ToLower()=="true";
 				this.chkFileNameTime.Checked =Reg.GetValue("FileNameTime","true").ToString().ToLower()=="true";
 				this.lblGlättung.Text =(string) Reg.GetValue("Spline","1.0");
-				this.trackBar1.Value =iProgress((string) Reg.GetValue("Spline","1.0"));
+				this.trackBar1.Value =iProgress((string) Reg.GetValue("Spline","1"));
 				// dblSpline keeps the exact stored factor. It only changes to a slider-derived
 				// value when trackBar1 is scrolled.
-				this.dblSpline= double.Parse((string)Reg.GetValue("Spline","1.0"));
+				this.dblSpline= double.Parse((string)Reg.GetValue("Spline","1"));
 				lblGlättung.Text =RM.Msg("Splinefactor")+this.trackBar1.Value.ToString("#");
 				//---
 				this.chkSpline.Checked= Reg.GetValue("bSpline","false").ToString().ToLower()=="true";

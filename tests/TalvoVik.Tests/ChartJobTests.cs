@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -35,9 +36,11 @@ namespace TalvoVik.Tests
         public void ChartDataFromMission()
         {
             Reg.SetValue("OneDay", "true");
-            FrmMainMed main;
-            try { main = Open(84, 60, i => 10 + i % 26); }        // 3.5 days, 10..35 °C
+            FrmMainMed main, odd;
+            try { odd = Open(616, 7, i => 20); main = Open(84, 60, i => 10 + i % 26); }   // 3.5 days, 10..35 °C
             finally { Reg.SetValue("OneDay", "false"); }
+            Assert.Equal(616, Get<Chart>(odd, "Chart1").Series.Sum(s => s.Points.Count));   // 205.7 samples a day: all drawn
+            FrmMainMed.bDirty = false; odd.Dispose();
             Chart c = Get<Chart>(main, "Chart1");
             Assert.Equal(5, c.ChartAreas[0].AxisY.Interval);       // span 10..36 of all samples, not of the first
             Assert.Equal(4, c.Series.Count);                       // one series per day
@@ -83,6 +86,39 @@ namespace TalvoVik.Tests
         }
 
         [Fact]
+        public void SkipResetBeforeABridgeAndABridgeOnOneSample()
+        {
+            FrmMainMed main = Open(24, 60, i => 20 + i % 3);
+            double[] y = Get<iButton.TalvoVikHandling>(main, "iButton").yval;
+            double[] before = (double[])y.Clone();
+            Hover(main, 8); Click(main, "mnuSelSkipVon");
+            Click(main, "mnuSelSkipReset");                        // no bridge yet
+            Assert.Equal(24, Get<Chart>(main, "Chart1").Series[0].Points.Count);
+            Click(main, "mnuSelSkipBis"); Click(main, "mnuSelSkipVon");   // both ends on sample 8
+            Assert.Equal(before, y);
+            FrmMainMed.bDirty = false; main.Dispose();          // no "save now?" question
+        }
+
+        [Fact]
+        public void NoteAndSelectionInputWithOnlyTheStartSet()
+        {
+            FrmMainMed main = Open(24, 60, i => 20 + i % 3);
+            Hover(main, 5); Click(main, "mnuSelVon");
+            Hover(main, 10);
+            Dialogs.Answer(() => Click(main, "mnuNoteMouse"), f => { ((FrmEventInput)f).txtEvent.Text = "door open"; f.DialogResult = DialogResult.OK; });
+            Assert.Equal("door open", FrmMainMed.asEvents[10]);
+            Assert.True(FrmMainMed.bDirty);                        // asked to be saved at close
+            Form dlg = null;
+            foreach (DialogResult answer in new[] { DialogResult.Cancel, DialogResult.OK })
+            {
+                Dialogs.Answer(() => Click(main, "mnuSelInput"), f => { dlg = f; f.DialogResult = answer; });
+                Assert.True(dlg.IsDisposed);
+            }
+            Assert.Equal(19, Get<Chart>(main, "Chart1").Series[0].Points.Count);   // samples 5..23
+            FrmMainMed.bDirty = false; main.Dispose();          // no "save now?" question
+        }
+
+        [Fact]
         public void MaxNoteOnTheSelectionsFirstSample()
         {
             FrmMainMed main = Open(24, 60, i => 30 - i);            // falling: each selection starts at its maximum
@@ -104,6 +140,28 @@ namespace TalvoVik.Tests
             Assert.Equal(y[2], s.YSpline(x[2].AddSeconds(1).ToOADate()), 1);
             Assert.Equal(y[7], s.YSpline(x[7].ToOADate()), 6);
             Assert.Equal(y[7], s.YSpline(x[7].AddSeconds(-1).ToOADate()), 1);
+        }
+
+        [Fact]
+        public void SmoothedCurveMissesTheReadingsByTheFactor()
+        {
+            DateTime[] x = Enumerable.Range(0, 10).Select(i => t0.AddMinutes(10 * i)).ToArray();
+            double[] y = { 0, 3, 5, 1, 4, 0, 3, 2, 6, 1 };
+            Func<Spline, double> squares = s => Enumerable.Range(0, 10).Sum(i => Math.Pow(s.YSpline(x[i].ToOADate()) - y[i], 2));
+            Assert.Equal(20, squares(new Spline(x, y, 20, 0, 9)), 3);
+
+            Reg.SetValue("bSpline", "true");
+            Microsoft.Win32.Registry.CurrentUser.OpenSubKey(Reg.REGISTRY_PATH, true).DeleteValue("Spline", false);   // no stored factor
+            CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");   // "1.0" reads as 10
+            FrmMainMed main;
+            var opt = new frmOpt("", new FrmMainMed.Chip());
+            try { main = Open(10, 10, i => y[i]); Call(opt, "frmOpt_Load", opt, EventArgs.Empty); }
+            finally { Reg.SetValue("bSpline", "false"); System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+            Assert.Equal(1, squares(Get<Spline>(main, "spline")), 3);   // the default factor 1, not 10
+            Assert.Equal(1, opt.dblSpline);                        // what the options' OK stores
+            opt.Dispose();
+            FrmMainMed.bDirty = false; main.Dispose();          // no "save now?" question
         }
 
         [Fact]
