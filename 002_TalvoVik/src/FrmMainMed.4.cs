@@ -290,7 +290,7 @@ namespace TalvoVik
                                     pt.MarkerStyle = MarkerStyle.Triangle;
                                     pt.MarkerColor = Color.White;
                                     pt.MarkerSize = 5;
-                                    Chart1.Titles.Add(asEvents[i + startX] + " " + iButton.xval[i + startX].ToShortTimeString().Substring(0, 5), Docking.Left, null, Color.Black);
+                                    Chart1.Titles.Add(asEvents[i + startX] + " " + iButton.xval[i + startX].ToString("HH:mm"), Docking.Left, null, Color.Black);
                                 }
                                 else
                                 {
@@ -307,7 +307,7 @@ namespace TalvoVik
                                     dblHelp = ((AxisScale)(this.Chart1.ChartAreas[0].AxisX)).ValueToPosition(dblHelp);
                                     if (dblHelp > 0 && dblHelp < 100)
                                     {
-                                        Chart1.Titles.Add(asEvents[i + startX] + " " + iButton.xval[i + startX].ToShortTimeString().Substring(0, 5), Docking.Left, null, Color.DarkRed);
+                                        Chart1.Titles.Add(asEvents[i + startX] + " " + iButton.xval[i + startX].ToString("HH:mm"), Docking.Left, null, Color.DarkRed);
                                         index = Chart1.Titles.Count - 1;
                                         Chart1.Titles[index].DockInsideChartArea = true;
                                         Chart1.Titles[index].Alignment = ContentAlignment.TopRight;
