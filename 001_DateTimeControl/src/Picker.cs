@@ -43,9 +43,9 @@ namespace DateTimeControl
 			set
 			{
 				if(value < dateTimePicker.MinDate)
-					dateTimePicker.Value = dateTimePicker.MinDate;
+					dateTimePicker.Value = value = dateTimePicker.MinDate;
 				else if(value > dateTimePicker.MaxDate)
-					dateTimePicker.Value = dateTimePicker.MaxDate;
+					dateTimePicker.Value = value = dateTimePicker.MaxDate;
 				else
 					dateTimePicker.Value = value;
 				// Each scrollbar assignment fires its handler, which rebuilds the time.
@@ -183,9 +183,9 @@ namespace DateTimeControl
 			}
 			catch(ArgumentException)
 			{
-				// A result outside MinDate or MaxDate throws, so fall back to MinDate and resync
-				// the scrollbars to it.
-				dateTimePicker.Value = dateTimePicker.MinDate;
+				// A result outside MinDate or MaxDate throws, so fall back to the limit it passed (a
+				// time later than the current one can only pass MaxDate) and resync the scrollbars.
+				dateTimePicker.Value = -vsbMin.Value - 60 * vsbStd.Value > dateTimePicker.Value.TimeOfDay.TotalMinutes ? dateTimePicker.MaxDate : dateTimePicker.MinDate;
 				this.vsbMin.Value = -dateTimePicker.Value.Minute;
 				this.vsbStd.Value = -dateTimePicker.Value.Hour;
 			}

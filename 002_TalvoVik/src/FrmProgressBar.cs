@@ -7,10 +7,10 @@ namespace TalvoVik
         public FrmProgressBar(bool bchkReadVisible, bool bReadBarVisible)
         {
             InitializeComponent();
-            // Read list and panel show together; chkChipSet only otherwise.
+            // Read list shows instead of chkChipSet; the read bar panel follows its own flag.
             chkReading.Visible = bchkReadVisible;
             chkChipSet.Visible = !bchkReadVisible;
-            pnlChipRead.Visible = bchkReadVisible;
+            pnlChipRead.Visible = bReadBarVisible;
         }
     }
 }

@@ -1301,9 +1301,10 @@ namespace TalvoVik
             if (bValidateting) { return; } else { bValidateting = true; }
             int i;
             if (!int.TryParse(txtInterval.Text, out i)) { MessageBox.Show(RM.Msg("InputFormatError"), " TalvoVik Error-Intervall", MessageBoxButtons.OK); }
-            // TryParse leaves i at 0 on failure, so non-numeric text also ends up as "120".
-            // e.Cancel is never set, so focus can always leave the box.
-            if (i < 120) { txtInterval.Text = "120"; }
+            // TryParse leaves i at 0 on failure, so non-numeric text also ends up as "120", which
+            // Leave then applies to the interval and stop date. e.Cancel is never set, so focus can
+            // always leave the box.
+            if (i < 120) { txtInterval.Text = "120"; txtInterval_Leave(sender, e); }
             bValidateting = false;
         }
     }

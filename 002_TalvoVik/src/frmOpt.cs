@@ -228,7 +228,7 @@ namespace TalvoVik
 					this.cmdOk.Text =RM.Msg("MessungOk");
 				}
 				// Keeps the picker and scroll handlers inert while Load fills the controls. The
-				// flag is cleared again only at the end of the try block.
+				// flag is cleared again at the end of the try block or in the catch.
 				bPickerRunning =true;
 				//(20.06.06) set initial visible state of low temperature
 				this.txtStartTempCold.Visible=	AppType.Type!="Med";
@@ -243,9 +243,9 @@ namespace TalvoVik
 				//now: txtFrom ist eine reserve, da ich annahm, dass notHome Programmierer, die Absender eintragen wollte.
 				//ich setze hier wieder Standard.
 				this.txtFrom.Text =(string) Reg.GetValue("EMailFrom","eigenername@meinprovider.com");
-				// Load runs after the constructor, so the stored recipient replaces the one passed
-				// in on screen. msEmailTo keeps the passed value.
-				this.txtTo.Text =(string) Reg.GetValue("EmailTO","none");
+				// The recipient passed to the constructor stays on screen; only without one does the
+				// stored recipient show.
+				this.txtTo.Text =msEmailTo ?? (string) Reg.GetValue("EmailTO","none");
 				this.chkPrint.Checked =Reg.GetValue("PrintProtokoll","true").ToString().ToLower()=="true";
 				this.chkAppendEndDate.Checked =Reg.GetValue("AppendEndDate","true").ToString().ToLower()=="true";
 				this.chkFileNameTime.Checked =Reg.GetValue("FileNameTime","true").ToString().ToLower()=="true";
@@ -261,6 +261,7 @@ namespace TalvoVik
 				this.chkMinimum.Checked= Reg.GetValue("MinTemp","false").ToString().ToLower()=="true";
 				this.chkNameFirst.Checked= Reg.GetValue("FileNameName","false").ToString().ToLower()=="true";
 				this.chkSaveOnPrint.Checked= Reg.GetValue("SaveOnPrint","false").ToString().ToLower()=="true";
+				this.chkHelpShow.Checked= Reg.GetValue("ShowHelp","true").ToString().ToLower()=="true";
 				//****justifxierung
 				if (!this.chpMessung.bJustification)
 				{
@@ -402,6 +403,7 @@ namespace TalvoVik
 			catch (Exception ex)
 			{
 				DebugHandler.Write (DateTime.Now.ToString()+"\t"+ "frmOpt.DatePicker: "+ex.Message,ex);
+				bPickerRunning =false;
 			}
 		}
 
@@ -977,8 +979,8 @@ namespace TalvoVik
 		/// </summary>
 		private void cmdChangeColor_Click(object sender, System.EventArgs e)
 		{
-			this.colorDialog1.ShowDialog();
-			this.picLineColor.BackColor=this.colorDialog1.Color;
+			if (this.colorDialog1.ShowDialog()==DialogResult.OK)
+				this.picLineColor.BackColor=this.colorDialog1.Color;
 		}		   
 		#endregion
 		
@@ -1044,7 +1046,7 @@ namespace TalvoVik
 
 		/// <summary>
 		/// Leave runs before Validating, so txtInterval_Leave sees the raw text first. A text that
-		/// does not parse leaves iResult at 0, so it is replaced by "120" below.
+		/// does not parse leaves iResult at 0, so it is replaced by "120" below and applied again.
 		/// </summary>
 		private void txtInterval_Validating(object sender, System.ComponentModel.CancelEventArgs e)
 		{			
@@ -1055,7 +1057,7 @@ namespace TalvoVik
 			{
 				MessageBox.Show(RM.Msg("InputFormatError"), " TalvoVik Error-Intervall", MessageBoxButtons.OK);//20.06
 			}
-			if(iResult<120) txtInterval.Text ="120";
+			if(iResult<120) { txtInterval.Text ="120"; txtInterval_Leave(sender, e); }
 			bValidateting = false;
 		}
 		#region folder pickers
@@ -1082,13 +1084,12 @@ namespace TalvoVik
 					sText=RM.Msg("GetFolderXLS");
 					break;
 			}
-			// Cancel returns an empty string, not null. The callers then put that into the box,
-			// and an empty box is saved as "ask" mode.
+			// Cancel returns null, so the callers keep the path already in the box.
 			this.dlgFolder.Description=sText;
 			if (dlgFolder.ShowDialog() == DialogResult.OK) 
 				return dlgFolder.SelectedPath;
 			else	
-				return "";
+				return null;
 		}
 		#endregion
 

@@ -139,6 +139,8 @@ namespace TalvoVik.Tests
         [Fact]
         public void StandardStartProgramsTheFieldMission()
         {
+            bool? bar = null;                                   // the read bar as the status window first shows
+            main.frmProgressBar.VisibleChanged += (s, e) => bar = bar ?? main.frmProgressBar.pnlChipRead.Visible;
             var seen = Click("mnuMissionStartStandard", f =>
             {
                 f.Controls.Find("txtClientNo", true)[0].Text = "K-9";
@@ -151,6 +153,7 @@ namespace TalvoVik.Tests
             var ib = Logger();
             Assert.True(ib.MissionInProgress);
             Assert.Equal(300, ib.SampleRate);
+            Assert.False(bar);                                  // programming starts without the read bar
             Assert.Equal(new[] { "K-9", "Huber" }, new[] { ib.SampleNumber, ib.SampleName });
         }
 

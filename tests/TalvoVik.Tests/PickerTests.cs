@@ -18,6 +18,9 @@ namespace TalvoVik.Tests
             Assert.Equal("14", Part<TextBox>(p, "txtStd").Text);
             Assert.Equal("07", Part<TextBox>(p, "txtMin").Text);
             Assert.Equal(new DateTime(2024, 3, 5), Part<DateTimePicker>(p, "dateTimePicker").Value.Date);
+            p.MaxDate = new DateTime(2024, 3, 9, 10, 0, 0);
+            p.Value = new DateTime(2024, 3, 10, 12, 30, 0);     // after MaxDate, later in the day
+            Assert.Equal(p.MaxDate, p.Value);
         }
 
         [Fact]

@@ -1,9 +1,12 @@
 using System;
+using System.ComponentModel;
+using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Resources;
+using System.Windows.Forms;
 using Xunit;
 
 namespace TalvoVik.Tests
@@ -43,6 +46,32 @@ namespace TalvoVik.Tests
             Assert.Equal("TalvoVik.chm::/Diagramm_Einstellungen.htm", File.ReadAllText(log).Trim());
             f.Dispose();
             Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", null);
+        }
+
+        [Fact]
+        public void OptionsOkKeepsWhatTheUserLeftAndStoresTheShownInterval()
+        {
+            Reg.SetValue("ShowHelp", "true");
+            Reg.SetValue("Intervall", 600);
+            Reg.SetValue("AskSavePath", "false");
+            Reg.SetValue("InitSavePath", "/data");
+            var f = new frmOpt("chip@clinic.com", new FrmMainMed.Chip());     // the address read from the logger
+            f.tabAll.SelectedIndex = frmOpt.EMAIL;
+            f.Show();
+            Color line = Get<PictureBox>(f, "picLineColor").BackColor;
+            var txt = Get<TextBox>(f, "txtInterval");
+            txt.Text = "zwei";
+            Dialogs.Run(() =>                                       // every window answered with Cancel
+            {
+                Call(txt, "OnLeave", EventArgs.Empty); Call(txt, "OnValidating", new CancelEventArgs());
+                Call(f, "cmdGetDir_Click", Get<Button>(f, "cmdGetDir"), EventArgs.Empty);
+                Call(f, "cmdChangeColor_Click", f, EventArgs.Empty);
+                Call(f, "cmdOk_Click", f, EventArgs.Empty);
+            });
+            Assert.Equal("chip@clinic.com", f.EMailTo);
+            Assert.Equal(new object[] { "true", 120, "false", (long)line.ToArgb() },
+                new[] { "ShowHelp", "Intervall", "AskSavePath", "ChartPalette" }.Select(k => Reg.GetValue(k)).ToArray());
+            f.Dispose();
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Windows.Forms;
 using Xunit;
 
@@ -24,6 +25,21 @@ namespace TalvoVik.Tests
             Assert.True(m.bSynch);
             Assert.Equal(new[] { "Meier", "7", "Nacht" }, new[] { m.sClientName, m.sClientNo, m.sTitle });
             Assert.InRange(m.datStart, DateTime.Now.AddMinutes(-1), DateTime.Now);
+        }
+
+        [Fact]
+        public void WizardIntervalThatIsNoNumberStoresTheShown120()
+        {
+            Reg.SetValue("Intervall", 600);
+            var f = new frmMesurementWizzard(new FrmMainMed.Chip());
+            f.Show();                                           // Load: interval 600
+            var txt = Get<TextBox>(f, "txtInterval");
+            txt.Text = "zwei";
+            Dialogs.Run(() => { Call(txt, "OnLeave", EventArgs.Empty); Call(txt, "OnValidating", new CancelEventArgs()); });
+            Dialogs.Run(() => Call(f, "cmdOk_Click", f, EventArgs.Empty), DialogResult.OK);
+            Assert.Equal("120", txt.Text);
+            Assert.Equal(120, f.Messung.intInterval);
+            f.Dispose();
         }
     }
 }
