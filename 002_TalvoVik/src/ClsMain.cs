@@ -41,9 +41,9 @@ namespace TalvoVik
              // message is "Exit" ends the program quietly, and any other exception propagates.
              try { language = (string)Reg.GetValue("RegLanguage", sCUdefault); //user culture language 
                    System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo(language);
-                   // The UI culture uses only the first two letters, the neutral language, for
-                   // resource lookup.
-                   System.Threading.Thread.CurrentThread.CurrentUICulture = new CultureInfo(language.Substring(0, 2));
+                   // The UI culture uses only the language before the first '-', the neutral
+                   // language, for resource lookup.
+                   System.Threading.Thread.CurrentThread.CurrentUICulture = new CultureInfo(language.Split('-')[0]);
              }catch(ApplicationException exc) { if (exc.Message == "Exit") return; else throw exc; }
              
              string sDriverMsi64 = System.Windows.Forms.Application.StartupPath + "\\install_1_wire_drivers_x64_v403.msi";
@@ -139,7 +139,7 @@ namespace TalvoVik
         internal static Process Open(string sFile)
         {
             if (Environment.OSVersion.Platform != PlatformID.Unix) return Process.Start(sFile);
-            if (!sFile.Contains("://") && !File.Exists(sFile)) throw new FileNotFoundException(sFile);
+            if (!sFile.Contains("://") && !sFile.StartsWith("mailto:") && !File.Exists(sFile)) throw new FileNotFoundException(sFile);
             return Process.Start("xdg-open", "\"" + sFile.Replace('\\', '/') + "\"");
         }
     }

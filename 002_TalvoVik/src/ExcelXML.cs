@@ -69,8 +69,8 @@ namespace TalvoVik
             catch (System.IO.FileNotFoundException) 
             { MessageBox.Show("Die Excel-Vorlage TalvoVik.xlsx fehlt, bitte von ins Programmverzeichnis kopieren", "TalvoVik Excel Export", MessageBoxButtons.RetryCancel, MessageBoxIcon.Warning); return false; }
           
-       // The three parts are loaded only when no package is open. An exception here is logged, but
-       // Open still returns true, which leaves the part documents null.
+       // The three parts are loaded only when no package is open. An exception here is logged, the
+       // package is closed again and Open returns false.
        if (xlPackage==null)
            try
            {
@@ -99,7 +99,7 @@ namespace TalvoVik
                // Number text written into the sheet and the chart uses de-CH number formatting
                // rather than the current thread culture.
                iFormat = new CultureInfo("de-CH").NumberFormat;
-           }catch (Exception exc) { DebugHandler.Write("ExelXML:Open: ", exc); }
+           }catch (Exception exc) { DebugHandler.Write("ExelXML:Open: ", exc); if (xlPackage != null) xlPackage.Close(); xlPackage = null; return false; }
 
         return true;
         }
@@ -127,6 +127,7 @@ namespace TalvoVik
                xlPackage = null;
             }
             catch (Exception exc) { DebugHandler.Write("ExelXML:Save: ", exc); }
+            finally { if (xlPackage != null) xlPackage.Close(); xlPackage = null; }
         }
 
 
@@ -151,9 +152,8 @@ namespace TalvoVik
                 XmlNode nodeSi   = null;
                 XmlNode nodeText = null;
                 
-                // Only DateTime and Double values get a new v element here. Other types leave
-                // nodeValue as it is.
-                if (nodeValue == null && (oVal.GetType().ToString() != "System.String"))  // if the cell is empty
+                // A cell without a v element gets a new one here.
+                if (nodeValue == null)  // if the cell is empty
                 {
                     nodeValue = docSheet.CreateElement("v", worksheetSchema);
                     nodeCell.AppendChild(nodeValue);
@@ -162,9 +162,9 @@ namespace TalvoVik
  
                 if (oVal.GetType().ToString() == "System.String")
                 { 
-                    // The string is inserted into the XPath literal without any escaping, so a
-                    // value containing an apostrophe makes the expression invalid.
-                    if (nodeCell.SelectSingleNode(String.Format("//d:si[d:t='{0}']", oVal.ToString()), nsManager) == null)
+                    // The string is looked up among the shared strings and reused if present. Each
+                    // apostrophe ends the XPath literal and is joined back in through concat().
+                    if ((nodeSi = docSharedString.SelectSingleNode(String.Format("//d:si[d:t=concat('{0}', '')]", oVal.ToString().Replace("'", "', \"'\", '")), nsManager)) == null)
                     {
                         nodeSi = docSharedString.CreateElement("si", worksheetSchema);
                         nodeText = docSharedString.CreateElement("t", worksheetSchema);
@@ -229,7 +229,7 @@ namespace TalvoVik
              string sLabel = "";
              for(int i = intSelVon; i <= intSelBis; i++) 
              { if (sEvents[i]!=null)
-               { string label = string.Format("{0} {1:t}", sEvents[i], times[i]).Replace('&','+'); 
+               { string label = string.Format("{0} {1:t}", sEvents[i], times[i]).Replace('&','+').Replace("<", "&lt;"); 
                  sLabel += innerXML(iRowIndex,-1,label.Replace('"','\'')); 
                } 
                iRowIndex++; 

@@ -339,7 +339,7 @@ namespace TalvoVik
                                 // current culture name. The rows below use culture-dependent
                                 // ToString() for dates and numbers.
                                 String sText = mchpMessung.sClientNo + "\t" + mchpMessung.sClientName + "\t" + mchpMessung.sRomId
-                                               + System.Threading.Thread.CurrentThread.CurrentCulture.Name + "\r\n";
+                                               + "\t" + System.Threading.Thread.CurrentThread.CurrentCulture.Name + "\r\n";
 
                                 // Rows are sent only when miSelVon + miSelBis is above zero, so a
                                 // selection of 0..0 sends just the header line.
@@ -356,8 +356,8 @@ namespace TalvoVik
 
                                 // One byte per char. A char up to 255 keeps its code, so 'ä'
                                 // becomes 0xE4. Any higher char makes the checked cast throw
-                                // OverflowException. The catch below only logs it, no mail is
-                                // sent, and the dialog still closes with OK.
+                                // OverflowException. The catch below logs it and tells the user, no
+                                // mail is sent, and the dialog still closes with OK.
                                 buffer = new byte[sText.Length];
                                 char[] chrArray = sText.ToCharArray();
                                 for (int i = 0; i < sText.Length; i++)
@@ -375,6 +375,7 @@ namespace TalvoVik
                             catch (Exception ex)
                             {
                                 DebugHandler.Write("SendMail: Fehler beim Importieren der Email-Daten" + sFilename + " Error: ", ex);
+                                MessageBox.Show(RM.Msg("MAPISendMailError"), "TalvoVik: Email", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             }
                         }
                         break;
@@ -486,7 +487,7 @@ namespace TalvoVik
                 mailMessage.DeliveryNotificationOptions = DeliveryNotificationOptions.OnFailure;
                 // Replies go to the user's own address.
                 mailMessage.ReplyToList.Add(new MailAddress(sFrom, sFromName));
-                smtpClient.Send(mailMessage);
+                using (smtpClient) using (mailMessage) smtpClient.Send(mailMessage);
                 
                 // Shown only when Send returned without an exception.
                 MessageBox.Show("Mail sent!", "TalvoVik Mail", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -516,7 +517,7 @@ namespace TalvoVik
 
         private void lblDebugFilePath_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            var oProcess = new Process();
+            Process oProcess = null;
 
             try
             {
@@ -524,7 +525,7 @@ namespace TalvoVik
                 oProcess.StartInfo.FileName = "notepad.exe";
                 oProcess.StartInfo.Arguments = lblDebugFilePath.Text;
                 oProcess.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
-                oProcess.Start();
+                oProcess.Start(); oProcess.Dispose();
             }
             catch (Exception ex)
             {

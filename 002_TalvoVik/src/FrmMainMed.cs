@@ -252,24 +252,20 @@ namespace TalvoVik
 
         /// <summary>
         /// Saves toolbar, status bar, stop, notes, diagram limit and window settings to Reg once,
-        /// then releases components. Any exception while saving is logged and swallowed, so the
-        /// components and base form are still disposed.
+        /// unless the user cancels the save question, then releases components. Any exception
+        /// while saving is logged and swallowed, so the components and base form are still disposed.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
             try
             {
-                // When IsDirty() reports true, the method returns at once: no settings are
-                // written, bDispose stays unchanged, and neither components nor base.Dispose are
-                // reached on this call.
-                if (IsDirty() == true)
-                {
-                    return;
-                }
+                // When IsDirty() reports true, no settings are written on this call and bDispose
+                // stays unchanged, but components and base.Dispose are still reached.
+                bool bCancel = IsDirty();
 
                 // bDispose is set after the first pass, so a second call does not write the
                 // settings again.
-                if (bDispose == false)
+                if (bCancel == false && bDispose == false)
                 {
                     if (iButton != null)
                     {
@@ -364,7 +360,7 @@ namespace TalvoVik
                 }
                 // Set even when some of the menus or frmOptions were null and their keys were
                 // skipped.
-                bDispose = true;
+                if (bCancel == false) bDispose = true;
             }
             catch (Exception c)
             {

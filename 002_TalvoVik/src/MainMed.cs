@@ -160,11 +160,11 @@ namespace TalvoVik
 				RegKeyDummy = RegKeyAlt.OpenSubKey("AdapterKeys", true);
 				if (RegKeyDummy != null)
 				{
-					RegKeyUserMouseMenu = RegKeyUser.CreateSubKey("AdapterKeys");
+					RegistryKey RegSubKeyAlt = RegKeyUser.CreateSubKey("AdapterKeys");
 					saKeys = RegKeyDummy.GetValueNames();
 					for (int ix = 0; ix < RegKeyDummy.ValueCount; ix++)
 					{
-						RegKeyUserMouseMenu.SetValue(saKeys[ix], RegKeyDummy.GetValue(saKeys[ix]));
+						RegSubKeyAlt.SetValue(saKeys[ix], RegKeyDummy.GetValue(saKeys[ix]));
 					}
 				}
 				// jetzt alten Baum löschen:
@@ -215,7 +215,7 @@ namespace TalvoVik
 			{
 				if (RegKeyUser == null) { RegInit(); }
 				object oReg = RegKeyUser.GetValue(sKey, oDefault);
-				if (oReg.GetType().ToString().ToLower() == "system.string" && ((string)oReg == "true" | (string)oReg == "false"))
+				if (oReg.GetType().ToString().ToLower() == "system.string" && (((string)oReg).ToLower() == "true" | ((string)oReg).ToLower() == "false"))
 				{
 					return oReg.ToString().ToLower();
 				}

@@ -348,7 +348,7 @@ namespace TalvoVik
 		//**************************************************************************
 		private void linkLabel1_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			clsMain.Open("mailto://support@sensorfirm.example");
+			clsMain.Open("mailto:support@sensorfirm.example");
 		}
 
 		//**************************************************************************

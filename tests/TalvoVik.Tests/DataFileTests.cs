@@ -100,6 +100,7 @@ namespace TalvoVik.Tests
         public void XlsxSheetAndChartTakeTheRows()
         {
             var f = Main();
+            FrmMainMed.asEvents[1] = "Ann's door";
             string file = Path.Combine(dir, "mission.xlsx"), template = Path.Combine(Application.StartupPath, "TalvoVik.xlsx");
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TalvoVik.xlsx"), template, true);   // next to the test host's exe
             var culture = Thread.CurrentThread.CurrentCulture;
@@ -120,10 +121,20 @@ namespace TalvoVik.Tests
                 {
                     Assert.Equal(t0.AddMinutes(10 * i), DateTime.FromOADate(double.Parse(v("A" + (i + 2)), CultureInfo.InvariantCulture)), TimeSpan.FromSeconds(1));
                     Assert.Equal(temps[i], double.Parse(v("B" + (i + 2)), CultureInfo.InvariantCulture));
-                    Assert.Equal(events[i] ?? "", s("C" + (i + 2)));
+                    Assert.Equal(FrmMainMed.asEvents[i] ?? "", s("C" + (i + 2)));
                 }
+                Assert.Equal(12, strings.DocumentElement.ChildNodes.Count);     // the template's 8, then 7, Meier and the two events once
                 Assert.Equal(new[] { "1", "4" }, chart.SelectNodes("//c:dLbl/c:idx/@val", ns).Cast<XmlNode>().Select(n => n.Value));
             }
+        }
+
+        [Fact]
+        public void DisposeAfterCancelOnUnsavedDataReleasesTheWindow()
+        {
+            var f = Main();
+            FrmMainMed.bDirty = true;
+            Assert.StartsWith("TalvoVik Save", Dialogs.Run(() => f.Dispose()).Single());   // Cancel
+            Assert.True(f.IsDisposed);
         }
     }
 }

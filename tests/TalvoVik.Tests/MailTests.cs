@@ -81,7 +81,17 @@ namespace TalvoVik.Tests
             Assert.Contains("Subject: TalvoVik TempData", mail.Result);
             string b64 = Regex.Match(mail.Result, @"filename=.*\n\n([\w+/=\n]+)").Groups[1].Value;
             string[] rows = Encoding.GetEncoding(28591).GetString(Convert.FromBase64String(b64)).Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+            Assert.Equal("7\tMeier\t41\t" + System.Globalization.CultureInfo.CurrentCulture.Name, rows[0]);
             Assert.Equal(new[] { 1, 2, 3 }.Select(i => ib.xval[i] + "\t" + ib.yval[i] + "\t" + FrmMainMed.asEvents[i]), rows.Skip(1));
+        }
+
+        [Fact]
+        public void SendWithAnEventBeyondLatin1TellsTheUser()
+        {
+            var frm = new FrmMail(new[] { 4.5, 5.0 }, new[] { DateTime.Today, DateTime.Today.AddMinutes(10) }, new[] { "", "5 € Kaffee" }, 0, 1, new FrmMainMed.Chip());
+            frm.txtTo.Text = frm.txtFrom.Text = "lab@example.org";
+            Assert.StartsWith("TalvoVik: Email", Dialogs.Run(() => Call(frm, "cmdSend_Click", frm, EventArgs.Empty)).Single());
+            frm.Dispose();
         }
     }
 }
