@@ -536,15 +536,15 @@ namespace TalvoVik
             try
             {
                 string strCulture = ((MenuItem)sender).Tag.ToString();
-                // The default culture string must have at least two characters.
+                // The default culture string may be empty (the invariant culture).
                 if (strCulture == "en")
-                    if (clsMain.sCUdefault.Substring(0, 2) != "de")
+                    if (!clsMain.sCUdefault.StartsWith("de"))
                         strCulture = clsMain.sCUdefault;
                 if (strCulture == "en")
-                    if (clsMain.sCUdefault.Substring(0, 2) == "de")
+                    if (clsMain.sCUdefault.StartsWith("de"))
                         strCulture = "en-GB";
 
-                System.Threading.Thread.CurrentThread.CurrentUICulture = new CultureInfo(strCulture.Substring(0, 2));
+                System.Threading.Thread.CurrentThread.CurrentUICulture = new CultureInfo(strCulture.Split('-')[0]);
                 System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(strCulture);
                 clsMain.bRestart = true;
                 Reg.SetValue("RegLanguage", strCulture);

@@ -12,7 +12,7 @@ namespace TalvoVik
 
         internal const string LinkHomePage = "http://www.devicevendor.example";
 
-        internal const string LinkMail = "mailto://support@devicevendor.example";
+        internal const string LinkMail = "mailto:support@devicevendor.example";
 
  
         //Max wert array

@@ -200,7 +200,7 @@ namespace TalvoVik
 
    private void lblMail_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
     {try
-      {clsMain.Open("mailto://support@vendor.example");}
+      {clsMain.Open("mailto:support@vendor.example");}
        catch (System.Exception ex)
       {MessageBox.Show(RM.Msg("Error",DebugHandler.Write(ex)), " TalvoVik Error", MessageBoxButtons.OK, MessageBoxIcon.Error); }
    }//private void lblMail_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
