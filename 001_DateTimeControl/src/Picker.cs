@@ -233,9 +233,9 @@ namespace DateTimeControl
 			switch(-vsbStd.Value)
 			{
 				// Hours -1 and 24 lie one step past the valid range and roll into the previous or
-				// next day.
-				case -1: vsbStd.Value = -23; dateTimePicker.Value = dateTimePicker.Value.AddDays(-1); break;
-				case 24: vsbStd.Value = 0; dateTimePicker.Value = dateTimePicker.Value.AddDays(1); break;
+				// next day, held within MinDate and MaxDate by Value.
+				case -1: vsbStd.Value = -23; Value = dateTimePicker.Value.AddDays(-1); break;
+				case 24: vsbStd.Value = 0; Value = dateTimePicker.Value.AddDays(1); break;
 			}
 			this.txtStd.Text = vsbStd.Value.ToString("00");
 			dateTimePicker_ValueChanged(sender,e);

@@ -37,6 +37,9 @@ namespace TalvoVik.Tests
             Assert.Equal(new DateTime(2024, 3, 6, 0, 10, 0), p.Value);
             Part<VScrollBar>(p, "vsbStd").Value = 1;            // hour down past 0
             Assert.Equal(new DateTime(2024, 3, 5, 23, 10, 0), p.Value);
+            p.MaxDate = new DateTime(2024, 3, 5, 23, 30, 0);    // data ending late on the day
+            Part<VScrollBar>(p, "vsbStd").Value = -24;          // hour up past 23 and MaxDate
+            Assert.Equal(p.MaxDate, p.Value);
         }
 
         [Fact]
