@@ -120,12 +120,11 @@ namespace TalvoVik {
                 }
 
                 // Blockansteuerung mit den Messwerten ausfüllen
-                if (iButton.GetMesurement(iStopMission)) {
+                if (bRV = iButton.GetMesurement(iStopMission)) {
                     chpMessung.sClientNo = iButton.sClientNr;           // shown by setStatusBar below
                     chpMessung.sClientName = iButton.sClientName;
-                    // bRV is true only when the chip returned a time axis. Without one, the
-                    // message box is shown as a warning.
-                    if (bRV = (iButton.xval != null)) SetChartData();
+                    // Without a time axis from the chip, the message box is shown as a warning.
+                    if (iButton.xval != null) SetChartData();
 
                     // 100 days serves as the clock difference when the oscillator is off or cannot
                     // be read.
@@ -145,7 +144,7 @@ namespace TalvoVik {
                         DebugHandler.Write("GetThermoCron(Email): ", ex);
                     }
                     bSel = false;
-                    if (!bRV) iButton.MsgBox.Icon = System.Windows.Forms.MessageBoxIcon.Warning;
+                    if (iButton.xval == null) iButton.MsgBox.Icon = System.Windows.Forms.MessageBoxIcon.Warning;
                 }
 
                 // BattInfo und Meldung anzeigen
@@ -179,8 +178,8 @@ namespace TalvoVik {
                 // stop-after-read option is checked.
                 int iStop = 3;
                 if (mnuMissionStopCheck.Checked) iStop = 2;
-                GetThermoChron(iStop);
-                try {
+                // Only a read that succeeded takes over the chip's client, settings and samples.
+                if (GetThermoChron(iStop)) try {
                     mnuSelReset_Click(sender, e);
 
                     chpMessung.sClientNo = iButton.sClientNr;
@@ -240,7 +239,9 @@ namespace TalvoVik {
                             chpMessung.intInterval = (int)((iButton.xval[1].Ticks - iButton.xval[0].Ticks) / 10000000);
                     }
                 }
-                catch { }
+                catch (System.Exception ex) {
+                    DebugHandler.Write("mnuReadMesurement_Click: ", ex);
+                }
                 // This throws when no chip handle exists, which is then caught by the outer
                 // handler and logged.
                 mnuMissionStop.Enabled = iButton.bMissionInProgress;
@@ -419,7 +420,7 @@ namespace TalvoVik {
                         AnimationEvent(CHIP.SETTING_CHIP_START, null);
 
                         // Änderung der Einstellungen mit den vorhandenen Daten verhindern
-                        if (IsDirty()) return;
+                        if (IsDirty()) { MsgBox = null; break; }
 
                         // Blockansteuerung instanzieren falls nötig
                         MsgBox = new iButton.Msg();
@@ -760,13 +761,13 @@ namespace TalvoVik {
                 if (!bStartMessung) {
                     PrevDlg.Document = printdoc;
                     PrevDlg.ShowDialog();
-                    PrevDlg = null;
+                    PrevDlg.Dispose();
                 }
                 else {
                     // produce hardcopy
                     printdoc.Print();
                 }
-                printdoc = null;
+                printdoc.Dispose();
             }
             catch (System.Exception ex) {
                 DebugHandler.Write("mnuNotizFormular_Click: ", ex);
@@ -784,11 +785,11 @@ namespace TalvoVik {
                 System.Drawing.Font LFont = new System.Drawing.Font("Arial", 18);
                 if (iButton != null) {
                     ev.Graphics.DrawEllipse(System.Drawing.Pens.Black, x + 605, y + 2, 66, 66);
-                    PrintString("                                   " + iButton.mabytROM_Id[7].ToString("X"), 1, 2, SFont);
-                    PrintString("                                               " + iButton.mabytROM_Id[0].ToString("X"), 1, 2, SFont);
+                    PrintString("                                   " + iButton.mabytROM_Id[7].ToString("X2"), 1, 2, SFont);
+                    PrintString("                                               " + iButton.mabytROM_Id[0].ToString("X2"), 1, 2, SFont);
                     string s = "";
                     for (int i = 6; i > 0; i--)
-                        s += (iButton.mabytROM_Id[i].ToString("X"));
+                        s += (iButton.mabytROM_Id[i].ToString("X2"));
                     PrintString("                                   " + s, 2, 2, SFont);
                 }
 
@@ -817,6 +818,7 @@ namespace TalvoVik {
                     for (int j = 0; j < (MenuTitles.Count - 1); j++)
                         PrintString("_____:_____ " + MenuTitles[j], line + j, col, MFont);
                 }
+                MFont.Dispose(); SFont.Dispose(); LFont.Dispose();
             }
             catch (System.Exception ex) {
                 DebugHandler.Write("ProtokolPrintPage: ", ex);

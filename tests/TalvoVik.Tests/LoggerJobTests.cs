@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -121,6 +122,54 @@ namespace TalvoVik.Tests
             var seen = Click("mnuMissionRead");
 
             Assert.Contains(seen, s => s.StartsWith("TalvoVik Chip-Status|"));
+        }
+
+        [Fact]
+        public void ReadOfATenMinuteMissionDatesItsOnlySampleAndShowsTheHighAlarm()
+        {
+            var ib = Logger();
+            ib.StopMission();
+            ib.EHSS = false;                                                        // rate in minutes
+            Assert.Throws<ArgumentOutOfRangeException>(() => ib.StartMission(0, 0, false));
+            Assert.NotEqual(0, Logger().SampleRate);                                // the zero rate never reached the logger
+            ib.ETHA = true;
+            ib.TempHighAlrm = -40;
+            ib.StartMission(0, 600, false);
+            Click("mnuMissionRead");
+            var h = Get<iButton.TalvoVikHandling>(main, "iButton");
+
+            Assert.Equal(600, h.SampleRate);
+            Assert.InRange(h.xval.Single(), DateTime.Now.AddMinutes(-1), DateTime.Now.AddMinutes(1));
+            Assert.True(h.THF);
+        }
+
+        [Fact]
+        public void ReadAndStartCancelledAtTheSaveQuestionKeepTheNotesAndFreeTheWindow()
+        {
+            Set(main, "iButton", new iButton.TalvoVikHandling(main.sbOneWireStatus, DebugHandler.swDebug) { xval = new[] { DateTime.Now }, yval = new[] { 20d } });
+            FrmMainMed.asEvents = new[] { "Tür offen" };
+            FrmMainMed.bDirty = true;                                               // unsaved
+            var seen = Dialogs.Run(Get<MenuItem>(main, "mnuMissionRead").PerformClick);
+            seen.AddRange(Dialogs.Run(Get<MenuItem>(main, "mnuMissionStartStandard").PerformClick, DialogResult.OK));
+
+            Assert.Equal(2, seen.Count(s => s.StartsWith("TalvoVik Save")));       // each cancelled
+            Assert.Equal(new[] { "Tür offen" }, FrmMainMed.asEvents);
+            Assert.False(main.frmProgressBar.Visible);
+            Assert.Equal(1, Get<int>(main, "MouseEventHandlerCount"));              // chart follows the mouse again
+        }
+
+        [Fact]
+        public void TitleWrittenAfterTheClockWasSetLeavesTheClockRunning()
+        {
+            var ib = Logger();
+            ib.StopMission();
+            ib.OscEnable = true;
+            ib.RTC = DateTime.UtcNow;
+            Thread.Sleep(2500);
+            ib.SampleTitle = "Nacht";
+            ib.ApplyChanges();
+
+            Assert.True(ib.ClockDifference < TimeSpan.FromSeconds(2));
         }
 
         [Fact]

@@ -171,7 +171,7 @@ namespace iButton
             // keeps the total reached so far.
             try
             {
-                for (int i2 = 0x1000; i2 < MissionSampleCounter; i2 += 2)
+                for (int i2 = 0x1001; i2 < 0x1000 + 2 * MissionSampleCounter; i2 += 2)
                     iCheckNulls += mabytMemoryMap[i2] & 0x1F;
             }
             catch { }
@@ -371,7 +371,10 @@ namespace iButton
             // PWEnable.
             for (int i = 0; i < 17; i++)
                 if (mabPage[i])
+                {
                     WriteMem(mabytScratchBuffer, i);
+                    mabPage[i] = false;
+                }
         }
 
         public byte[] MemoryMap
@@ -428,11 +431,9 @@ namespace iButton
 
         public void StartMission(ushort Delay, int SampleRate, bool bSynch)
         {
-            // SampleRate is written to the device before the zero check, so a zero rate still
-            // reaches the device before the exception is thrown.
-            this.SampleRate = SampleRate;
             if (SampleRate == 0)
                 throw new ArgumentOutOfRangeException("SampleRate must not 0.");
+            this.SampleRate = SampleRate;
             StartDelay = Delay;
             StartMission(bSynch);
         }
@@ -631,16 +632,14 @@ namespace iButton
             }
             set
             {
-                // Justification is refused when the chip holds no range. Any other value is
-                // silently ignored, so the setter never selects SW_NO_CORRATALL.
-                if (value == SWJUSTIFICATION)
-                    if (mbTCorrCoeff == false)
-                    {
-                        mSWCorrection = SWCORRECTION;
-                        throw new ArgumentException("No Justification Data in Chip");
-                    }
-                    else
-                        mSWCorrection = value;
+                // Justification is refused when the chip holds no range.
+                if (value == SWJUSTIFICATION && mbTCorrCoeff == false)
+                {
+                    mSWCorrection = SWCORRECTION;
+                    throw new ArgumentException("No Justification Data in Chip");
+                }
+                else
+                    mSWCorrection = value;
             }
         }
 
@@ -792,7 +791,7 @@ namespace iButton
             }
             set
             {
-                WriteMem(value, 0x206);
+                WriteMem(EHSS ? value : value / 60, 0x206);
             }
         }
 
@@ -970,8 +969,8 @@ namespace iButton
 
         public bool THF
         {
-            get { return (mabytMemoryMap[0x214] & 0x80) != 0; }
-            set { WriteMem((int)BitMatch(0x214, 7, value), 0x214); }
+            get { return (mabytMemoryMap[0x214] & 0x02) != 0; }
+            set { WriteMem((int)BitMatch(0x214, 1, value), 0x214); }
         }
 
         public bool BOR
@@ -1486,6 +1485,7 @@ namespace iButton
                     i++;
                     if (i > 4)
                     {
+                        mAdapter.EndExclusive();
                         if ((Buffer[3 + 8 + 1] & 0x80) != 0) throw new ApplicationException("Write to ScratchPad failed (AA=1 after WRITE_SCRATCH_PAD)");
                         if ((Buffer[3 + 8 + 1] & 0x20) != 0) throw new ApplicationException("Write to ScratchPad failed (PF=1 after WRITE_SCRATCH_PAD)");
                     }
@@ -1542,7 +1542,10 @@ namespace iButton
             // After a successful copy, AA or PF stays set. If neither bit is set, the copy was
             // rejected.
             if ((Buffer[3 + 8 + 1] & 0xA0) == 0)
+            {
+                mAdapter.EndExclusive();
                 throw new Exception("Password failed");
+            }
 
             ReadMemPage(Page, 1);
         }

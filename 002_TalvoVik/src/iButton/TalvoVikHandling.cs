@@ -152,8 +152,7 @@ namespace iButton
 					yval = DecodeTemperature();
 					xval = new DateTime[yval.Length];
 					asEvents = new string[yval.Length];
-					// With a single reading, xval keeps its default DateTime value.
-					if (yval.Length > 1)
+					if (yval.Length > 0)
 					{
 						for (int i = 0; i < yval.Length; i++)
 							xval[i] = MissionTimeStart.AddSeconds(checked(i * SampleRate)).ToLocalTime();
@@ -563,7 +562,7 @@ namespace iButton
 				{
 					Adapter = AccessProvider.GetAdapter(sAdapter, sPort);
 					if (Adapter == null)
-						throw new Exception();
+						throw new AdapterException("keinen Adapter gefunden");
 					Adapter.Reset();
 					Adapter.BeginExclusive(true);
 					// Returning null from a failed registration test stops the search, so a
