@@ -113,6 +113,25 @@ namespace TalvoVik.Tests
         }
 
         [Fact]
+        public void FullAndRolledOverLogsDecodeOldestSampleFirst()
+        {
+            foreach (int msc in new[] { 4096, 5000 })
+            {
+                var ib = new iButton.Container41 { SetDebug = DebugHandler.swDebug, miLogSampleCounter = msc };
+                byte[] mem = Get<byte[]>(ib, "mabytMemoryMap");
+                Set(ib, "mbytTypDS1922", (byte)0x40);                               // DS1922L
+                Set(ib, "mSWCorrection", 0);
+                BitConverter.GetBytes(msc).CopyTo(mem, 0x220);                      // mission sample counter
+                for (int n = msc - 4096; n < msc; n++)
+                    mem[0x1000 + 2 * (n % 4096)] = (byte)(n % 250);                 // sample n in slot n mod 4096
+                double[] t = ib.DecodeTemperature();
+
+                Assert.Equal(4096, t.Length);
+                Assert.Equal(new[] { (msc - 4096) % 250 / 2d - 41, (msc - 1) % 250 / 2d - 41 }, new[] { t[0], t[4095] });
+            }
+        }
+
+        [Fact]
         public void ReadAgainFindsTheLoggerWhenTheLastReadsHandlingIsFinalized()
         {
             SecondsMission();

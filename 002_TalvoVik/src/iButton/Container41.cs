@@ -461,16 +461,16 @@ namespace iButton
             int iTempPerPage = TLFS ? 2 : 1;
             int iMissSampCounter = (miLogSampleCounter);
             // Caps the count at the number of samples the log area can hold. With two bytes per
-            // sample, 8192 / 2 = 4096 gives a cap of 4095.
+            // sample, 8192 / 2 = 4096.
             if (iMissSampCounter > 8192 / iTempPerPage)
-                iMissSampCounter = 8192 / iTempPerPage - 1;
+                iMissSampCounter = 8192 / iTempPerPage;
             double[] o = new double[iMissSampCounter];
             try
             {
-                int iStart = TLFS ? 4095 : 8191;
+                int iStart = TLFS ? 4096 : 8192;
                 int k = 0;
-                if (miLogSampleCounter - 1 > iStart) //nach Überlauf
-                    k = (int)(iStart - (miLogSampleCounter - 1) % iStart);
+                if (miLogSampleCounter > iStart) //nach Überlauf
+                    k = (int)(iStart - miLogSampleCounter % iStart);
 
                 for (i = 0; i < iMissSampCounter; i++)
                 {
