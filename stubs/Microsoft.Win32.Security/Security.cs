@@ -1,5 +1,5 @@
 // Stand-in for the old managed Win32 security wrapper library (Microsoft.Win32.Security):
-// only what Reg.CreateDir (002_TalvoVik/src/MainMed.cs) uses. On Windows the ACEs are applied to
+// only what Reg.CreateDir (TalvoVik/src/MainMed.cs) uses. On Windows the ACEs are applied to
 // the directory through System.Security.AccessControl; Windows ACLs do not exist on Linux, where
 // GetFileSecurity throws PlatformNotSupportedException (Mono), which CreateDir catches and logs.
 using System;
