@@ -40,8 +40,8 @@ namespace TalvoVik
    public static float ExcelVersion
     {get
       {if (fVersion==0)
-        {object champion = Activator.CreateInstance(Type.GetTypeFromProgID("Excel.Application"));
-         fVersion = float.Parse((string)champion.GetType().InvokeMember("Version", BindingFlags.GetProperty, null, champion, null));
+        {object oExcel = Activator.CreateInstance(Type.GetTypeFromProgID("Excel.Application"));
+         fVersion = float.Parse((string)oExcel.GetType().InvokeMember("Version", BindingFlags.GetProperty, null, oExcel, null));
         }
        return fVersion;
       }
@@ -89,8 +89,7 @@ namespace TalvoVik
        oSeries  = GetProperty(oSeries, "Item", 1);
        oTitle   = GetProperty(oChart, "ChartTitle");
       } catch(Exception ex)
-       {String s ="Error: "+ex.Message+" Line: "+ex.Source+Environment.NewLine+ex.InnerException;
-        return s;
+       {return "Error: "+ex.Message+" Line: "+ex.Source+Environment.NewLine+ex.InnerException;
        }
      return "Ok";
     }//public string CreateFile(string FileName)
@@ -136,8 +135,7 @@ namespace TalvoVik
          iBar =((iMaxLine-Row)*25)/iMaxLine;
         }//if (iBar!=((iMaxLine-Row)*25)/iMaxLine)
       } catch(Exception ex)
-       {String s ="Error: "+ex.Message+" Line: "+ex.Source+Environment.NewLine+ex.InnerException;
-        return s;
+       {return "Error: "+ex.Message+" Line: "+ex.Source+Environment.NewLine+ex.InnerException;
        }
      return "Ok";
     }//public string Cell(int Row, int Col, Object Value, string sZeit)
@@ -155,8 +153,7 @@ namespace TalvoVik
        SetProperty(oTitle,"Caption"     , sTitle);
        if (!bSpline) {SetProperty(oSeries, "ChartType", xlXYScatterLines);}
       } catch(Exception ex)
-       {string s ="Error: "+ex.Message+" Line: "+ex.Source+Environment.NewLine+ex.InnerException;
-        return s;
+       {return "Error: "+ex.Message+" Line: "+ex.Source+Environment.NewLine+ex.InnerException;
        }
      return "Ok";
     }//public string ChartMiniMax(double Xmin, double Xmax, double Ymin, double Ymax, bool bSpline, string sTitle)

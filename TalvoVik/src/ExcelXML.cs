@@ -309,11 +309,11 @@ namespace TalvoVik
         /// Converts the absolute sample index back to a sheet row. For example, with iStartIndex
         /// 40, sample 40 (idx 42) becomes row 2.
         /// </summary>
-        private static string innerXMLRow(int iStartIndex, int idx, double dTimes, double dCol1, double dcol2)
+        private static string innerXMLRow(int iStartIndex, int idx, double dTimes, double dCol1, double dCol2)
         {
           int iRow = idx - iStartIndex;
 
-          if (double.IsNaN(dcol2))
+          if (double.IsNaN(dCol2))
            return String.Format("<row r=\"{0}\" spans=\"1:4\">" + 
 	       "<c r=\"A{0}\" s=\"1\"><v>{1}</v></c>" +   
 	       "<c r=\"B{0}\" s=\"9\"><v>{2}</v></c>" +
@@ -325,7 +325,7 @@ namespace TalvoVik
 	       "<c r=\"B{0}\" s=\"9\"><v>{2}</v></c>" +
 	       "<c r=\"C{0}\" s=\"14\" t=\"s\"><v>1</v></c>" + 
 	       "<c r=\"D{0}\" s=\"9\"><v>{3}</v></c>" +
-            "</row>", iRow, dTimes.ToString(iFormat), dCol1.ToString(iFormat), dcol2.ToString(iFormat));
+            "</row>", iRow, dTimes.ToString(iFormat), dCol1.ToString(iFormat), dCol2.ToString(iFormat));
         }
     }
 }

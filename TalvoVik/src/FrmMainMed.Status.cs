@@ -79,8 +79,7 @@ namespace TalvoVik
 				// The sender carries the status value, not a control; casting any other sender
 				// type throws and is logged below.
 				FrmMainMed.chipStatus = (FrmMainMed.CHIP)sender;
-				FrmMainMed.CHIP dsType = FrmMainMed.chipStatus;
-				switch (dsType)
+				switch (FrmMainMed.chipStatus)
 				{
 					case FrmMainMed.CHIP.READING_CHIP_START:
 						this.frmProgressBar.picIcon.Image = TalvoVik.Properties.Resources.Read;
@@ -92,8 +91,7 @@ namespace TalvoVik
 						// counting in count without overflowing the bar.
 						if (this.frmProgressBar.prgBarRead.Value < this.frmProgressBar.prgBarRead.Maximum)
 						{
-							ProgressBar progressBar = this.frmProgressBar.prgBarRead;
-							progressBar.Value = checked(progressBar.Value + 1);
+							this.frmProgressBar.prgBarRead.Value = checked(this.frmProgressBar.prgBarRead.Value + 1);
 						}
 						this.frmProgressBar.Visible = true;
 						this.frmProgressBar.prgBarRead.Visible = true;
@@ -716,9 +714,8 @@ namespace TalvoVik
 			int iPanel = 0;
 			foreach (StatusBarPanel panel in this.sbBar.Panels)
 			{
-				StatusBarPanel statusBarPanel = panel;
-				asSave[iPanel] = statusBarPanel.ToolTipText; // save tooltip
-				statusBarPanel.ToolTipText = "";
+				asSave[iPanel] = panel.ToolTipText; // save tooltip
+				panel.ToolTipText = "";
 				iPanel = checked(iPanel + 1);
 			}
 			// Clearing the tooltips and repainting removes a tooltip left hanging after the mouse
@@ -729,8 +726,7 @@ namespace TalvoVik
 
             foreach (StatusBarPanel panel2 in this.sbBar.Panels)
 			{
-                StatusBarPanel statusBarPanel2 = panel2;
-				statusBarPanel2.ToolTipText = asSave[iPanel];
+				panel2.ToolTipText = asSave[iPanel];
 				iPanel = checked(iPanel + 1);
 			}
 		}
