@@ -262,10 +262,10 @@ namespace TalvoVik
 
 				// The sampling period shown is the gap between the first two timestamps. A file
 				// with fewer than two data lines throws here and is only logged.
-				TimeSpan tsPeriode = (DateTime)al[0][1] - (DateTime)al[0][0];
+				TimeSpan tsPeriode = (DateTime)al[TIME][1] - (DateTime)al[TIME][0];
 				// This displays, for example, "1440 à 60 s": the sample count and the seconds per
 				// sample. The label is widened by 6 pixels per character.
-				sbSamples.Text = al[0].Count + " à " + tsPeriode.TotalSeconds.ToString() + " s";
+				sbSamples.Text = al[TIME].Count + " à " + tsPeriode.TotalSeconds.ToString() + " s";
 				sbSamples.Width = sbSamples.Text.Length*6;
 				sbClientNo.Text = chpMessung.sClientNo;
 				sbClientName.Text = chpMessung.sClientName;
@@ -274,13 +274,13 @@ namespace TalvoVik
 				{
 					iButton = new iButton.TalvoVikHandling(sbOneWireStatus, DebugHandler.swDebug);
 				}
-				iButton.Init(al[1].Count);
-				asEvents = new string[al[1].Count];
-				for(int i = 0; i < al[1].Count; i++) 
+				iButton.Init(al[TEMP].Count);
+				asEvents = new string[al[TEMP].Count];
+				for(int i = 0; i < al[TEMP].Count; i++) 
 				{
-					iButton.yval[i] = (double)al[1][i];
-					iButton.xval[i] = (System.DateTime)al[0][i];
-					asEvents[i]   = (string)al[2][i];
+					iButton.yval[i] = (double)al[TEMP][i];
+					iButton.xval[i] = (System.DateTime)al[TIME][i];
+					asEvents[i]   = (string)al[EVENT][i];
 				}
 				tbExcelExport.Visible = (iButton.xval.Length != 0);
 				mnuFileExportExcel.Enabled = tbExcelExport.Visible;
@@ -321,13 +321,13 @@ namespace TalvoVik
 			try 
 			{
 				ArrayList[] al = alOpenFileOK(dlgAppendData);
-				if(al[1].Count == 0) return;
+				if(al[TEMP].Count == 0) return;
 
 				// The period is taken from the first two samples of the appended file. Its sign is
 				// dropped because the file may be in descending time order.
-				TimeSpan tsPeriode = (DateTime)al[0][1] - (DateTime)al[0][0];
+				TimeSpan tsPeriode = (DateTime)al[TIME][1] - (DateTime)al[TIME][0];
 				if(tsPeriode.Ticks < 0) tsPeriode = -tsPeriode;
-				sbSamples.Text = al[0].Count + " à " + tsPeriode.TotalSeconds.ToString() + " s";
+				sbSamples.Text = al[TIME].Count + " à " + tsPeriode.TotalSeconds.ToString() + " s";
 				sbSamples.Width = sbSamples.Text.Length*6;
 				sbClientNo.Text= chpMessung.sClientNo;
 				sbClientName.Text= chpMessung.sClientName;
@@ -345,11 +345,11 @@ namespace TalvoVik
 					sEvents[i]   = asEvents[i];
 				}
 
-				iButton.Init(al[1].Count + iButton.xval.Length);
+				iButton.Init(al[TEMP].Count + iButton.xval.Length);
 				asEvents   = new string[iButton.xval.Length];
 				// Whichever recording starts earlier is placed first. The two blocks are
 				// concatenated, not interleaved by time.
-				if(dtZeit[0] < (DateTime)al[0][0]) 
+				if(dtZeit[0] < (DateTime)al[TIME][0]) 
 				{
 					for (int i = 0; i < dtZeit.Length; i++) 
 					{
@@ -357,26 +357,26 @@ namespace TalvoVik
 						iButton.xval[i] = dtZeit[i];
 						asEvents[i]     = sEvents[i];
 					}
-					for(int i = 0; i < al[1].Count; i++) 
+					for(int i = 0; i < al[TEMP].Count; i++) 
 					{
-						iButton.yval[i+dtZeit.Length] = (double)al[1][i];
-						iButton.xval[i+dtZeit.Length] = (System.DateTime)al[0][i];
-						asEvents[i+dtZeit.Length]     = (string)al[2][i];
+						iButton.yval[i+dtZeit.Length] = (double)al[TEMP][i];
+						iButton.xval[i+dtZeit.Length] = (System.DateTime)al[TIME][i];
+						asEvents[i+dtZeit.Length]     = (string)al[EVENT][i];
 					}
 				}
 				else 
 				{
-					for (int i = 0; i < al[1].Count; i++) 
+					for (int i = 0; i < al[TEMP].Count; i++) 
 					{
-						iButton.yval[i] = (double)al[1][i];
-						iButton.xval[i] = (System.DateTime)al[0][i];
-						asEvents[i]     = (string)al[2][i];
+						iButton.yval[i] = (double)al[TEMP][i];
+						iButton.xval[i] = (System.DateTime)al[TIME][i];
+						asEvents[i]     = (string)al[EVENT][i];
 					}					
 					for (int i = 0; i < dtZeit.Length; i++) 
 					{
-						iButton.yval[i+al[1].Count] = dblSensor[i];
-						iButton.xval[i+al[1].Count] = dtZeit[i];
-						asEvents[i+al[1].Count]     = sEvents[i];
+						iButton.yval[i+al[TEMP].Count] = dblSensor[i];
+						iButton.xval[i+al[TEMP].Count] = dtZeit[i];
+						asEvents[i+al[TEMP].Count]     = sEvents[i];
 					}
 				}
 				tbExcelExport.Visible = (iButton.xval.Length != 0);
@@ -522,9 +522,9 @@ namespace TalvoVik
 					return null;
 				}
 				srTemp.Close();
-				alReturn[1] = alSensor;
-				alReturn[0] = alDateTime;
-				alReturn[2] = alEvents;
+				alReturn[TEMP] = alSensor;
+				alReturn[TIME] = alDateTime;
+				alReturn[EVENT] = alEvents;
 				if (mnuEventShow.Checked)
 				{
 					this.RefreshEvent(this, null);
