@@ -455,11 +455,11 @@ namespace TalvoVik
                 }
                 else intTage = 1;
 
-                int z3 = 0;      //series
-                int intMaxX35 = intSelVon, intMinX35 = intSelVon;
-                bool bBlank35 = false;
+                int iSeries = 0;      //series
+                int intMaxX = intSelVon, intMinX = intSelVon;
+                bool bBlank = false;
 
-                double dMax35 = iButton.yval[intSelVon], dMin35 = iButton.yval[intSelVon], dMKTSum = 0d;
+                double dMaxTemp = iButton.yval[intSelVon], dMinTemp = iButton.yval[intSelVon], dMKTSum = 0d;
                 // Converts the activation energy to an exponent factor by dividing by the gas
                 // constant in kJ/(mol·K), so the activation energy is taken in kJ/mol. For
                 // example, 83.144 kJ/mol gives a factor of about 10000 K.
@@ -474,20 +474,20 @@ namespace TalvoVik
                     if (bOneDay)
                     {
                         // In one-day mode, m becomes the sample at the same place in the selection's
-                        // first day, whose time is used, so every day's points share the same X range. z3 selects that day's series, stepping by
+                        // first day, whose time is used, so every day's points share the same X range. iSeries selects that day's series, stepping by
                         // 2 when a smoothed companion series follows each day.
                         m = intSelVon + (x - intSelVon) % intTage;
-                        z3 = ((x - intSelVon) / intTage) * (bSpline ? 2 : 1);
+                        iSeries = ((x - intSelVon) / intTage) * (bSpline ? 2 : 1);
                     }
                     else
                         m = x;
 
-                    if (iButton.yval[x] > dMax35)
-                    { dMax35 = iButton.yval[x]; intMaxX35 = x; }
-                    if (iButton.yval[x] < dMin35)
-                    { dMin35 = iButton.yval[x]; intMinX35 = x; }
+                    if (iButton.yval[x] > dMaxTemp)
+                    { dMaxTemp = iButton.yval[x]; intMaxX = x; }
+                    if (iButton.yval[x] < dMinTemp)
+                    { dMinTemp = iButton.yval[x]; intMinX = x; }
 
-                    int xPoint = Chart1.Series[z3].Points.AddXY(iButton.xval[m], iButton.yval[x]);
+                    int xPoint = Chart1.Series[iSeries].Points.AddXY(iButton.xval[m], iButton.yval[x]);
 
                     // Readings at or below dMinValues (the stored minimum, or -45 when none is
                     // set) are drawn transparent as gaps. The first reading after a gap is also
@@ -497,25 +497,25 @@ namespace TalvoVik
                         // Only the first series marks readings outside the calibrated range,
                         // widened by 0.5 on each side, in black. The other day series keep their
                         // own colour.
-                        if (z3 != 0 || iButton.yval[x] >= chpMessung.fJustificationStartTemp - .5 &&
+                        if (iSeries != 0 || iButton.yval[x] >= chpMessung.fJustificationStartTemp - .5 &&
                             iButton.yval[x] <= chpMessung.fJustificationStopTemp + .5)
-                            Chart1.Series[z3].Points[xPoint].Color = Chart1.Series[z3].Color;
+                            Chart1.Series[iSeries].Points[xPoint].Color = Chart1.Series[iSeries].Color;
                         else
-                            Chart1.Series[z3].Points[xPoint].Color = Color.Black;
+                            Chart1.Series[iSeries].Points[xPoint].Color = Color.Black;
 
-                        if (bBlank35)
+                        if (bBlank)
                         {
-                            Chart1.Series[z3].Points[xPoint].Color = Color.Transparent;
-                            bBlank35 = false;
+                            Chart1.Series[iSeries].Points[xPoint].Color = Color.Transparent;
+                            bBlank = false;
                         }
                     }
                     else
                     {
-                        Chart1.Series[z3].Points[xPoint].Color = Color.Transparent;
-                        bBlank35 = true;
+                        Chart1.Series[iSeries].Points[xPoint].Color = Color.Transparent;
+                        bBlank = true;
                     }
                     if (bSpline)
-                        Chart1.Series[z3 + 1].Points.AddXY(
+                        Chart1.Series[iSeries + 1].Points.AddXY(
                             iButton.xval[m],
                             spline.YSpline(iButton.xval[x].ToOADate()));
 
@@ -523,8 +523,8 @@ namespace TalvoVik
                     if (dMKTfaktor > 0)
                         dMKTSum += Math.Exp(-dMKTfaktor / (iButton.yval[x] + 273.15));
                 }
-                double dMax = double.IsNaN(dDiagramMax) ? Math.Floor(dMax35 + 1) : dDiagramMax;
-                double dMin = double.IsNaN(dDiagramMin) ? Math.Floor(dMin35) : dDiagramMin;
+                double dMax = double.IsNaN(dDiagramMax) ? Math.Floor(dMaxTemp + 1) : dDiagramMax;
+                double dMin = double.IsNaN(dDiagramMin) ? Math.Floor(dMinTemp) : dDiagramMin;
                 double dMaxMinusMin = dMax - dMin;
 
 
@@ -532,8 +532,8 @@ namespace TalvoVik
                 // are used to widen the range instead.
                 if (dMaxMinusMin < 0d)
                 {
-                    dMax = Math.Max(dMax35, dMax);
-                    dMin = Math.Min(dMin35, dMin);
+                    dMax = Math.Max(dMaxTemp, dMax);
+                    dMin = Math.Min(dMinTemp, dMin);
                     dMaxMinusMin = dMax - dMin;
                 }
                 // Picks the Y grid step from the span. For example, a span of 30 gives a step of
@@ -572,8 +572,8 @@ namespace TalvoVik
 
                 // A stored axis limit that lies entirely beyond the data would hide every point,
                 // so it is cleared to NaN and the axis scales automatically.
-                Chart1.ChartAreas[0].AxisY.Maximum = (Chart1.ChartAreas[0].AxisY.Maximum < dMin35) ? double.NaN : Chart1.ChartAreas[0].AxisY.Maximum;
-                Chart1.ChartAreas[0].AxisY.Minimum = (Chart1.ChartAreas[0].AxisY.Minimum > dMax35) ? double.NaN : Chart1.ChartAreas[0].AxisY.Minimum;
+                Chart1.ChartAreas[0].AxisY.Maximum = (Chart1.ChartAreas[0].AxisY.Maximum < dMinTemp) ? double.NaN : Chart1.ChartAreas[0].AxisY.Maximum;
+                Chart1.ChartAreas[0].AxisY.Minimum = (Chart1.ChartAreas[0].AxisY.Minimum > dMaxTemp) ? double.NaN : Chart1.ChartAreas[0].AxisY.Minimum;
 
                 if (AppType.Type.ToLower() != "med" && dMKTfaktor > 0)
                 {
@@ -587,7 +587,7 @@ namespace TalvoVik
                     sbMKT.Text = "MKT=" + dMKTSum.ToString("F1") + "°";
                     // Reference lines go into series after the last data series. The extra
                     // increment skips the smoothed series paired with the last day.
-                    int z = z3;
+                    int z = iSeries;
                     if (bSpline) z++;
                     DrawLine(++z, dMKTSum, Color.Blue, "MKT  ");
                     if (!double.IsNaN(chpMessung.dMKTAlarmHigh))
@@ -631,9 +631,9 @@ namespace TalvoVik
                 }
                 
                 if ((Reg.GetValue("MaxTemp", "false")).ToString().ToLower() == "true")
-                    asEvents[intMaxX35] = "MaxTemp = " + dMax35.ToString("f2") + "                                                                     ";
+                    asEvents[intMaxX] = "MaxTemp = " + dMaxTemp.ToString("f2") + "                                                                     ";
                 if ((Reg.GetValue("MinTemp", "false")).ToString().ToLower() == "true")
-                    asEvents[intMinX35] = "MinTemp = " + dMin35.ToString("f2") + "    ";
+                    asEvents[intMinX] = "MinTemp = " + dMinTemp.ToString("f2") + "    ";
 
                 
                 ResizeChart();
