@@ -1,7 +1,7 @@
 namespace TalvoVik {
     public partial class FrmMainMed : System.Windows.Forms.Form {
         private void mnuHelpRegister_Click(System.Object sender, System.EventArgs e) {
-            if (iButton == null) GetThermoChron(3);
+            if (iButton == null) GetThermoChron(NO_STOP);
             mnuSend_Click(iButton.AdapterAddress, null);
         }
 
@@ -110,11 +110,11 @@ namespace TalvoVik {
                 StopMouse(true);
 
                 // Blockansteuerung instanzieren
-                if (iButton != null && iStopMission != 1) {			// Falls eine iButton-Instanz Verbindung noch steht
+                if (iButton != null && iStopMission != STOP_MISSION) {			// Falls eine iButton-Instanz Verbindung noch steht
                     iButton.Free();						// gleich die Verbindung abbauen
                     iButton = null;
                 }
-                if (iStopMission != 1) {
+                if (iStopMission != STOP_MISSION) {
                     iButton = new iButton.TalvoVikHandling(sbOneWireStatus, DebugHandler.swDebug);
                     iButton.Animation += new System.EventHandler(AnimationEvent);
                 }
@@ -176,8 +176,8 @@ namespace TalvoVik {
                 mnuSelReset_Click(sender, e);
                 // Mode 3 reads only. Mode 2 reads and then stops the mission when the
                 // stop-after-read option is checked.
-                int iStop = 3;
-                if (mnuMissionStopCheck.Checked) iStop = 2;
+                int iStop = NO_STOP;
+                if (mnuMissionStopCheck.Checked) iStop = STOP_MISSION_IF_SAMPLES;
                 // Only a read that succeeded takes over the chip's client, settings and samples.
                 if (GetThermoChron(iStop)) try {
                     mnuSelReset_Click(sender, e);
@@ -264,7 +264,7 @@ namespace TalvoVik {
                 if (System.Windows.Forms.MessageBox.Show(RM.Msg("Messung_beenden"), "TalvoVik: Stop Mesurement", System.Windows.Forms.MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Asterisk) == System.Windows.Forms.DialogResult.OK) {
                     mnuMissionStop.Enabled = false;
                     tbStopMission.Visible = false;
-                    GetThermoChron(1);
+                    GetThermoChron(STOP_MISSION);
                 }
             }
             catch (System.Exception ex) {
@@ -711,11 +711,9 @@ namespace TalvoVik {
                 // Chart and area backgrounds are set to white for paper and restored afterwards.
                 // If printing fails, the inner catch makes sure the colours are still restored.
                 System.Drawing.Color tempColor = Chart1.BackColor;
-                tempColor = Chart1.BackColor;
                 Chart1.BackColor = System.Drawing.Color.White;
 
                 System.Drawing.Color tempAreaColor = Chart1.ChartAreas[0].BackColor;
-                tempAreaColor = Chart1.ChartAreas[0].BackColor;
                 Chart1.ChartAreas[0].BackColor = System.Drawing.Color.White;
 
                 try {
@@ -805,7 +803,7 @@ namespace TalvoVik {
                 PrintString("Datum: " + System.DateTime.Now.ToLongDateString(), 5, 0, MFont);
 
                 // Info-Zeilen
-                System.TimeSpan MsgTime = new System.TimeSpan(0, 0, (int)(MAXSAMPLE * (int)Reg.GetValue("Intervall", 120)));
+                System.TimeSpan MsgTime = new System.TimeSpan(0, 0, MAXSAMPLE * (int)Reg.GetValue("Intervall", 120));
                 if (MsgTime.Days == 0) MsgTime = MsgTime.Add(System.TimeSpan.Parse("1"));
 
                 for (int i = 0; i < MsgTime.Days; i++) {

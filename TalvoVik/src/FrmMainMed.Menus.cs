@@ -27,8 +27,8 @@ namespace TalvoVik
             DataPoint DataPoint2 = null;
             try
             {
-                DataPoint1 = new DataPoint(((AxisScale)(this.Chart1.ChartAreas[0].AxisX)).Minimum, dLevel);
-                DataPoint2 = new DataPoint(((AxisScale)(this.Chart1.ChartAreas[0].AxisX)).Maximum, dLevel);
+                DataPoint1 = new DataPoint(this.Chart1.ChartAreas[0].AxisX.Minimum, dLevel);
+                DataPoint2 = new DataPoint(this.Chart1.ChartAreas[0].AxisX.Maximum, dLevel);
 
                 if (iSeries >= this.Chart1.Series.Count)
                 {
@@ -72,7 +72,7 @@ namespace TalvoVik
                 iStop = iButton.xval.Length - 1;
                 // Positions left or right of the plotted data are clamped to the first or last X
                 // value, so the search always lands inside the data.
-                double dblHelp = ((AxisScale)(this.Chart1.ChartAreas[0].AxisX)).PixelPositionToValue(intX);
+                double dblHelp = this.Chart1.ChartAreas[0].AxisX.PixelPositionToValue(intX);
                 if (dblHelp < this.Chart1.Series[0].Points.FindMinValue("X").XValue)
                     dblHelp = this.Chart1.Series[0].Points.FindMinValue("X").XValue;
                 if (dblHelp > this.Chart1.Series[0].Points.FindMaxValue("X").XValue)
@@ -304,7 +304,7 @@ namespace TalvoVik
                                     // ValueToPosition gives a percentage of the chart width, so
                                     // only events strictly inside 0 to 100 get a floating title.
                                     // Events scrolled out of view get none.
-                                    dblHelp = ((AxisScale)(this.Chart1.ChartAreas[0].AxisX)).ValueToPosition(dblHelp);
+                                    dblHelp = this.Chart1.ChartAreas[0].AxisX.ValueToPosition(dblHelp);
                                     if (dblHelp > 0 && dblHelp < 100)
                                     {
                                         Chart1.Titles.Add(asEvents[i + startX] + " " + iButton.xval[i + startX].ToString("HH:mm"), Docking.Left, null, Color.DarkRed);

@@ -351,11 +351,11 @@ namespace TalvoVik
                     {
                         // Values are boxed as object so Reg stores them with their own types.
                         // WindowState is stored as its text, which Load compares with "Normal".
-                        Reg.SetValue("WinTop", (object)this.Top);
+                        Reg.SetValue("WinTop", this.Top);
                         Reg.SetValue("WinState", this.WindowState.ToString());
-                        Reg.SetValue("WinLeft", (object)this.Left);
-                        Reg.SetValue("WinHight", (object)this.Height);
-                        Reg.SetValue("WinWidth", (object)this.Width);
+                        Reg.SetValue("WinLeft", this.Left);
+                        Reg.SetValue("WinHight", this.Height);
+                        Reg.SetValue("WinWidth", this.Width);
                     }
                 }
                 // Set even when some of the menus or frmOptions were null and their keys were
