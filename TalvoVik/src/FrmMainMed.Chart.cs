@@ -254,7 +254,7 @@ namespace TalvoVik
                 Chart1.ChartAreas[0].AxisX.MinorGrid.LineColor = Color.LightSteelBlue;
                 Chart1.ChartAreas[0].AxisX.MinorGrid.LineStyle = ChartDashStyle.Dash;
 
-                Chart1.ChartAreas[0].AxisX.MinorTickMark.Disabled = false; ;
+                Chart1.ChartAreas[0].AxisX.MinorTickMark.Disabled = false;
                 Chart1.ChartAreas[0].AxisX.MinorTickMark.Interval = 0;
                 Chart1.ChartAreas[0].AxisX.MinorTickMark.IntervalType = Chart1.ChartAreas[0].AxisX.IntervalType;
 

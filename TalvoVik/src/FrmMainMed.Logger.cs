@@ -340,7 +340,7 @@ namespace TalvoVik {
         }
 
         private void StartOptionsDialog(int iTab, System.Object sender, System.EventArgs e) {
-            bool bNewClient = false;
+            bool bUnchanged = false;
             try {
                 System.Windows.Forms.DialogResult fRes = System.Windows.Forms.DialogResult.OK;
                 // The ROM ID of the chip read last. It stays all zero when no chip handle exists
@@ -404,10 +404,10 @@ namespace TalvoVik {
                     frmOptions.tabAll.SelectedIndex = iTab;
                     fRes = frmOptions.ShowDialog();
                     if (fRes != System.Windows.Forms.DialogResult.Cancel) {
-                        // bNewClient is true when the dialog returned a measurement equal to the
+                        // bUnchanged is true when the dialog returned a measurement equal to the
                         // current one. Only when they differ is chpMessung replaced, and MKT
-                        // values are written further down only while bNewClient is false.
-                        if (!(bNewClient = chpMessung.Equals(frmOptions.Messung)))
+                        // values are written further down only while bUnchanged is false.
+                        if (!(bUnchanged = chpMessung.Equals(frmOptions.Messung)))
                             chpMessung = frmOptions.Messung;
                     }
                     if (AppType.Changed) Text = AppType.HeaderText;
@@ -572,7 +572,7 @@ namespace TalvoVik {
                         }
 
                         // MKT-Daten zum TalvoVik eintragen
-                        if (AppType.Type != "Med" && !bNewClient) {
+                        if (AppType.Type != "Med" && !bUnchanged) {
                             try {
                                 // A non-Med build writes the MKT alarm values to the chip. A
                                 // failure is taken to mean that a different chip, or none, sits

@@ -1,4 +1,4 @@
-using System.IO.Ports;
+﻿using System.IO.Ports;
 using System.Management;
 using Dundas.Charting.WinControl;
 using System;
@@ -825,7 +825,6 @@ namespace TalvoVik
                 mnuSelSkipBis.Enabled = true;
                 mnuSelSkipVon.Enabled = true;
                 mnuSelSkip.Enabled = false;
-                mnuSelSkipReset.Enabled = false;
                 mnuSelSkipReset.Enabled = false;
                 this.Chart1.Series[0].Points.Clear();
                 for (int i = 0; yvalOrig != null && i < this.iButton.yval.Length; i++)
