@@ -43,7 +43,7 @@ namespace iButton
         private const byte DS1923 = 0x20;
         private const byte DS1922L = 0x40;
         private const byte DS1922T = 0x60;
-        private const byte DS1922E = (byte)0x80;
+        private const byte DS1922E = 0x80;
 
         public event System.EventHandler Animation;
 
@@ -148,7 +148,7 @@ namespace iButton
 
             //Erstmal alle registter löschen
             for (i = 0; i < mabytScratchBuffer.Length; i++)
-                mabytScratchBuffer[i] = (byte)0xFF;
+                mabytScratchBuffer[i] = 0xFF;
 
             // The mission sample counter comes from the register pages, so they must be read first
             // to size the progress bar and the full read.
@@ -183,7 +183,7 @@ namespace iButton
             mbytTypDS1922 = mabytMemoryMap[0x226];
             double[] cTCorrCoeff = TCorrCoeff;
             // Clears bit 1 of 0x213 on the device.
-            WriteMem((int)BitMatch(0x213, 1, false), 0x213);
+            WriteMem(BitMatch(0x213, 1, false), 0x213);
             // Resets the marker so the TCorrRange getter reloads the justification range from
             // memory. That getter also sets mbTCorrCoeff when a range is found.
             mTCorrRange[0] = -1000d;
@@ -233,8 +233,8 @@ namespace iButton
                 double[] T = new double[2] { -1000d, 1000d };
                 if (mTCorrRange[0] == -1000d)
                 {
-                    T[0] = (double)BitConverter.ToDouble(mabytMemoryMap, 0x180);
-                    T[1] = (double)BitConverter.ToDouble(mabytMemoryMap, 0x180 + 8);
+                    T[0] = BitConverter.ToDouble(mabytMemoryMap, 0x180);
+                    T[1] = BitConverter.ToDouble(mabytMemoryMap, 0x180 + 8);
                     try
                     {
                         // NaN fails this test, so erased memory (all 0xFF, which reads as NaN)
@@ -274,9 +274,9 @@ namespace iButton
                 try
                 {
                     double[] T = new double[3];
-                    T[0] = (double)BitConverter.ToSingle(mabytMemoryMap, 0xC0);
-                    T[1] = (double)BitConverter.ToSingle(mabytMemoryMap, 0xC0 + 4);
-                    T[2] = (double)BitConverter.ToSingle(mabytMemoryMap, 0xC0 + 8);
+                    T[0] = BitConverter.ToSingle(mabytMemoryMap, 0xC0);
+                    T[1] = BitConverter.ToSingle(mabytMemoryMap, 0xC0 + 4);
+                    T[2] = BitConverter.ToSingle(mabytMemoryMap, 0xC0 + 8);
                     // A NaN never equals itself, so Equals(double.NaN) does not catch every case.
                     // The range checks also return false for NaN, so a NaN is returned unchanged
                     // either way.
@@ -312,14 +312,13 @@ namespace iButton
             }
             set
             {
-                System.DateTime d = value;
                 // BCD only holds two decimal digits, so the year must be between 2000 and 2099.
-                mabytScratchBuffer[JUSTIFICATION_DATE] = BCD(d.Second);
-                mabytScratchBuffer[JUSTIFICATION_DATE + 1] = BCD(d.Minute);
-                mabytScratchBuffer[JUSTIFICATION_DATE + 2] = BCD(d.Hour);
-                mabytScratchBuffer[JUSTIFICATION_DATE + 3] = BCD(d.Day);
-                mabytScratchBuffer[JUSTIFICATION_DATE + 4] = BCD(d.Month);
-                mabytScratchBuffer[JUSTIFICATION_DATE + 5] = BCD(d.Year - 2000);
+                mabytScratchBuffer[JUSTIFICATION_DATE] = BCD(value.Second);
+                mabytScratchBuffer[JUSTIFICATION_DATE + 1] = BCD(value.Minute);
+                mabytScratchBuffer[JUSTIFICATION_DATE + 2] = BCD(value.Hour);
+                mabytScratchBuffer[JUSTIFICATION_DATE + 3] = BCD(value.Day);
+                mabytScratchBuffer[JUSTIFICATION_DATE + 4] = BCD(value.Month);
+                mabytScratchBuffer[JUSTIFICATION_DATE + 5] = BCD(value.Year - 2000);
                 mabPage[JUSTIFICATION_PAGE - 1] = true;
                 ApplyChanges();
             }
@@ -414,7 +413,7 @@ namespace iButton
             MemoryClear();
             ETL = true;
             // Clears bit 1 of 0x213, as OpenDevice does.
-            WriteMem((int)BitMatch(0x213, 1, false), 0x213);
+            WriteMem(BitMatch(0x213, 1, false), 0x213);
             if (SampleRate == 0)
                 throw new Exception("SampleRate must not 0.");
             RefreshMemory(true);
@@ -470,7 +469,7 @@ namespace iButton
                 int iStart = TLFS ? 4096 : 8192;
                 int k = 0;
                 if (miLogSampleCounter > iStart) //nach Überlauf
-                    k = (int)(iStart - miLogSampleCounter % iStart);
+                    k = iStart - miLogSampleCounter % iStart;
 
                 for (i = 0; i < iMissSampCounter; i++)
                 {
@@ -526,7 +525,7 @@ namespace iButton
             switch (mbytTypDS1922)
             {
                 //this is from the DS1922L / 1922T datasheet
-                case DS1922L: T = (double)mabytMemoryMap[i] / 2d - 41d; //T is 2 degree high. See p16, V1.0.3a
+                case DS1922L: T = mabytMemoryMap[i] / 2d - 41d; //T is 2 degree high. See p16, V1.0.3a
                     if (mSWCorrection >= SWCORRECTION)
                     {
                         // Old calibration data is shifted in the opposite direction from new data.
@@ -547,7 +546,7 @@ namespace iButton
                         V2 = 60d; //Theoretical frequency @ V2: TV2=(140°-V2)*500/(140°+40°); See V1.0.3a page 16 for details
                     }
                     break;
-                case DS1922T: T = (double)mabytMemoryMap[i] / 2d - 1d; //T is 1 degree high. ONLY VALID AMP
+                case DS1922T: T = mabytMemoryMap[i] / 2d - 1d; //T is 1 degree high. ONLY VALID AMP
                     if (mSWCorrection >= SWCORRECTION)
                     {
                         if (bOldCalib)
@@ -567,7 +566,7 @@ namespace iButton
                         V2 = 90d; //Theoretical frequency @ V2: TV2=(140°-V2)*500/(140°+40°); See V1.0.3a page 16 for details
                     }
                     break;
-                case DS1922E: T = (double)mabytMemoryMap[i] / 2d + 14d;
+                case DS1922E: T = mabytMemoryMap[i] / 2d + 14d;
                     break;
                 default: T = -999.9;
                     break;
@@ -577,9 +576,9 @@ namespace iButton
             // that byte sits one address lower.
             if (TLFS)
                 if (i == 0x20D) // actual temperature
-                    T += (double)mabytMemoryMap[i - 1] / 512d;
+                    T += mabytMemoryMap[i - 1] / 512d;
                 else
-                    T += (double)mabytMemoryMap[i + 1] / 512d;
+                    T += mabytMemoryMap[i + 1] / 512d;
 
             if (mbytTypDS1922 != DS1922E)
                 if (mSWCorrection >= SWCORRECTION)
@@ -609,7 +608,7 @@ namespace iButton
                     }
                     // Rounds to three decimals. The cast truncates toward zero, so negative values
                     // round toward zero.
-                    T = (double)((int)(T * 1000 + 0.5) / 1000d);
+                    T = (int)(T * 1000 + 0.5) / 1000d;
                 }
             // Justification adds a second polynomial, sum of c[k]*T^k, but only strictly inside
             // the stored range.
@@ -651,7 +650,7 @@ namespace iButton
         {
             get
             {
-                if (MissionInProgress == false && OscEnable && bRunningReadMemPage == false) SendCommand(0x55);
+                if (MissionInProgress == false && OscEnable && bRunningReadMemPage == false) SendCommand(FORCED_CONVERSATION);
                 OscEnable = true;
 
                 DateTime start = DateTime.Now;
@@ -661,7 +660,7 @@ namespace iButton
                     if (start.AddMilliseconds(600) < DateTime.Now)
                         bRunningReadMemPage = false;
                 }
-                SendCommand(0x55);
+                SendCommand(FORCED_CONVERSATION);
                 start = DateTime.Now;
                 while (start.AddMilliseconds(600) > DateTime.Now)
                     Application.DoEvents();
@@ -807,7 +806,7 @@ namespace iButton
                     case DS1922T: return (double)(mabytMemoryMap[0x208] - 2) / 2;
                     case DS1922E: return (double)(mabytMemoryMap[0x208] + 28) / 2;
                 }
-                return (double)255;
+                return 255d;
             }
             set
             {
@@ -831,7 +830,7 @@ namespace iButton
                     case DS1922T: return (double)(mabytMemoryMap[0x209] - 2) / 2;
                     case DS1922E: return (double)(mabytMemoryMap[0x209] + 28) / 2;
                 }
-                return (double)255;
+                return 255d;
             }
             set
             {
@@ -854,7 +853,7 @@ namespace iButton
             // value, and throws if it never does.
             set
             {
-                WriteMem((int)BitMatch(0x212, 0, value), 0x212);
+                WriteMem(BitMatch(0x212, 0, value), 0x212);
                 bool ready = false;
                 for (int i = 0; i < 100; i++)
                 {
@@ -871,7 +870,7 @@ namespace iButton
         public bool EnableHighSpeedSample
         {
             get { return (mabytMemoryMap[0x212] & 0x02) != 0; }
-            set { WriteMem((int)BitMatch(0x212, 1, value), 0x212); }
+            set { WriteMem(BitMatch(0x212, 1, value), 0x212); }
         }
 
         public DSType Type
@@ -900,7 +899,7 @@ namespace iButton
         public bool ETL
         {
             get { return (mabytMemoryMap[0x213] & 0x01) != 0; }
-            set { WriteMem((int)BitMatch(0x213, 0, value), 0x213); }
+            set { WriteMem(BitMatch(0x213, 0, value), 0x213); }
         }
 
         public bool TLFS
@@ -908,37 +907,37 @@ namespace iButton
             // Always reports true, so every decode path uses two bytes per sample. The setter
             // always sets the bit.
             get { return true; }
-            set { WriteMem((int)BitMatch(0x213, 2, true), 0x213); }
+            set { WriteMem(BitMatch(0x213, 2, true), 0x213); }
         }
 
         public bool RolloverEnable
         {
             get { return (mabytMemoryMap[0x213] & 0x10) != 0; }
-            set { WriteMem((int)BitMatch(0x213, 4, value), 0x213); }
+            set { WriteMem(BitMatch(0x213, 4, value), 0x213); }
         }
 
         public bool SUTA
         {
             get { return (mabytMemoryMap[0x213] & 0x20) != 0; }
-            set { WriteMem((int)BitMatch(0x213, 5, value), 0x213); }
+            set { WriteMem(BitMatch(0x213, 5, value), 0x213); }
         }
 
         public bool ETLA
         {
             get { return (mabytMemoryMap[0x210] & 0x01) != 0; }
-            set { WriteMem((int)BitMatch(0x210, 0, value), 0x210); }
+            set { WriteMem(BitMatch(0x210, 0, value), 0x210); }
         }
 
         public bool ETHA
         {
             get { return (mabytMemoryMap[0x210] & 0x02) != 0; }
-            set { WriteMem((int)BitMatch(0x210, 1, value), 0x210); }
+            set { WriteMem(BitMatch(0x210, 1, value), 0x210); }
         }
 
         public bool EHSS
         {
             get { return (mabytMemoryMap[0x212] & 0x02) != 0; }
-            set { WriteMem((int)BitMatch(0x212, 1, value), 0x212); }
+            set { WriteMem(BitMatch(0x212, 1, value), 0x212); }
         }
 
         public bool WFTA
@@ -964,13 +963,13 @@ namespace iButton
         public bool TLF
         {
             get { return (mabytMemoryMap[0x214] & 0x04) != 0; }
-            set { WriteMem((int)BitMatch(0x214, 2, value), 0x214); }
+            set { WriteMem(BitMatch(0x214, 2, value), 0x214); }
         }
 
         public bool THF
         {
             get { return (mabytMemoryMap[0x214] & 0x02) != 0; }
-            set { WriteMem((int)BitMatch(0x214, 1, value), 0x214); }
+            set { WriteMem(BitMatch(0x214, 1, value), 0x214); }
         }
 
         public bool BOR
@@ -995,7 +994,7 @@ namespace iButton
         {
             // Start delay is a 24-bit little-endian value. WriteMem writes 0x216 as three bytes.
             get { return mabytMemoryMap[0x216] + mabytMemoryMap[0x216 + 1] * 256 + mabytMemoryMap[0x216 + 2] * 65536; }
-            set { WriteMem((int)value, 0x216); }
+            set { WriteMem(value, 0x216); }
         }
 
         public int DeviceSampleCounter
@@ -1050,7 +1049,7 @@ namespace iButton
         
         private byte hBCD(byte Coded, byte Mask)
         {
-            return (byte)((((Coded) & (byte)0xF0 & Mask) >> 4));
+            return (byte)((((Coded) & 0xF0 & Mask) >> 4));
         }
 
         private byte lBCD(byte Coded)
@@ -1060,7 +1059,7 @@ namespace iButton
 
         private byte lBCD(byte Coded, byte Mask)
         {
-            return (byte)(((Coded) & (byte)0x0F & Mask));
+            return (byte)(((Coded) & 0x0F & Mask));
         }
 
         internal System.DateTime GetTime(int LowMemAdr)
@@ -1187,8 +1186,8 @@ namespace iButton
                         Buffer[0 + 8 + 1] = READ_MEM;
                         // The byte address of a page is Page * 32, sent low byte first. For
                         // example, page 128 gives 0x1000.
-                        Buffer[1 + 8 + 1] = BitConverter.GetBytes((ushort)Page * 32)[0];
-                        Buffer[2 + 8 + 1] = BitConverter.GetBytes((ushort)Page * 32)[1];
+                        Buffer[1 + 8 + 1] = BitConverter.GetBytes(Page * 32)[0];
+                        Buffer[2 + 8 + 1] = BitConverter.GetBytes(Page * 32)[1];
                         Array.Copy(mabytPasswordRD, 0, Buffer, 3 + 8 + 1, 8);
                         for (int k = 3 + 8 + 1 + 8; k < Buffer.Length; k++)
                             Buffer[k] = 0xFF;
@@ -1312,10 +1311,10 @@ namespace iButton
                 {
                     // Conversion is the command byte plus one dummy byte. Stop, clear and start
                     // also send the read password and the write password.
-                    case 0x55: iLen = 1 + 8 + 1 + 1; break;
-                    case 0x33:
-                    case 0x96:
-                    case 0xCC: //Stop, Clear, Start
+                    case FORCED_CONVERSATION: iLen = 1 + 8 + 1 + 1; break;
+                    case STOP_MISSION:
+                    case MEMORY_CLEAR:
+                    case START_MISSION: //Stop, Clear, Start
                         iLen = 1 + 8 + 16 + 1;
                         Array.Copy(mabytPasswordRD, 0, Buffer, 8 + 2, 8);
                         Array.Copy(mabytPasswordWR, 0, Buffer, 1 + 8 + 8 + 1, 8);
@@ -1419,8 +1418,8 @@ namespace iButton
                 Buffer[0] = MATCH_ROM;
 
                 Buffer[0 + 8 + 1] = WRITE_SCRATCH_PAD;
-                Buffer[1 + 8 + 1] = BitConverter.GetBytes((ushort)Page * 32)[0];
-                Buffer[2 + 8 + 1] = BitConverter.GetBytes((ushort)Page * 32)[1];
+                Buffer[1 + 8 + 1] = BitConverter.GetBytes(Page * 32)[0];
+                Buffer[2 + 8 + 1] = BitConverter.GetBytes(Page * 32)[1];
                 Array.Copy(DataBlock, 32 * Page, Buffer, 3 + 8 + 1, 32);
 
                 try
