@@ -168,7 +168,7 @@ namespace iButton
 					{
 						// This is the time to fill 4096 samples. For example, a 600 s rate gives
 						// 2,457,600 s, which shows as 28 days 10 hours.
-						spnMaxDuration = new TimeSpan(0, 0, checked(4096 * SampleRate));
+						spnMaxDuration = new TimeSpan(0, 0, checked(FrmMainMed.MAXSAMPLE * SampleRate));
 						MsgBox.Prompt += RM.Msg("MessungMaxDauer", spnMaxDuration.Days.ToString(), spnMaxDuration.Hours.ToString());
 						MsgBox.Prompt += RM.Msg("MessungDeltaTPC", checked((int)ClockDifference.TotalSeconds).ToString());
 						MsgBox.Icon = MessageBoxIcon.Asterisk;
@@ -198,7 +198,7 @@ namespace iButton
 							MsgBox.Prompt += RM.Msg("MessungTempLT", TempLowAlrm.ToString(), SampleRate);
 						if (!SUTA)
 							MsgBox.Prompt += RM.Msg("MessungIntervall", SampleRate);
-						spnMaxDuration = new TimeSpan(0, 0, checked(4096 * SampleRate));
+						spnMaxDuration = new TimeSpan(0, 0, checked(FrmMainMed.MAXSAMPLE * SampleRate));
 						MsgBox.Prompt += RM.Msg("MessungMaxDauer", spnMaxDuration.Days.ToString(), spnMaxDuration.Hours.ToString());
 						MsgBox.Prompt += RM.Msg("MessungDeltaTPCStop", checked((int)ClockDifference.TotalSeconds).ToString());
 						MsgBox.Icon = MessageBoxIcon.Asterisk;
@@ -398,7 +398,7 @@ namespace iButton
 							MsgBox.Prompt += RM.Msg("MessungTempLT", TempLowAlrm, SampleRate);
 						if (RolloverEnable)
 							MsgBox.Prompt += RM.Msg("MessungZyklisch");
-						TimeSpan spnMaxDuration = new TimeSpan(0, 0, checked(4096 * SampleRate));
+						TimeSpan spnMaxDuration = new TimeSpan(0, 0, checked(FrmMainMed.MAXSAMPLE * SampleRate));
 						MsgBox.Prompt += RM.Msg("MessungMaxDauer", spnMaxDuration.Days.ToString(), spnMaxDuration.Hours.ToString());
 						MsgBox.Prompt += RM.Msg("MessungName", sClientName, sClientNo);
 
