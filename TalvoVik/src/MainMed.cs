@@ -149,22 +149,22 @@ namespace TalvoVik
 				RegistryKey RegKeyDummy = RegKeyAlt.OpenSubKey("MouseMenu", true);
 				if (RegKeyDummy != null)
 				{
-					RegistryKey RegSubKeyAlt = RegKeyUser.CreateSubKey("MouseMenu");
+					RegistryKey RegSubKeyUser = RegKeyUser.CreateSubKey("MouseMenu");
 					saKeys = RegKeyDummy.GetValueNames();
 					for (int ix = 0; ix < RegKeyDummy.ValueCount; ix++)
 					{
-						RegSubKeyAlt.SetValue(saKeys[ix], RegKeyDummy.GetValue(saKeys[ix]));
+						RegSubKeyUser.SetValue(saKeys[ix], RegKeyDummy.GetValue(saKeys[ix]));
 					}
 				}
 				//  jetzt AdapterKeys:
 				RegKeyDummy = RegKeyAlt.OpenSubKey("AdapterKeys", true);
 				if (RegKeyDummy != null)
 				{
-					RegistryKey RegSubKeyAlt = RegKeyUser.CreateSubKey("AdapterKeys");
+					RegistryKey RegSubKeyUser = RegKeyUser.CreateSubKey("AdapterKeys");
 					saKeys = RegKeyDummy.GetValueNames();
 					for (int ix = 0; ix < RegKeyDummy.ValueCount; ix++)
 					{
-						RegSubKeyAlt.SetValue(saKeys[ix], RegKeyDummy.GetValue(saKeys[ix]));
+						RegSubKeyUser.SetValue(saKeys[ix], RegKeyDummy.GetValue(saKeys[ix]));
 					}
 				}
 				// jetzt alten Baum löschen:

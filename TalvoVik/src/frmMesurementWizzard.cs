@@ -21,7 +21,7 @@ namespace TalvoVik
         /// Number of samples in one recording. Every conversion between interval and duration
         /// multiplies or divides by this.
         /// </summary>
-        private int intMaxSampl = 4096;
+        private int intMaxSampl = FrmMainMed.MAXSAMPLE;
         private TimeSpan timInterval;
         private DateTime datEndMin = DateTime.Now.AddSeconds(4095);
         private int intInterval;
@@ -1017,10 +1017,9 @@ namespace TalvoVik
         {
             try
             {
-                TabControl tbc = tabWizzard;
                 // SelectedIndexChanged fires on this assignment and calls WizzardIndex(0) again.
                 // That call only refreshes the buttons for the same index.
-                tbc.SelectedIndex = tbc.SelectedIndex + inc;
+                tabWizzard.SelectedIndex = tabWizzard.SelectedIndex + inc;
 
                 switch (tabWizzard.SelectedIndex)
                 {
