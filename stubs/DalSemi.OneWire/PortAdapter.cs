@@ -35,7 +35,7 @@ namespace DalSemi.OneWire.Adapter
 			msName = name;
 			msPort = port;
 			mBus = bus;
-			mSync = (object)bus ?? new object();
+			mSync = bus ?? new object();
 			mbClosed = bus == null;
 		}
 
