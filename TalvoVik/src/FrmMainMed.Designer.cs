@@ -1,15 +1,3 @@
-using System;
-using System.Drawing;
-using System.Data;
-using System.Resources;
-using System.Text;
-using System.Net.Sockets;
-using System.Windows.Forms;
-using Microsoft.Win32;
-using System.Linq.Expressions;
-using System.Net.Mail;
-using Dundas.Charting.WinControl;
-
 namespace TalvoVik
 {
 	public partial class FrmMainMed : System.Windows.Forms.Form
