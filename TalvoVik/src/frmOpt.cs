@@ -325,10 +325,10 @@ namespace TalvoVik
 				this.dateStartPicker.MinDate=this.dateStartPicker.Value;
 				// The stop date can never be earlier than start + 4096 s, which is one interval
 				// unit (1 h 8 min 16 s).
-				this.dateStopPicker.MinDate=this.dateStartPicker.Value.AddSeconds(512*8);
+				this.dateStopPicker.MinDate=this.dateStartPicker.Value.AddSeconds(FrmMainMed.MAXSAMPLE);
 				// The run length is the interval times 4096 seconds. With the default of 120 that
 				// is 491520 s, or 5 d 16 h 32 min.
-				this.dateStopPicker.Value = dateStartPicker.Value.AddSeconds(512*8*iTimeSpan);//intintervall^^
+				this.dateStopPicker.Value = dateStartPicker.Value.AddSeconds(FrmMainMed.MAXSAMPLE*iTimeSpan);//intintervall^^
 				this.txtClientName.Text = chpMessung.sClientName;
 				this.txtClientNo.Text		= chpMessung.sClientNo;
 				this.txtTitle.Text			= chpMessung.sTitle;//17.465 20110223
@@ -811,7 +811,7 @@ namespace TalvoVik
 					// Inputs below 120 count as 120 for the duration. Example: 300 gives 300 *
 					// 4096 = 1228800 s, which is 14 d 5 h 20 min.
 					int ssetlim=Math.Max(120,int.Parse(txtInterval.Text));
-					timInterval  =new TimeSpan(0,0,0,ssetlim*8*512);
+					timInterval  =new TimeSpan(0,0,0,ssetlim*FrmMainMed.MAXSAMPLE);
 				}
 				catch (Exception ex)
 				{
@@ -850,7 +850,7 @@ namespace TalvoVik
 				if (bPickerRunning) {return;}
 				bPickerRunning =true;
 				//stop ist logischerweise start+interval 
-				dateStopPicker.Value=this.dateStartPicker.Value.AddSeconds(intInterval*512*8);
+				dateStopPicker.Value=this.dateStartPicker.Value.AddSeconds(intInterval*FrmMainMed.MAXSAMPLE);
 				return;
 			}
 			catch (Exception ex)
@@ -876,7 +876,7 @@ namespace TalvoVik
 				bPickerRunning =true;
 				// e.NewValue is already limited to the scroll range 120 to 3000. The largest run
 				// is 3000 * 4096 = 12288000 s, about 142 days.
-				timInterval= new TimeSpan(0,0,0,e.NewValue*8*512);
+				timInterval= new TimeSpan(0,0,0,e.NewValue*FrmMainMed.MAXSAMPLE);
 				dateStopPicker.Value =	this.dateStartPicker.Value.Add(timInterval);
 				//20100926
 				this.countInterval();
@@ -909,11 +909,11 @@ namespace TalvoVik
 				bPickerRunning =true;
 				timInterval =this.dateStopPicker.Value.Subtract(this.dateStartPicker.Value);
 				//nur die Validierung
-				if (timInterval.TotalSeconds <120*512*8)
+				if (timInterval.TotalSeconds <120*FrmMainMed.MAXSAMPLE)
 				{
 					// Enforces the minimum run length of 120 * 4096 = 491520 s. A stop date closer
 					// to the start is moved out to that length.
-					timInterval = new TimeSpan(0,0,0,512*120*8);
+					timInterval = new TimeSpan(0,0,0,120*FrmMainMed.MAXSAMPLE);
 					dateStopPicker.Value=dateStartPicker.Value.Add(timInterval);
 				}
 				//19.238
@@ -936,9 +936,9 @@ namespace TalvoVik
 				// The cast applies to TotalSeconds before the division, so both the fractional
 				// seconds and the remainder are dropped. Example: 600000 s / 4096 = 146.48, which
 				// becomes an interval of 146.
-				intInterval=(int) timInterval.TotalSeconds/(8*512);                                               
+				intInterval=(int) timInterval.TotalSeconds/FrmMainMed.MAXSAMPLE;                                               
 				//19.238 untere Grenze des Intervalls
-				intInterval=(int) Math.Max(intInterval,120);
+				intInterval=Math.Max(intInterval,120);
 				this.txtInterval.Text=intInterval.ToString();
 				//Anzeige in Tagen Stunden Minuten //17.09
 				if (chkCyclic.Checked)
