@@ -107,8 +107,7 @@ namespace TalvoVik
             // runs a constant test, and anything else defaults to Med mode.
             if (sArgs.Length != 0)
              {         
-                string cmd = sArgs[0];
-                   switch (cmd)
+                   switch (sArgs[0])
                    {
                     // The form is recreated for as long as bRestart is set, which allows an
                     // in-process restart.

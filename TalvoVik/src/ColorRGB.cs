@@ -19,9 +19,9 @@ namespace TalvoVik
                     // always opaque.
                     icolor = (int)(long)Reg.GetValue(skey, (long)raet.ToArgb());
                     // For example 0xFF87CEEB gives red 0x87, green 0xCE, blue 0xEB.
-                    ired = (int)(((long)icolor & 0xFF0000L) >> 0x10);// red computation
-                    igreen = (int)(((long)icolor & 0xFF00L) >> 0x8); // green computation
-                    iblue = (int)((long)icolor & 0xFFL);            // Blue computation
+                    ired = (int)((icolor & 0xFF0000L) >> 0x10);// red computation
+                    igreen = (int)((icolor & 0xFF00L) >> 0x8); // green computation
+                    iblue = (int)(icolor & 0xFFL);            // Blue computation
                     raet = Color.FromArgb(ired, igreen, iblue);
                 }
                 catch (Exception ex)

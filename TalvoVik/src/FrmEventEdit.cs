@@ -57,7 +57,6 @@ namespace TalvoVik
         {
             try
             {
-                EventArgs e1 = new EventArgs();
                 string line;
                 char[] delimiters = new char[1];
                 string[] split = new string[2];
@@ -71,7 +70,7 @@ namespace TalvoVik
                 delimiters[0] = Char.Parse("\t");
                 // The spacing comes from the first two points, so the series needs at least two
                 // points.
-                TimeSpan Wart1 = xVal[1] - xVal[0];
+                TimeSpan tsPeriode = xVal[1] - xVal[0];
                 StreamReader FILE = new StreamReader(this.dlgOpenImport.FileName);
 
                 while ((line = FILE.ReadLine()) != null)
@@ -96,7 +95,7 @@ namespace TalvoVik
                     // Maps a time to a slot, assuming points are evenly spaced from the first two.
                     // With points every 10 min from 08:00, 08:25 gives 25/10 = 2 (truncated), plus
                     // 1 = index 3.
-                    index = checked((int)((dtDate.Ticks - xVal[0].Ticks) / Wart1.Ticks) + 1);
+                    index = checked((int)((dtDate.Ticks - xVal[0].Ticks) / tsPeriode.Ticks) + 1);
                     // Only indexes 1 to Length-1 are accepted, so index 0 never receives an
                     // imported note.
                     if (index < 1 || index >= xVal.Length)
@@ -121,7 +120,7 @@ namespace TalvoVik
                 this.DialogResult = DialogResult.None;
                 FrmMainMed.bDirty = true;
                 // This is raised even when no line was imported.
-                Import_Ready(this, e1);
+                Import_Ready(this, new EventArgs());
 
             }
             catch (Exception ex)
@@ -134,9 +133,8 @@ namespace TalvoVik
             try
             {
                 this.Close();                   // FormClosing writes the rows back
-                EventArgs e1 = new EventArgs();
                 this.DialogResult = DialogResult.OK;
-                Import_Ready(this, e1);
+                Import_Ready(this, new EventArgs());
             }
             catch (Exception ex)
             {

@@ -31,9 +31,8 @@ namespace TalvoVik
 
         private void cboApplType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string tmpType = cboApplType.Text;
             // Any other text, empty included, selects Frigo.
-            if (tmpType == "TalvoVik Med")
+            if (cboApplType.Text == "TalvoVik Med")
                 AppType.Type = "Med";
             else
                 AppType.Type = "Frigo";

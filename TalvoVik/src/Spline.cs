@@ -71,7 +71,6 @@ namespace TalvoVik
 		public double YSpline(double dX)
 		{
 			int I = 0;
-			I = 0;
 
 			// Find proper grid interval: the last knot at or before X, at most the last but one
 			while (I < k - 1)
