@@ -106,7 +106,7 @@ namespace TalvoVik
                     else
                     {
                         astrText[index] = split.Length > 1 ? split[1] : "";
-                        lelements = checked(lelements + 1);
+                        lelements++;
                     }
                 }
 
@@ -176,7 +176,7 @@ namespace TalvoVik
                 DataGridViewRow DGrow;
                 // Runs from the last point to the first, so the newest notes are listed first.
                 // Only points with a note get a row.
-                for (int i = checked(xVal.Length-1); i >= 0; i = checked(i - 1))
+                for (int i = xVal.Length-1; i >= 0; i--)
                     if (astrText[i] != null)
                     {
                         DGrow = new DataGridViewRow();
@@ -207,7 +207,7 @@ namespace TalvoVik
                     {
                         // The note goes to the first point strictly later than the entered time.
                         // With points at 08:00 and 08:10, 08:05 maps to index 1.
-                        for (int i = 0; i < xVal.Length; i = checked(i + 1))
+                        for (int i = 0; i < xVal.Length; i++)
                             if (datum < xVal[i])
                             {
                                 lstNotiz.Rows[e.RowIndex].Cells[0].Value = i;
@@ -260,7 +260,7 @@ namespace TalvoVik
                 // point's time stays on it. The note leaves the row's old point.
                 foreach (DataGridViewRow Zeile in lstNotiz.Rows)
                     if (Zeile.Cells[1].Value != null && DateTime.TryParse(Zeile.Cells[1].Value.ToString(), out datum))
-                        for (int i = 0; i < xVal.Length; i = checked(i+1))
+                        for (int i = 0; i < xVal.Length; i++)
                             if (datum <= xVal[i])
                             {
                                 if (Zeile.Cells[0].Value != null) astrText[(int)Zeile.Cells[0].Value] = null;

@@ -91,11 +91,11 @@ namespace TalvoVik
 						// counting in count without overflowing the bar.
 						if (this.frmProgressBar.prgBarRead.Value < this.frmProgressBar.prgBarRead.Maximum)
 						{
-							this.frmProgressBar.prgBarRead.Value = checked(this.frmProgressBar.prgBarRead.Value + 1);
+							this.frmProgressBar.prgBarRead.Value++;
 						}
 						this.frmProgressBar.Visible = true;
 						this.frmProgressBar.prgBarRead.Visible = true;
-						this.count = checked(this.count + 1);
+						this.count++;
 						break;
 					case FrmMainMed.CHIP.READING_CHIP_STOP:
 						this.frmProgressBar.pnlChipRead.Visible = false;
@@ -153,7 +153,7 @@ namespace TalvoVik
 							// below chkChipSet.Items.Count or SetItemChecked throws and the error
 							// is logged.
 							int index = this.count;
-							this.count = checked(index + 1);
+							this.count = index + 1;
 							this.frmProgressBar.chkChipSet.SetItemChecked(index, false);
 							break;
 						}
@@ -202,13 +202,13 @@ namespace TalvoVik
 			{
 				FrmEventInput frmEventInput = new FrmEventInput();
 				// The selected point is intX + iStart; the date text is its short date and time.
-				frmEventInput.lblDate.Text = this.iButton.xval[checked(this.intX + this.iStart)].ToString("g");
-				frmEventInput.txtEvent.Text = FrmMainMed.asEvents[checked(this.intX + this.iStart)];
+				frmEventInput.lblDate.Text = this.iButton.xval[this.intX + this.iStart].ToString("g");
+				frmEventInput.txtEvent.Text = FrmMainMed.asEvents[this.intX + this.iStart];
 				frmEventInput.Height = 85;
 				frmEventInput.ShowDialog();
 				if (frmEventInput.DialogResult == DialogResult.OK)
 				{
-					FrmMainMed.asEvents[checked(this.intX + this.iStart)] = frmEventInput.txtEvent.Text;
+					FrmMainMed.asEvents[this.intX + this.iStart] = frmEventInput.txtEvent.Text;
 					FrmMainMed.bDirty = true;
 					if (frmEventInput.chkAddEvent.Checked)
 					{
@@ -282,7 +282,7 @@ namespace TalvoVik
 					{
 						FrmMainMed.bDirty = true;
 						// intX + iStart is the sample under the mouse, as in EventInput.
-						FrmMainMed.asEvents[checked(this.intX + this.iStart)] = FrmMainMed.MenuTitles[index].ToString();
+						FrmMainMed.asEvents[this.intX + this.iStart] = FrmMainMed.MenuTitles[index].ToString();
 						this.RefreshEvent(this, this.EventArgs);
 					}
 					else
@@ -396,7 +396,7 @@ namespace TalvoVik
                     Name += sbClientNo.Text; // Nr.
 
                     // Both selection indexes being zero is taken as no selection.
-                    if (checked(intSelVon + intSelBis) == 0) // no data selected
+                    if (intSelVon + intSelBis == 0) // no data selected
                     {
                         return "NoData";
                     }
@@ -503,7 +503,7 @@ namespace TalvoVik
 					if (MouseEventHandlerCount > 0)
 					{
 						Chart1.MouseMove -= new MouseEventHandler(this.Chart1_MouseMove);
-						MouseEventHandlerCount = checked(MouseEventHandlerCount - 1);
+						MouseEventHandlerCount--;
 					}
 				}
 				else
@@ -511,7 +511,7 @@ namespace TalvoVik
 					if (MouseEventHandlerCount == 0)
 					{
 						Chart1.MouseMove += new MouseEventHandler(this.Chart1_MouseMove);
-						MouseEventHandlerCount = checked(MouseEventHandlerCount + 1);
+						MouseEventHandlerCount++;
 					}
 					Cursor = Cursors.Default;
 				}
@@ -669,13 +669,13 @@ namespace TalvoVik
 				int iPanelPos = 0;
 				// Panels 0 to 5 are summed to find where the samples panel starts; a click inside
 				// it opens the lifetime info.
-				for (int i = 0; i <= 5; i = checked(i + 1))
+				for (int i = 0; i <= 5; i++)
 				{
 					iPanelPos += this.sbBar.Panels[i].Width;
 				}
 
                 if (e.Location.X > iPanelPos)
-                    if (e.Location.X < checked(iPanelPos + sbSamples.Width))
+                    if (e.Location.X < iPanelPos + sbSamples.Width)
                     {
                         mnuLifeTime_Click(null, null);
                         return;
@@ -716,7 +716,7 @@ namespace TalvoVik
 			{
 				asSave[iPanel] = panel.ToolTipText; // save tooltip
 				panel.ToolTipText = "";
-				iPanel = checked(iPanel + 1);
+				iPanel++;
 			}
 			// Clearing the tooltips and repainting removes a tooltip left hanging after the mouse
 			// leaves; they are restored right after.
@@ -727,7 +727,7 @@ namespace TalvoVik
             foreach (StatusBarPanel panel2 in this.sbBar.Panels)
 			{
 				panel2.ToolTipText = asSave[iPanel];
-				iPanel = checked(iPanel + 1);
+				iPanel++;
 			}
 		}
 
